@@ -1,0 +1,93 @@
+using System.Runtime.InteropServices;
+
+// Members the bodies call under short names or in other call forms. Each join forwards to the
+// member that does the work under its fuller name.
+internal partial class Module1
+{
+    /// <summary>True once QuickTime was started; TerminateQuickTime tears it down only then.</summary>
+    internal static bool baz;
+
+    /// <summary>The window procedure that dcf replaced; messages are handed on to it.</summary>
+    internal static unsafe delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> sn;
+
+    [DllImport("user32.dll", EntryPoint = "CallWindowProcW", CallingConvention = CallingConvention.StdCall)]
+    internal static extern unsafe int CallWindowProcW(delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> previous, HWND__* hwnd, uint message, uint wParam, int lParam);
+
+    [DllImport("libonig.so.5", EntryPoint = "onig_st_insert", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern unsafe int onig_st_insert(st_table* table, st_str_end_key* key, uint value);
+
+    [DllImport("libonig.so.5", EntryPoint = "onigenc_unicode_ctype_code_range", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern unsafe int onigenc_unicode_ctype_code_range(int ctype, uint** ranges);
+
+    [DllImport("libjpeg.so.62", EntryPoint = "jpeg_destroy", CallingConvention = CallingConvention.Cdecl)]
+    internal static extern unsafe void jpeg_destroy(jpeg_common_struct* cinfo);
+
+    /// <summary>Allocates with operator new.</summary>
+    internal static unsafe void* fgi(uint size) => @new(size);
+
+    /// <summary>Frees with operator delete; null is fine.</summary>
+    internal static unsafe void fgh(void* p) => delete(p);
+
+    internal static unsafe void fgh(int p) => delete((void*)p);
+
+    internal static unsafe void fgh(uint p) => delete((void*)p);
+
+    /// <summary>Container debug hook; a no-op with _Container_base0.</summary>
+    internal static unsafe void fgo(std._Container_base0* self) => orphanAll(self);
+
+    /// <summary>Drops a reference to a locale facet.</summary>
+    internal static unsafe std.locale.facet* fge(std.locale.facet* facet) => facetDecref(facet);
+
+    // Call forms: the bodies pass handles as int or uint and MYSTR* for text.
+    internal static unsafe void delete(int p) => delete((void*)p);
+
+    internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, char* buffer, int size) =>
+        MultiByteToWideChar(codePage, flags, (sbyte*)text, count, buffer, size);
+
+    internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, int buffer, int size) =>
+        MultiByteToWideChar(codePage, flags, (sbyte*)text, count, (char*)buffer, size);
+
+    internal static unsafe int CloseHandle(int handle) => CloseHandle((void*)handle);
+
+    internal static unsafe int CloseHandle(uint handle) => CloseHandle((void*)handle);
+
+    internal static unsafe int MCDoAction(int controller, short action, int parameter) =>
+        MCDoAction((ComponentInstanceRecord*)controller, action, (void*)parameter);
+
+    internal static unsafe int GetMoviePreferredRate(uint movie) => GetMoviePreferredRate((MovieType**)movie);
+
+    internal static unsafe void StopMovie(uint movie) => StopMovie((MovieType**)movie);
+
+    internal static unsafe void DisposeMovieController(uint controller) =>
+        DisposeMovieController((ComponentInstanceRecord*)controller);
+
+    internal static unsafe void DisposeMovie(uint movie) => DisposeMovie((MovieType**)movie);
+
+    internal static unsafe int SendMessageW(uint hwnd, uint message, uint wParam, int lParam) =>
+        SendMessageW((HWND__*)hwnd, message, wParam, lParam);
+
+    internal static unsafe int SendMessageW(int hwnd, uint message, uint wParam, int lParam) =>
+        SendMessageW((HWND__*)hwnd, message, wParam, lParam);
+
+    internal static unsafe int SendMessageW(int hwnd, uint message, uint wParam, _IMAGELIST* lParam) =>
+        SendMessageW((HWND__*)hwnd, message, wParam, (int)lParam);
+
+    internal static unsafe void* SelectObject(int dc, void* gdiObject) => SelectObject((HDC__*)dc, gdiObject);
+
+    internal static unsafe int MoveToEx(int dc, int x, int y, tagPOINT* previous) => MoveToEx((HDC__*)dc, x, y, previous);
+
+    internal static unsafe int LineTo(int dc, int x, int y) => LineTo((HDC__*)dc, x, y);
+
+    internal static unsafe int InvalidateRect(int hwnd, tagRECT* rect, int erase) => InvalidateRect((HWND__*)hwnd, rect, erase);
+
+    internal static unsafe void* CreateFileMappingW(int file, _SECURITY_ATTRIBUTES* attributes, uint protect, uint sizeHigh, uint sizeLow, char* name) =>
+        CreateFileMappingW((void*)file, attributes, protect, sizeHigh, sizeLow, name);
+
+    internal static unsafe int UnmapViewOfFile(int view) => UnmapViewOfFile((void*)view);
+
+    internal static unsafe int RegCloseKey(uint key) => RegCloseKey((HKEY__*)key);
+
+    internal static unsafe int SetWindowTextW(int hwnd, int text) => SetWindowTextW((HWND__*)hwnd, (char*)text);
+
+    internal static unsafe uint waveOutReset(uint device) => waveOutReset((HWAVEOUT__*)device);
+}

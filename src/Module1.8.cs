@@ -1,0 +1,569 @@
+using System;
+using System.Runtime.InteropServices;
+
+// Container and element members the bodies call: vector growth for push_back, copies of
+// [first, last) into raw storage, text assignment and the element copy/destroy functions.
+// Vectors are {first@0, last@4, end@8, allocator@12}; pointers are 32-bit values in int fields.
+internal partial class Module1
+{
+    // ---------------------------------------------------------------------------------------
+    // Grow a vector by count for push_back
+    // ---------------------------------------------------------------------------------------
+
+    /// <summary>
+    /// Makes room for count more elements of size bytes. Nothing happens while the spare room
+    /// already holds them. Otherwise the capacity doubles (at least size + count), the elements
+    /// are moved bitwise into the new block (each element owns its buffers, none points into
+    /// itself, so the new block takes the ownership over) and the old block is freed without
+    /// destroying them. Example: 3 used of 3 with 20-byte elements gives a 120-byte block with
+    /// first, last = first + 60 and end = first + 120.
+    /// </summary>
+    internal static unsafe void GrowVector(void* list, uint count, uint size)
+    {
+        uint first = (uint)*(int*)list;
+        uint last = (uint)*(int*)((nint)list + 4);
+        uint end = (uint)*(int*)((nint)list + 8);
+        uint used = (last - first) / size;
+        uint capacity = (end - first) / size;
+        if (count <= capacity - used)
+            return;
+        uint max = uint.MaxValue / size;
+        if (max - used < count)
+            throw new InvalidOperationException("vector<T> too long");
+        uint grown = capacity > max - capacity ? max : capacity + capacity;
+        if (grown < used + count)
+            grown = used + count;
+        void* block = fgi(grown * size);
+        if (used != 0U)
+            memmove(block, (void*)first, used * size);
+        if (first != 0U)
+        {
+            fgo((std._Container_base0*)list);
+            fgh(first);
+        }
+        *(int*)list = (int)block;
+        *(int*)((nint)list + 4) = (int)((nint)block + (nint)(used * size));
+        *(int*)((nint)list + 8) = (int)((nint)block + (nint)(grown * size));
+    }
+
+    /// <summary>TYAKATOM* vector, 4-byte elements.</summary>
+    internal static unsafe void dku(std.ic* list, uint count) => GrowVector(list, count, 4U);
+
+    /// <summary>FMJI_V vector, 60-byte elements.</summary>
+    internal static unsafe void dma(std.im* list, uint count) => GrowVector(list, count, 60U);
+
+    /// <summary>FMLI_V vector, 60-byte elements.</summary>
+    internal static unsafe void dmq(std.iq* list, uint count) => GrowVector(list, count, 60U);
+
+    /// <summary>FMSP_V vector, 36-byte elements.</summary>
+    internal static unsafe void dnh(std.iv* list, uint count) => GrowVector(list, count, 36U);
+
+    /// <summary>bw (wide string) vector, 12-byte elements.</summary>
+    internal static unsafe void duo(std.dd* list, uint count) => GrowVector(list, count, 12U);
+
+    /// <summary>std::string vector, 28-byte elements. Short text lives inline in the element,
+    /// which holds no pointer to itself, so a bitwise move is valid.</summary>
+    internal static unsafe void dcs(std.dp* list, uint count) => GrowVector(list, count, 28U);
+
+    /// <summary>TYAKFILE vector, 320-byte elements.</summary>
+    internal static unsafe void egj(std.mu* list, uint count) => GrowVector(list, count, 320U);
+
+    /// <summary>TYAKFILE* vector, 4-byte elements.</summary>
+    internal static unsafe void egl(std.ko* list, uint count) => GrowVector(list, count, 4U);
+
+    /// <summary>TYAKTABCONTENT* vector, 4-byte elements.</summary>
+    internal static unsafe void eeb(std.kp* list, uint count) => GrowVector(list, count, 4U);
+
+    /// <summary>uint vector, 4-byte elements.</summary>
+    internal static unsafe void ele(std.oh* list, uint count) => GrowVector(list, count, 4U);
+
+    /// <summary>TYAKFOMA vector, 140-byte elements.</summary>
+    internal static unsafe void epk(std.mw* list, uint count) => GrowVector(list, count, 140U);
+
+    /// <summary>MYDRIVE vector, 64-byte elements.</summary>
+    internal static unsafe void erj(std.jg* list, uint count) => GrowVector(list, count, 64U);
+
+    /// <summary>GifBlock* vector, 4-byte elements.</summary>
+    internal static unsafe void esr(std.pa* list, uint count) => GrowVector(list, count, 4U);
+
+    /// <summary>MYSTR vector, 20-byte elements.</summary>
+    internal static unsafe void etn(std.ak* list, uint count) => GrowVector(list, count, 20U);
+
+    // ---------------------------------------------------------------------------------------
+    // Atom vector insert, int vector storage
+    // ---------------------------------------------------------------------------------------
+
+    /// <summary>
+    /// Inserts *value before where (a TYAKATOM** iterator) and stores the inserted position in
+    /// result. The value is read before growing, so a value inside the vector stays valid, and
+    /// where is kept as an index across the growth. Example: inserting at index 1 of [a, b, c]
+    /// gives [a, v, b, c] and result points at v.
+    /// </summary>
+    internal static unsafe void dzz(std.ic* list, std.ie* result, std.ig where, TYAKATOM** value)
+    {
+        int atom = *(int*)value;
+        uint offset = (uint)(*(int*)&where - *(int*)list);
+        if (*(int*)((nint)list + 4) == *(int*)((nint)list + 8))
+            dku(list, 1U);
+        nint position = *(int*)list + (nint)offset;
+        uint tail = (uint)(*(int*)((nint)list + 4) - (int)position);
+        if (tail != 0U)
+            memmove((void*)(position + 4), (void*)position, tail);
+        *(int*)position = atom;
+        *(int*)((nint)list + 4) = *(int*)((nint)list + 4) + 4;
+        *(int*)result = (int)position;
+    }
+
+    /// <summary>
+    /// Frees the block of an int vector and zeroes first, last and end, so a second call frees
+    /// nothing.
+    /// </summary>
+    internal static unsafe void dom(std.jc* list)
+    {
+        if (*(int*)list != 0)
+        {
+            fgo((std._Container_base0*)list);
+            fgh(*(int*)list);
+        }
+        *(int*)list = 0;
+        *(int*)((nint)list + 4) = 0;
+        *(int*)((nint)list + 8) = 0;
+    }
+
+    /// <summary>
+    /// Allocates room for count ints: first = last = the new block, end = first + count * 4.
+    /// The old pointers are dropped without freeing (the caller has freed the old block). A
+    /// count of 0 leaves the vector empty with no block and returns false.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool elq(std.jc* list, uint count)
+    {
+        *(int*)list = 0;
+        *(int*)((nint)list + 4) = 0;
+        *(int*)((nint)list + 8) = 0;
+        if (count == 0U)
+            return false;
+        if (count > 1073741823U)
+            throw new InvalidOperationException("vector<T> too long");
+        void* block = fgi(count * 4U);
+        *(int*)list = (int)block;
+        *(int*)((nint)list + 4) = (int)block;
+        *(int*)((nint)list + 8) = (int)((nint)block + (nint)(count * 4U));
+        return true;
+    }
+
+    // ---------------------------------------------------------------------------------------
+    // Copy [first, last) into raw storage at dest (construct), or over live elements (assign)
+    // ---------------------------------------------------------------------------------------
+
+    /// <summary>Copy-constructs 60-byte FMJI_V values with dlr; returns the end of the copy.</summary>
+    internal static unsafe TYAKATOM_FMJI.FMJI_V* dmg(TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Dest, std.ip* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKATOM_FMJI.FMJI_V*)((nint)_First + 60), _Dest = (TYAKATOM_FMJI.FMJI_V*)((nint)_Dest + 60))
+            dlr(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>Copy-constructs 60-byte FMLI_V values with dmi; returns the end of the copy.</summary>
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmw(TYAKATOM_FMLI.FMLI_V* _First, TYAKATOM_FMLI.FMLI_V* _Last, TYAKATOM_FMLI.FMLI_V* _Dest, std.iu* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKATOM_FMLI.FMLI_V*)((nint)_First + 60), _Dest = (TYAKATOM_FMLI.FMLI_V*)((nint)_Dest + 60))
+            dmi(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>Copy-constructs 36-byte FMSP_V values with fmsp_value_copy (text deep-copied).</summary>
+    internal static unsafe TYAKATOM_FMSP.FMSP_V* dno(TYAKATOM_FMSP.FMSP_V* _First, TYAKATOM_FMSP.FMSP_V* _Last, TYAKATOM_FMSP.FMSP_V* _Dest, std.ix* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKATOM_FMSP.FMSP_V*)((nint)_First + 36), _Dest = (TYAKATOM_FMSP.FMSP_V*)((nint)_Dest + 36))
+            fmsp_value_copy(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>
+    /// Copy-constructs 28-byte std::string values: each slot starts as the empty inline string
+    /// (capacity 15, size 0) and then takes the whole source through dcq.
+    /// </summary>
+    internal static unsafe std.al* ddd(std.al* _First, std.al* _Last, std.al* _Dest, std.dr* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (std.al*)((nint)_First + 28), _Dest = (std.al*)((nint)_Dest + 28))
+        {
+            *(int*)((nint)_Dest + 20) = 15;
+            *(int*)((nint)_Dest + 16) = 0;
+            *(sbyte*)_Dest = (sbyte)0;
+            dcq(_Dest, _First, 0U, uint.MaxValue);
+        }
+        return _Dest;
+    }
+
+    /// <summary>Copy-constructs 84-byte TYAKDRIVE values (see ecg for the layout).</summary>
+    internal static unsafe TYAKDRIVE* ect(TYAKDRIVE* _First, TYAKDRIVE* _Last, TYAKDRIVE* _Dest, std.mz* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKDRIVE*)((nint)_First + 84), _Dest = (TYAKDRIVE*)((nint)_Dest + 84))
+        {
+            dow((MYDRIVE*)_Dest, (MYDRIVE*)_First);
+            daz((MYSTR*)((nint)_Dest + 64), (MYSTR*)((nint)_First + 64));
+        }
+        return _Dest;
+    }
+
+    /// <summary>
+    /// Copies 28-byte TCITEMW records (mask, state, state mask, text pointer, text size, image,
+    /// lParam). They own nothing, so the copy is bitwise; the text pointer is shared as in C.
+    /// </summary>
+    internal static unsafe tagTCITEMW* eem(tagTCITEMW* _First, tagTCITEMW* _Last, tagTCITEMW* _Dest, std.nm* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        uint size = (uint)((nint)_Last - (nint)_First);
+        return (tagTCITEMW*)((nint)memmove((void*)_Dest, (void*)_First, size) + (nint)size);
+    }
+
+    /// <summary>Copy-constructs 320-byte TYAKFILE values with dwv.</summary>
+    internal static unsafe TYAKFILE* egx(TYAKFILE* _First, TYAKFILE* _Last, TYAKFILE* _Dest, std.nq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKFILE*)((nint)_First + 320), _Dest = (TYAKFILE*)((nint)_Dest + 320))
+            dwv(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>
+    /// Copy-constructs 36-byte EQPRESET values: the name (MYSTR@0) is deep-copied and the int
+    /// vector at +20 gets its own block holding the same values (capacity = size).
+    /// </summary>
+    internal static unsafe TYAKWAVEDITOR.EQPRESET* elr(TYAKWAVEDITOR.EQPRESET* _First, TYAKWAVEDITOR.EQPRESET* _Last, TYAKWAVEDITOR.EQPRESET* _Dest, std.oj* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKWAVEDITOR.EQPRESET*)((nint)_First + 36), _Dest = (TYAKWAVEDITOR.EQPRESET*)((nint)_Dest + 36))
+        {
+            daz((MYSTR*)_Dest, (MYSTR*)_First);
+            std.jc* target = (std.jc*)((nint)_Dest + 20);
+            nint source = (nint)_First + 20;
+            uint bytes = (uint)(*(int*)(source + 4) - *(int*)source);
+            if (elq(target, bytes / 4U))
+            {
+                memmove((void*)*(int*)target, (void*)*(int*)source, bytes);
+                *(int*)((nint)target + 4) = *(int*)target + (int)bytes;
+            }
+        }
+        return _Dest;
+    }
+
+    /// <summary>
+    /// Copies ints from [first, last), two int* iterators passed by value, to dest; returns the
+    /// end of the copy.
+    /// </summary>
+    internal static unsafe int* elw(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        int first = *(int*)&_First;
+        uint size = (uint)(*(int*)&_Last - first);
+        return (int*)((nint)memmove((void*)_Dest, (void*)first, size) + (nint)size);
+    }
+
+    /// <summary>Copy-constructs 140-byte TYAKFOMA values with dxm.</summary>
+    internal static unsafe TYAKFOMA* epo(TYAKFOMA* _First, TYAKFOMA* _Last, TYAKFOMA* _Dest, std.my* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (TYAKFOMA*)((nint)_First + 140), _Dest = (TYAKFOMA*)((nint)_Dest + 140))
+            dxm(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>Copy-constructs 64-byte MYDRIVE values with dow.</summary>
+    internal static unsafe MYDRIVE* ern(MYDRIVE* _First, MYDRIVE* _Last, MYDRIVE* _Dest, std.jq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (MYDRIVE*)((nint)_First + 64), _Dest = (MYDRIVE*)((nint)_Dest + 64))
+            dow(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>Assigns [first, last) over live 20-byte MYSTRs at dest with dbb.</summary>
+    internal static unsafe MYSTR* etr(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (MYSTR*)((nint)_First + 20), _Dest = (MYSTR*)((nint)_Dest + 20))
+            dbb(_Dest, _First);
+        return _Dest;
+    }
+
+    /// <summary>Copy-constructs 20-byte MYSTRs into raw storage (used to move a range).</summary>
+    internal static unsafe MYSTR* ety(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, std._Nonscalar_ptr_iterator_tag tag) => eua(_First, _Last, _Dest, _Al, 0, tag);
+
+    /// <summary>Copy-constructs 20-byte MYSTRs into raw storage with daz.</summary>
+    internal static unsafe MYSTR* eua(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        for (; _First != _Last; _First = (MYSTR*)((nint)_First + 20), _Dest = (MYSTR*)((nint)_Dest + 20))
+            daz(_Dest, _First);
+        return _Dest;
+    }
+
+    // ---------------------------------------------------------------------------------------
+    // Text
+    // ---------------------------------------------------------------------------------------
+
+    /// <summary>
+    /// bw is {text@0, length@4, capacity@8}; the capacity excludes the terminator slot. Assigns
+    /// len characters from ptr and terminates. When they fit, they are moved in place (memmove,
+    /// so ptr may point into the current text); otherwise a block of exactly len + 1 characters
+    /// is filled before the old one is freed. Example: "abc" into an empty bw gives length 3,
+    /// capacity 3 and an 8-byte block.
+    /// </summary>
+    internal static unsafe bw* dbp(bw* self, char* ptr, uint len)
+    {
+        uint data = (uint)*(int*)self;
+        if (data != 0U && len <= (uint)*(int*)((nint)self + 8))
+        {
+            if (len != 0U)
+                memmove((void*)data, (void*)ptr, len << 1);
+        }
+        else
+        {
+            uint count = len + 1U;
+            uint size;
+            if (count <= 2147483647U)
+                size = count << 1;
+            else
+                size = uint.MaxValue;
+            void* block = fgi(size);
+            if (len != 0U)
+                memmove(block, (void*)ptr, len << 1);
+            fgh(data);
+            *(int*)self = (int)block;
+            *(int*)((nint)self + 8) = (int)len;
+            data = (uint)block;
+        }
+        *(short*)((nint)data + (nint)(len << 1)) = (short)0;
+        *(int*)((nint)self + 4) = (int)len;
+        return self;
+    }
+
+    /// <summary>Assigns another bw's text; assigning a bw to itself changes nothing.</summary>
+    internal static unsafe bw* dbp(bw* self, bw* str)
+    {
+        if (self == str)
+            return self;
+        return dbp(self, (char*)*(int*)str, (uint)*(int*)((nint)str + 4));
+    }
+
+    /// <summary>Assigns the characters in [first, last).</summary>
+    internal static unsafe bw* dbt(bw* self, char* first, char* last) => dbp(self, first, (uint)(last - first));
+
+    /// <summary>
+    /// MYSTR copy constructor. Every form the source holds is copied into a block of its own:
+    /// the wide text@0, the UTF-8 text@4 with its length@8, and the buffer@12 with its size@16.
+    /// </summary>
+    internal static unsafe MYSTR* daz(MYSTR* self, MYSTR* source)
+    {
+        // Zeroes all five fields and copies the wide text when there is one.
+        daz(self, (char*)*(int*)source);
+        uint utf8 = (uint)*(int*)((nint)source + 4);
+        if (utf8 != 0U)
+        {
+            // The UTF-8 text is terminated (it is converted with length -1), so it is copied up
+            // to and including the terminator.
+            uint bytes = 1U;
+            while (*(byte*)((nint)utf8 + (nint)(bytes - 1U)) != 0)
+                ++bytes;
+            void* copy = fgi(bytes);
+            memmove(copy, (void*)utf8, bytes);
+            *(int*)((nint)self + 4) = (int)copy;
+            *(int*)((nint)self + 8) = *(int*)((nint)source + 8);
+        }
+        uint buffer = (uint)*(int*)((nint)source + 12);
+        uint size = (uint)*(int*)((nint)source + 16);
+        // A size of 0 means no buffer: destruction frees +12 but only zeroes the size.
+        if (buffer != 0U && size != 0U && size != uint.MaxValue)
+        {
+            // One spare byte keeps the copy terminated whether or not size counts the terminator.
+            byte* copy = (byte*)fgi(size + 1U);
+            memmove((void*)copy, (void*)buffer, size);
+            copy[size] = 0;
+            *(int*)((nint)self + 12) = (int)copy;
+            *(int*)((nint)self + 16) = (int)size;
+        }
+        return self;
+    }
+
+    /// <summary>
+    /// MYSTR assignment: frees every buffer self holds and copies every form of source as daz
+    /// does. Assigning a MYSTR to itself changes nothing.
+    /// </summary>
+    internal static unsafe MYSTR* dbb(MYSTR* self, MYSTR* source)
+    {
+        if (self == source)
+            return self;
+        fgh(*(int*)self);
+        fgh(*(int*)((nint)self + 4));
+        fgh(*(int*)((nint)self + 12));
+        return daz(self, source);
+    }
+
+    /// <summary>
+    /// std::string assign(right, pos, count) over the 28-byte layout {inline text or heap
+    /// pointer@0 (16 bytes), size@16, capacity@20}; the text is on the heap from capacity 16.
+    /// Takes min(count, size - pos) characters from pos; pos past the size throws. Assigning a
+    /// string's own substring moves it to the front in place. Example: "hello world", pos 6,
+    /// count max gives "world" (size 5, still inline).
+    /// </summary>
+    internal static unsafe std.al* dcq(std.al* self, std.al* _Right, uint _Roff, uint _Count)
+    {
+        uint size = (uint)*(int*)((nint)_Right + 16);
+        if (_Roff > size)
+            throw new ArgumentOutOfRangeException(nameof(_Roff), "invalid string position");
+        uint count = size - _Roff;
+        if (_Count < count)
+            count = _Count;
+        sbyte* source = 16U <= (uint)*(int*)((nint)_Right + 20) ? (sbyte*)*(int*)_Right : (sbyte*)_Right;
+        source = source + _Roff;
+        uint capacity = (uint)*(int*)((nint)self + 20);
+        if (self != _Right && count > capacity)
+        {
+            // The new capacity rounds up to 16n - 1 and the block holds one more for the
+            // terminator. The old contents are not kept, since all of them are replaced.
+            uint grown = count | 15U;
+            if (grown == uint.MaxValue)
+                grown = count;
+            void* block = @new(grown + 1U);
+            if (16U <= capacity)
+                delete((void*)*(int*)self);
+            *(int*)self = (int)block;
+            *(int*)((nint)self + 20) = (int)grown;
+            capacity = grown;
+        }
+        sbyte* data = 16U <= capacity ? (sbyte*)*(int*)self : (sbyte*)self;
+        if (count != 0U)
+            memmove((void*)data, (void*)source, count);
+        data[count] = (sbyte)0;
+        *(int*)((nint)self + 16) = (int)count;
+        return self;
+    }
+
+    // ---------------------------------------------------------------------------------------
+    // Element copy/destroy
+    // ---------------------------------------------------------------------------------------
+
+    /// <summary>
+    /// FMJI_V copy: the 60 bytes are copied as they stand (no accessor shows an owned buffer in
+    /// them).
+    /// </summary>
+    internal static unsafe TYAKATOM_FMJI.FMJI_V* dlr(TYAKATOM_FMJI.FMJI_V* target, TYAKATOM_FMJI.FMJI_V* source)
+    {
+        memmove((void*)target, (void*)source, 60U);
+        return target;
+    }
+
+    /// <summary>FMLI_V copy: the 60 bytes are copied as they stand, as for FMJI_V.</summary>
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmi(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source)
+    {
+        memmove((void*)target, (void*)source, 60U);
+        return target;
+    }
+
+    /// <summary>MYDRIVE copy: MYSTR@0, MYSTR@20 and MYSTR@44 deep-copied, int@40 copied.</summary>
+    internal static unsafe MYDRIVE* dow(MYDRIVE* target, MYDRIVE* source)
+    {
+        daz((MYSTR*)target, (MYSTR*)source);
+        daz((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
+        *(int*)((nint)target + 40) = *(int*)((nint)source + 40);
+        daz((MYSTR*)((nint)target + 44), (MYSTR*)((nint)source + 44));
+        return target;
+    }
+
+    /// <summary>TYAKFOMA copy: the seven MYSTRs at 0, 20, ..., 120 deep-copied.</summary>
+    internal static unsafe TYAKFOMA* dxm(TYAKFOMA* target, TYAKFOMA* source)
+    {
+        for (int offset = 0; offset <= 120; offset += 20)
+            daz((MYSTR*)((nint)target + offset), (MYSTR*)((nint)source + offset));
+        return target;
+    }
+
+    /// <summary>TYAKFOMA destruction: the seven MYSTRs are released with dba.</summary>
+    internal static unsafe void dxn(TYAKFOMA* foma)
+    {
+        for (int offset = 0; offset <= 120; offset += 20)
+            dba((MYSTR*)((nint)foma + offset));
+    }
+
+    /// <summary>
+    /// TYAKFILE copy. The 320 bytes are copied first (flags 20-31, image@32, size@40,
+    /// FILETIME@88, ints@116/@164, flag@312 and the rest), then the MYSTRs at 0, 48, 68, 96, 120,
+    /// 144, 168, 232 and 292 get their own buffers, and the document handle@228 gets a new
+    /// GCHandle to the same document, so destroying either file leaves the other intact.
+    /// </summary>
+    internal static unsafe TYAKFILE* dwv(TYAKFILE* target, TYAKFILE* source)
+    {
+        memmove((void*)target, (void*)source, 320U);
+        daz((MYSTR*)target, (MYSTR*)source);
+        daz((MYSTR*)((nint)target + 48), (MYSTR*)((nint)source + 48));
+        daz((MYSTR*)((nint)target + 68), (MYSTR*)((nint)source + 68));
+        daz((MYSTR*)((nint)target + 96), (MYSTR*)((nint)source + 96));
+        daz((MYSTR*)((nint)target + 120), (MYSTR*)((nint)source + 120));
+        daz((MYSTR*)((nint)target + 144), (MYSTR*)((nint)source + 144));
+        daz((MYSTR*)((nint)target + 168), (MYSTR*)((nint)source + 168));
+        daz((MYSTR*)((nint)target + 232), (MYSTR*)((nint)source + 232));
+        daz((MYSTR*)((nint)target + 292), (MYSTR*)((nint)source + 292));
+        int handle = *(int*)((nint)source + 228);
+        if (handle != 0)
+        {
+            object document = GCHandle.FromIntPtr(new IntPtr(handle)).Target;
+            *(int*)((nint)target + 228) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(document));
+        }
+        return target;
+    }
+
+    /// <summary>
+    /// TYAKFILE destruction: the nine MYSTRs are released with dba and the document GCHandle@228
+    /// is freed and zeroed.
+    /// </summary>
+    internal static unsafe void efo(TYAKFILE* file)
+    {
+        int handle = *(int*)((nint)file + 228);
+        if (handle != 0)
+        {
+            GCHandle.FromIntPtr(new IntPtr(handle)).Free();
+            *(int*)((nint)file + 228) = 0;
+        }
+        dba((MYSTR*)((nint)file + 292));
+        dba((MYSTR*)((nint)file + 232));
+        dba((MYSTR*)((nint)file + 168));
+        dba((MYSTR*)((nint)file + 144));
+        dba((MYSTR*)((nint)file + 120));
+        dba((MYSTR*)((nint)file + 96));
+        dba((MYSTR*)((nint)file + 68));
+        dba((MYSTR*)((nint)file + 48));
+        dba((MYSTR*)file);
+    }
+
+    /// <summary>
+    /// TYAKDRIVE destruction. 84 bytes = a MYDRIVE (MYSTR@0, MYSTR@20, int@40, MYSTR@44) and a
+    /// MYSTR@64, the same pair a tab content holds at 68 (drive) and 132 (path).
+    /// </summary>
+    internal static unsafe void ecg(TYAKDRIVE* drive)
+    {
+        dba((MYSTR*)((nint)drive + 64));
+        dba((MYSTR*)((nint)drive + 44));
+        dba((MYSTR*)((nint)drive + 20));
+        dba((MYSTR*)drive);
+    }
+
+    /// <summary>EQPRESET destruction: the int vector@20 is freed (dom) and the name@0 released.</summary>
+    internal static unsafe void ekl(TYAKWAVEDITOR.EQPRESET* preset)
+    {
+        dom((std.jc*)((nint)preset + 20));
+        dba((MYSTR*)preset);
+    }
+
+    /// <summary>TYAKATOM destruction: frees the payload@12 and zeroes it.</summary>
+    internal static unsafe void dkd(TYAKATOM* atom)
+    {
+        fgh(*(int*)((nint)atom + 12));
+        *(int*)((nint)atom + 12) = 0;
+    }
+
+    /// <summary>
+    /// TYAKTABCONTENT destruction: the path MYSTR@132 and the drive@68 (a MYDRIVE, MYSTRs at
+    /// 68, 88 and 112) are released.
+    /// </summary>
+    internal static unsafe void efi(TYAKTABCONTENT* content)
+    {
+        dba((MYSTR*)((nint)content + 132));
+        dba((MYSTR*)((nint)content + 112));
+        dba((MYSTR*)((nint)content + 88));
+        dba((MYSTR*)((nint)content + 68));
+    }
+}
