@@ -32,7 +32,7 @@ fi
 
 # 3. The stand-in library, 32-bit
 lib=stubs/libwin32.so
-if [ ! -f $lib ] || [ -n "$(find stubs -name '*.c' -newer $lib)" ]; then
+if [ ! -f $lib ] || [ -n "$(find stubs -name '*.[ch]' -newer $lib)" ]; then
   $cc -shared -fPIC -O1 -Wall -o $lib stubs/*.c
 fi
 

@@ -8,13 +8,7 @@
 #include <stdint.h>
 #include <stdlib.h>
 
-#ifdef __i386__
-#define STDCALL __attribute__((stdcall))
-#define THISCALL __attribute__((thiscall))
-#else
-#define STDCALL
-#define THISCALL
-#endif
+#include "stub.h"
 
 #define STRUNCATE 80
 #define TRUNCATE ((size_t)-1)
