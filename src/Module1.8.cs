@@ -484,6 +484,8 @@ internal partial class Module1
     /// FILETIME@88, ints@116/@164, flag@312 and the rest), then the MYSTRs at 0, 48, 68, 96, 120,
     /// 144, 168, 232 and 292 get their own buffers, and the document handle@228 gets a new
     /// GCHandle to the same document, so destroying either file leaves the other intact.
+    /// No accessor or caller touches 188-228 or 252-292, so nothing of the code's own is owned
+    /// there: those bytes are copied as they stand.
     /// </summary>
     internal static unsafe TYAKFILE* dwv(TYAKFILE* target, TYAKFILE* source)
     {
