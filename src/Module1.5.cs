@@ -680,18 +680,17 @@ internal partial class Module1
                 {
                     case 1:
                         {
-                            // Bit 7 holds the leftmost of eight pixels. The source byte is masked
-                            // at x's bit, so it is only correct when both pixels share a bit
-                            // position.
+                            // Bit 7 holds the leftmost of eight pixels. The source pixel's bit is
+                            // shifted to x's bit position.
                             uint mask = 1u << 7 - (x & 7);
-                            *dest = (byte)(*dest & ~mask | *source & mask);
+                            *dest = (byte)(*dest & ~mask | (uint)*source << (x / blockSize * blockSize & 7) >> (x & 7) & mask);
                             break;
                         }
                     case 4:
                         {
                             // The high nibble holds the even pixel and the low nibble the odd one.
                             uint mask = 15u << 4 - ((x & 1) << 2);
-                            *dest = (byte)(*dest & ~mask | *source & mask);
+                            *dest = (byte)(*dest & ~mask | (uint)*source << ((x / blockSize * blockSize & 1) << 2) >> ((x & 1) << 2) & mask);
                             break;
                         }
                     case 8:
