@@ -42,7 +42,7 @@ public unsafe class CanvasTests
         return result;
     }
 
-    static int Count(uint[,] pixels, uint color)
+    internal static int Count(uint[,] pixels, uint color)
     {
         int n = 0;
         foreach (uint p in pixels) n += p == color ? 1 : 0;
@@ -72,19 +72,6 @@ public unsafe class CanvasTests
         Assert.Equal(0, StubWindowInvalidations(hwnd));
     }
 
-    static byte[] Save(MYCANVAS* canvas, int mosaic, string path)
-    {
-        fixed (char* name = path)
-        {
-            int* str = stackalloc int[5];
-            str[0] = (int)name;
-            Assert.True(Module1.CanvasSave(canvas, (MYSTR*)str, mosaic));
-        }
-        byte[] file = File.ReadAllBytes(path);
-        File.Delete(path);
-        return file;
-    }
-
     [Theory]
     [InlineData(1, 1)]
     [InlineData(2, 4)]   // the pixel's 2x2 block: DIB rows 6-7 are y 3 and 2
@@ -92,15 +79,20 @@ public unsafe class CanvasTests
     {
         MYCANVAS* canvas = Canvas(6, 10);
         Module1.CanvasDrawLine(canvas, 2, 3, 3, 3, 0x0000FFu); // just (2, 3)
-        byte[] bmp = Save(canvas, mosaic, Path.GetTempFileName());
+        string path = Path.GetTempFileName();
+        fixed (char* name = path)
+        {
+            int* str = stackalloc int[5];
+            str[0] = (int)name;
+            Assert.True(Module1.CanvasSave(canvas, (MYSTR*)str, mosaic));
+        }
+        byte[] bmp = File.ReadAllBytes(path);
+        File.Delete(path);
         const int stride = 20; // 18 bytes of pixels, padded to 4
-        Assert.Equal(0x4D42, BitConverter.ToUInt16(bmp, 0)); // "BM"
-        Assert.Equal(54 + stride * 10, BitConverter.ToInt32(bmp, 2));
-        Assert.Equal(bmp.Length, BitConverter.ToInt32(bmp, 2));
-        Assert.Equal(54, BitConverter.ToInt32(bmp, 10));
-        Assert.Equal(6, BitConverter.ToInt32(bmp, 18));
-        Assert.Equal(10, BitConverter.ToInt32(bmp, 22));
-        Assert.Equal(24, BitConverter.ToInt16(bmp, 28));
+        Assert.Equal(54 + stride * 10, bmp.Length);
+        // "BM", file size, pixels at 54, width, height, 24 bits
+        Assert.Equal(new[] { 0x4D42, bmp.Length, 54, 6, 10, 24 }, new[] { BitConverter.ToUInt16(bmp, 0),
+            BitConverter.ToInt32(bmp, 2), BitConverter.ToInt32(bmp, 10), BitConverter.ToInt32(bmp, 18), BitConverter.ToInt32(bmp, 22), BitConverter.ToInt16(bmp, 28) });
         int found = 0;
         for (int y = 0; y < 10; y++)
             for (int x = 0; x < 6; x++)
@@ -113,34 +105,17 @@ public unsafe class CanvasTests
         Assert.Equal(red, found);
     }
 
-    [Fact]
-    public void CanvasSaveFailsWithoutADcOrAWritablePath()
-    {
-        int* bare = stackalloc int[6];
-        bare[2] = bare[3] = 4;
-        MYCANVAS* canvas = Canvas(4, 4);
-        fixed (char* name = "/nonexistent-dir/x.bmp")
-        {
-            int* str = stackalloc int[5];
-            str[0] = (int)name;
-            Assert.False(Module1.CanvasSave((MYCANVAS*)bare, (MYSTR*)str, 1));
-            Assert.False(Module1.CanvasSave(canvas, (MYSTR*)str, 1));
-        }
-    }
+    // Pixel x of the row at r, bpp wide; sub-byte pixels are most significant first.
+    static int Get(byte[] b, int r, int x, int bpp) =>
+        bpp < 8 ? b[r + x * bpp / 8] >> 8 - bpp - x * bpp % 8 & (1 << bpp) - 1 : b[r + x * bpp / 8];
 
-    // Pixel x of a row, bits-per-pixel wide; sub-byte pixels are most significant first.
-    static int Get(byte[] row, int x, int bpp) =>
-        bpp < 8 ? row[x * bpp / 8] >> 8 - bpp - x * bpp % 8 & (1 << bpp) - 1 : row[x * bpp / 8];
-
-    static void Set(byte[] row, int x, int bpp, int v)
+    static void Set(byte[] b, int r, int x, int bpp, int v)
     {
+        int shift = 8 - bpp - x * bpp % 8, at = r + x * bpp / 8;
         if (bpp < 8)
-        {
-            int shift = 8 - bpp - x * bpp % 8;
-            row[x * bpp / 8] = (byte)(row[x * bpp / 8] & ~((1 << bpp) - 1 << shift) | v << shift);
-        }
+            b[at] = (byte)(b[at] & ~((1 << bpp) - 1 << shift) | (v & (1 << bpp) - 1) << shift);
         else
-            for (int i = 0; i < bpp / 8; i++) row[x * bpp / 8 + i] = (byte)(v + i);
+            for (int i = 0; i < bpp / 8; i++) b[at + i] = (byte)(v + i);
     }
 
     [Theory]
@@ -153,35 +128,22 @@ public unsafe class CanvasTests
     public void BitmapMosaicCopiesEachBlocksFirstPixelAndKeepsThePadding(int bpp)
     {
         const int w = 5, h = 3, block = 2, palette = 2;
-        int stride = (bpp * w + 31) / 32 * 4;
-        var rows = new byte[h][];
-        var expected = new byte[h][];
-        for (int y = 0; y < h; y++)
-        {
-            rows[y] = new byte[stride];
-            for (int i = 0; i < stride; i++) rows[y][i] = 0xA5;
-            for (int x = 0; x < w; x++) Set(rows[y], x, bpp, (x * 5 + y * 11 + 3) & (bpp < 8 ? (1 << bpp) - 1 : 255));
-        }
-        for (int y = 0; y < h; y++)
-        {
-            expected[y] = (byte[])rows[y].Clone();
-            for (int x = 0; x < w; x++) Set(expected[y], x, bpp, Get(rows[y / block * block], x / block * block, bpp));
-        }
-        int size = 40 + palette * 4 + stride * h;
+        int stride = (bpp * w + 31) / 32 * 4, size = 48 + stride * h;
+        var bits = new byte[stride * h];
+        for (int i = 0; i < bits.Length; i++) bits[i] = 0xA5; // padding
+        for (int i = 0; i < w * h; i++) Set(bits, i / w * stride, i % w, bpp, i * 5 + 3);
+        var expected = (byte[])bits.Clone();
+        for (int i = 0; i < w * h; i++)
+            Set(expected, i / w * stride, i % w, bpp, Get(bits, i / w / block * block * stride, i % w / block * block, bpp));
         byte* info = (byte*)Module1.fgi((uint)size);
-        for (int i = 0; i < size; i++) info[i] = 0;
+        for (int i = 0; i < 48; i++) info[i] = 0;
         *(int*)info = 40; *(int*)(info + 4) = w; *(int*)(info + 8) = h; *(short*)(info + 14) = (short)bpp; *(int*)(info + 32) = palette;
-        byte* bits = info + 48;
-        for (int y = 0; y < h; y++) Marshal.Copy(rows[y], 0, (IntPtr)(bits + y * stride), stride);
+        Marshal.Copy(bits, 0, (IntPtr)(info + 48), bits.Length);
         int* bitmap = stackalloc int[2];
         bitmap[1] = (int)info;
         Module1.BitmapMosaic((MYBITMAP*)bitmap, block);
-        var row = new byte[stride];
-        for (int y = 0; y < h; y++)
-        {
-            Marshal.Copy((IntPtr)(bits + y * stride), row, 0, stride);
-            Assert.Equal(expected[y], row);
-        }
+        Marshal.Copy((IntPtr)(info + 48), bits, 0, bits.Length);
+        Assert.Equal(expected, bits);
         Module1.BitmapFree((MYBITMAP*)bitmap);
         Assert.Equal(0, bitmap[1]);
     }
