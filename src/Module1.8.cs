@@ -438,21 +438,21 @@ internal partial class Module1
     // ---------------------------------------------------------------------------------------
 
     /// <summary>
-    /// FMJI_V copy: the 60 bytes are copied as they stand (no accessor shows an owned buffer in
-    /// them).
+    /// FMJI_V copy. No body reads its fields; like FMSP_V (a 16-byte header, then a MYSTR@16) it
+    /// is read as a 20-byte header copied as it stands, then MYSTRs at 20 and 40, which get
+    /// buffers of their own, so the copy shares no text with the source.
     /// </summary>
     internal static unsafe TYAKATOM_FMJI.FMJI_V* dlr(TYAKATOM_FMJI.FMJI_V* target, TYAKATOM_FMJI.FMJI_V* source)
     {
-        memmove((void*)target, (void*)source, 60U);
+        memmove((void*)target, (void*)source, 20U);
+        daz((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
+        daz((MYSTR*)((nint)target + 40), (MYSTR*)((nint)source + 40));
         return target;
     }
 
-    /// <summary>FMLI_V copy: the 60 bytes are copied as they stand, as for FMJI_V.</summary>
-    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmi(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source)
-    {
-        memmove((void*)target, (void*)source, 60U);
-        return target;
-    }
+    /// <summary>FMLI_V copy: the same 60-byte layout as FMJI_V.</summary>
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmi(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source) =>
+        (TYAKATOM_FMLI.FMLI_V*)dlr((TYAKATOM_FMJI.FMJI_V*)target, (TYAKATOM_FMJI.FMJI_V*)source);
 
     /// <summary>MYDRIVE copy: MYSTR@0, MYSTR@20 and MYSTR@44 deep-copied, int@40 copied.</summary>
     internal static unsafe MYDRIVE* dow(MYDRIVE* target, MYDRIVE* source)
