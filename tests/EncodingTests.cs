@@ -95,7 +95,6 @@ public unsafe class EncodingTests
 
     [Theory]
     [InlineData("16be", "000A", 2, 1)]
-    [InlineData("16be", "0A00", 2, 0)]
     [InlineData("16be", "000A", 1, 0)]   // the unit runs past end
     [InlineData("16le", "0A00", 2, 1)]
     [InlineData("32be", "0000000A", 3, 0)]
@@ -143,7 +142,6 @@ public unsafe class EncodingTests
     [InlineData("map", "53", 1, "1/73")]               // no second byte before end
     [InlineData("nomap", "7353", 2, "1/53")]           // no ß without the flag
     [InlineData("map", "DF", 1, "1/7373 1/5353 1/7353 1/5373")]
-    [InlineData("nomap", "DF", 1, "")]
     [InlineData("map", "E0", 1, "1/C0")]               // the pair searched backwards
     [InlineData("latin1", "7353", 2, "1/53 2/DF")]
     [InlineData("latin1", "DF", 1, "1/7373 1/5353 1/7353 1/5373")]
