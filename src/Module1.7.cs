@@ -10,8 +10,12 @@ internal partial class Module1
     /// <summary>The window procedure that dcf replaced; messages are handed on to it.</summary>
     internal static unsafe delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> sn;
 
+    // Mono 6.8 crashes making the native call for a function pointer parameter: it goes as void*.
     [DllImport("user32.dll", EntryPoint = "CallWindowProcW", CallingConvention = CallingConvention.StdCall)]
-    internal static extern unsafe int CallWindowProcW(delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> previous, HWND__* hwnd, uint message, uint wParam, int lParam);
+    internal static extern unsafe int CallWindowProcW(void* previous, HWND__* hwnd, uint message, uint wParam, int lParam);
+
+    internal static unsafe int CallWindowProcW(delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> previous, HWND__* hwnd, uint message, uint wParam, int lParam) =>
+        CallWindowProcW((void*)previous, hwnd, message, wParam, lParam);
 
     [DllImport("libonig.so.5", EntryPoint = "onig_st_insert", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe int onig_st_insert(st_table* table, st_str_end_key* key, uint value);
