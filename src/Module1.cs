@@ -2167,6 +2167,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the movie and its tracks.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "DisposeMovie", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DisposeMovie(MovieType** p0);
@@ -2188,6 +2189,7 @@ internal partial class Module1
     /// <summary>
     /// Undoes InitializeQTML. It must come after ExitMovies.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "TerminateQTML", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void TerminateQTML();
@@ -2210,6 +2212,7 @@ internal partial class Module1
     /// <summary>
     /// Stops movie playback.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "StopMovie", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void StopMovie(MovieType** p0);
@@ -2246,6 +2249,7 @@ internal partial class Module1
     /// <summary>
     /// Frees a controller from NewMovieController.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "DisposeMovieController", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DisposeMovieController(ComponentInstanceRecord* p0);
@@ -2296,6 +2300,7 @@ internal partial class Module1
     /// <summary>
     /// Returns a Fixed 16.16 value, so 0x10000 means normal speed.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "GetMoviePreferredRate", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int GetMoviePreferredRate(MovieType** p0);
@@ -2303,6 +2308,7 @@ internal partial class Module1
     /// <summary>
     /// Balances EnterMovies.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "ExitMovies", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void ExitMovies();
@@ -2324,6 +2330,7 @@ internal partial class Module1
     /// <summary>
     /// Sends an action code to a movie controller.
     /// </summary>
+    [DllImport("QTMLClient.dll", EntryPoint = "MCDoAction", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int MCDoAction(ComponentInstanceRecord* p0, short p1, void* p2);
