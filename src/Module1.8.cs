@@ -235,13 +235,10 @@ internal partial class Module1
         {
             daz((MYSTR*)_Dest, (MYSTR*)_First);
             std.jc* target = (std.jc*)((nint)_Dest + 20);
-            nint source = (nint)_First + 20;
-            uint bytes = (uint)(*(int*)(source + 4) - *(int*)source);
-            if (elq(target, bytes / 4U))
-            {
-                memmove((void*)*(int*)target, (void*)*(int*)source, bytes);
-                *(int*)((nint)target + 4) = *(int*)target + (int)bytes;
-            }
+            int* first = *(int**)((nint)_First + 20);
+            int* last = *(int**)((nint)_First + 24);
+            if (elq(target, (uint)(last - first)))
+                *(int*)((nint)target + 4) = (int)IntCopy(first, last, *(int**)target);
         }
         return _Dest;
     }
@@ -250,12 +247,8 @@ internal partial class Module1
     /// Copies ints from [first, last), two int* iterators passed by value, to dest; returns the
     /// end of the copy.
     /// </summary>
-    internal static unsafe int* elw(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag)
-    {
-        int first = *(int*)&_First;
-        uint size = (uint)(*(int*)&_Last - first);
-        return (int*)((nint)memmove((void*)_Dest, (void*)first, size) + (nint)size);
-    }
+    internal static unsafe int* elw(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag) =>
+        IntCopy(*(int**)&_First, *(int**)&_Last, _Dest);
 
     /// <summary>Copy-constructs 140-byte TYAKFOMA values with dxm.</summary>
     internal static unsafe TYAKFOMA* epo(TYAKFOMA* _First, TYAKFOMA* _Last, TYAKFOMA* _Dest, std.my* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
