@@ -24,6 +24,7 @@ void STDCALL SetLastError(uint32_t e) { last_error = e; }
 void *operator_new(size_t n) { return malloc(n ? n : 1); }   /* ??2@YAPAXI@Z */
 void operator_delete(void *p) { free(p); }                    /* ??3@YAXPAX@Z */
 void THISCALL orphan_all(void *self) { (void)self; }         /* _Container_base0::_Orphan_all */
+int c_isdigit(int c) { return c >= '0' && c <= '9'; }         /* isdigit in the C locale, any int */
 
 static size_t wlen(const uint16_t *s) { size_t n = 0; while (s[n]) n++; return n; }
 

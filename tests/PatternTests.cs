@@ -20,6 +20,7 @@ public unsafe class PatternTests
     [InlineData(@"v\d\x", "Vaf", false)]   // not a decimal digit
     [InlineData(@"v\d\x", "V3", false)]    // text too short
     [InlineData(@"v\d\x", "V3f0", false)]  // leftover text
+    [InlineData(@"v\d\x", "V\u01FFf", false)] // a letter above U+00FF is no digit
     public void MatchesTheWholeText(string pattern, string text, bool expected) =>
         Assert.Equal(expected, Match(pattern, text));
 }
