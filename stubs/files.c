@@ -1,8 +1,8 @@
 /* Stands in for the Windows file calls (kernel32 CreateFileW, ReadFile, WriteFile, CloseHandle,
  * DeleteFileW) on real files, and for file mappings (CreateFileMappingW, MapViewOfFile,
  * UnmapViewOfFile) on real mmap. A file handle is the POSIX descriptor itself; -1 is
- * INVALID_HANDLE_VALUE. A mapping handle is MAPPING_BASE + its slot in a table. Paths are UTF-16,
- * converted to UTF-8. */
+ * INVALID_HANDLE_VALUE, and 0 (standard input) is refused as Windows refuses a null handle. A
+ * mapping handle is MAPPING_BASE + its slot in a table. Paths are UTF-16, converted to UTF-8. */
 #include "stub.h"
 #include <errno.h>
 #include <fcntl.h>
@@ -57,6 +57,7 @@ int STDCALL ReadFile(void *file, void *buffer, uint32_t size, uint32_t *read_cou
 int STDCALL WriteFile(void *file, const void *buffer, uint32_t size, uint32_t *written, void *overlapped)
 {
     (void)overlapped;
+    if (!file) { SetLastError(6); return 0; }   /* ERROR_INVALID_HANDLE */
     ssize_t n = write((int)(intptr_t)file, buffer, size);
     if (written) *written = n < 0 ? 0 : (uint32_t)n;
     if (n < 0) stub_set_errno();
@@ -80,6 +81,7 @@ void *STDCALL CreateFileMappingW(void *file, void *security, uint32_t protect, u
                                  uint32_t size_low, const uint16_t *name)
 {
     (void)security, (void)name;
+    if (!file) { SetLastError(6); return NULL; }
     int fd = (int)(intptr_t)file, flags = fcntl(fd, F_GETFL);
     struct stat st;
     if (flags < 0 || fstat(fd, &st) != 0) { stub_set_errno(); return NULL; }
@@ -149,6 +151,7 @@ int STDCALL CloseHandle(void *handle)
         mappings[m].open = 0;
         return 1;
     }
+    if (!handle) { SetLastError(6); return 0; }
     if (close((int)(intptr_t)handle) == 0) return 1;
     stub_set_errno();
     return 0;

@@ -53,6 +53,9 @@ public unsafe class FileMappingTests
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, new[] { mapping[0], mapping[1], mapping[2], mapping[4], mapping[5] });
     }
 
+    [DllImport("libc.so.6")] static extern int fcntl(int fd, int command);
+
+    // Destroying the failed mapping closes its handle 0, which is refused: fd 0 stays open.
     [Fact]
     public void AnEmptyFileCannotBeMappedAndTheErrorIsShown()
     {
@@ -63,7 +66,9 @@ public unsafe class FileMappingTests
         Assert.Equal(0, mapping[1]);
         Assert.Equal(0, mapping[2]);
         Assert.Contains("The volume for a file has been externally altered", shown);
-        Module1.myfile_close((MYFILE*)file);
+        mapping[0] = (int)file;
+        Module1.FileMappingDestroy((MYFILEMAPPING*)mapping);
+        Assert.NotEqual(-1, fcntl(0, 1));   // F_GETFD
         System.IO.File.Delete(path);
     }
 
