@@ -219,10 +219,27 @@ internal partial class Module1
 
     internal static unsafe void fic(std.bx* buffer, char* first, char* last) => setPutArea(buffer, first, last);
 
-    internal static unsafe void eze(jpeg_decompress_struct* cinfo) => jpeg_abort_decompress(cinfo);
-
-    [DllImport("libjpeg.so.62", EntryPoint = "jpeg_abort_decompress", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe void jpeg_abort_decompress(jpeg_decompress_struct* cinfo);
+    /// <summary>
+    /// Starts a new iMCU row on the input side of the coefficient controller (cinfo+392). The
+    /// MCU rows per iMCU row (+28) are 1 when the scan has more than one component (cinfo+292);
+    /// otherwise the first scan component's (cinfo+296) v_samp_factor (+12), or its
+    /// last_row_height (+72) when input_iMCU_row (cinfo+128) is the last of total_iMCU_rows
+    /// (cinfo+284). The MCU counter (+20) and the MCU vertical offset (+24) start at 0. The
+    /// offsets are those of the program's libjpeg, built with a 1-byte boolean.
+    /// </summary>
+    internal static unsafe void eze(jpeg_decompress_struct* cinfo)
+    {
+        nint coef = *(int*)((nint)cinfo + 392);
+        nint component = *(int*)((nint)cinfo + 296);
+        if (*(int*)((nint)cinfo + 292) > 1)
+            *(int*)(coef + 28) = 1;
+        else if ((uint)*(int*)((nint)cinfo + 128) < (uint)*(int*)((nint)cinfo + 284) - 1U)
+            *(int*)(coef + 28) = *(int*)(component + 12);
+        else
+            *(int*)(coef + 28) = *(int*)(component + 72);
+        *(int*)(coef + 20) = 0;
+        *(int*)(coef + 24) = 0;
+    }
 
     /// <summary>
     /// Reads the next LZW code of the current width (offset 20) from the GIF data sub-blocks that

@@ -25,16 +25,28 @@ public unsafe class CodecTests
         Assert.Equal(new[] { 0, 0 }, new[] { cinfo[1], cinfo[5] });
     }
 
-    [Fact]
-    public void ResetJpegStateReturnsToTheStart()
+    // A decompress object of the program's libjpeg (1-byte boolean, 432 bytes): input_iMCU_row
+    // at 128, total_iMCU_rows at 284, comps_in_scan at 292, cur_comp_info[0] at 296, coef at 392.
+    // The coefficient controller keeps the MCU counter at 20, the MCU vertical offset at 24 and
+    // the MCU rows per iMCU row at 28; a component its v_samp_factor at 12, last_row_height at 72.
+    [Theory]
+    [InlineData(3, 5, 1)]   // several components: one MCU row
+    [InlineData(1, 5, 4)]   // more rows to come: v_samp_factor
+    [InlineData(1, 1, 3)]   // row 0 is the last: last_row_height
+    public void ResetJpegStateStartsTheFirstRow(int components, int rows, int expected)
     {
-        int* cinfo = Decompress();
-        cinfo[5] = 205;                                 // DSTATE_SCANNING
+        int* cinfo = stackalloc int[108];
+        int* coef = stackalloc int[8] { 0, 0, 0, 0, 0, 9, 9, 9 };
+        int* component = stackalloc int[19];
+        component[3] = 4;
+        component[18] = 3;
         cinfo[32] = 7;
+        cinfo[71] = rows;
+        cinfo[73] = components;
+        cinfo[74] = (int)component;
+        cinfo[98] = (int)coef;
         Module1.ResetJpegState((jpeg_decompress_struct*)cinfo);
-        Assert.Equal(new[] { 200, 0 }, new[] { cinfo[5], cinfo[32] });
-        Assert.NotEqual(0, cinfo[1]);                   // still usable
-        Module1.jpeg_destroy_decompress((jpeg_decompress_struct*)cinfo);
+        Assert.Equal(new[] { 0, 0, 0, expected }, new[] { cinfo[32], coef[5], coef[6], coef[7] });
     }
 
     // Each frees the blocks at 0, 4 and 12 and clears 0, 4, 8 and 16.
