@@ -14,9 +14,6 @@ internal partial class Module1
     [DllImport("user32.dll", EntryPoint = "CallWindowProcW", CallingConvention = CallingConvention.StdCall)]
     internal static extern unsafe int CallWindowProcW(void* previous, HWND__* hwnd, uint message, uint wParam, int lParam);
 
-    internal static unsafe int CallWindowProcW(delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> previous, HWND__* hwnd, uint message, uint wParam, int lParam) =>
-        CallWindowProcW((void*)previous, hwnd, message, wParam, lParam);
-
     [DllImport("libonig.so.5", EntryPoint = "onig_st_insert", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe int onig_st_insert(st_table* table, st_str_end_key* key, uint value);
 

@@ -114,20 +114,10 @@ internal partial class Module1
         *(int*)result = (int)position;
     }
 
-    /// <summary>
-    /// Frees the block of an int vector and zeroes first, last and end, so a second call frees
-    /// nothing.
-    /// </summary>
+    /// <summary>Frees the block of an int vector and zeroes first, last and end (UIntListTidy).</summary>
     internal static unsafe void dom(std.jc* list)
     {
-        if (*(int*)list != 0)
-        {
-            fgo((std._Container_base0*)list);
-            fgh(*(int*)list);
-        }
-        *(int*)list = 0;
-        *(int*)((nint)list + 4) = 0;
-        *(int*)((nint)list + 8) = 0;
+        UIntListTidy((std.oh*)list);
     }
 
     /// <summary>

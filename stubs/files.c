@@ -1,8 +1,8 @@
-/* Stands in for the Windows file calls (kernel32 CreateFileW, ReadFile, WriteFile, CloseHandle,
- * DeleteFileW) on real files, and for file mappings (CreateFileMappingW, MapViewOfFile,
- * UnmapViewOfFile) on real mmap. A file handle is the POSIX descriptor itself; -1 is
- * INVALID_HANDLE_VALUE, and 0 (standard input) is refused as Windows refuses a null handle. A
- * mapping handle is MAPPING_BASE + its slot in a table. Paths are UTF-16, converted to UTF-8. */
+/* Stands in for the Windows file calls (kernel32 CreateFileW, WriteFile, CloseHandle, DeleteFileW)
+ * on real files, and for file mappings (CreateFileMappingW, MapViewOfFile, UnmapViewOfFile) on
+ * real mmap. A file handle is the POSIX descriptor itself; -1 is INVALID_HANDLE_VALUE, and 0
+ * (standard input) is refused as Windows refuses a null handle. A mapping handle is
+ * MAPPING_BASE + its slot in a table. Paths are UTF-16, converted to UTF-8. */
 #include "stub.h"
 #include <errno.h>
 #include <fcntl.h>
@@ -43,15 +43,6 @@ void *STDCALL CreateFileW(const uint16_t *name, uint32_t access, uint32_t share,
     free(path);
     if (fd < 0) stub_set_errno();
     return (void *)(intptr_t)fd;
-}
-
-int STDCALL ReadFile(void *file, void *buffer, uint32_t size, uint32_t *read_count, void *overlapped)
-{
-    (void)overlapped;
-    ssize_t n = read((int)(intptr_t)file, buffer, size);
-    if (read_count) *read_count = n < 0 ? 0 : (uint32_t)n;
-    if (n < 0) stub_set_errno();
-    return n >= 0;
 }
 
 int STDCALL WriteFile(void *file, const void *buffer, uint32_t size, uint32_t *written, void *overlapped)

@@ -123,14 +123,6 @@ int STDCALL DeleteObject(void *handle)
     return 1;
 }
 
-int STDCALL DeleteDC(void *dc)
-{
-    struct object *d = get(dc, DC);
-    if (!d) return 0;
-    d->type = FREE;
-    return 1;
-}
-
 static void plot(struct object *bitmap, int x, int y, uint32_t color)
 {
     if (x >= 0 && y >= 0 && x < bitmap->width && y < bitmap->height)

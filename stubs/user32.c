@@ -212,12 +212,6 @@ int STDCALL GetWindowTextW(void *hwnd, uint16_t *buffer, int size)
     return n;
 }
 
-int STDCALL GetWindowTextLengthW(void *hwnd)
-{
-    struct window *w = stub_window(hwnd);
-    return w ? (int)wlen(w->text) : 0;
-}
-
 int STDCALL EnableWindow(void *hwnd, int enable)
 {
     struct window *w = stub_window(hwnd);
@@ -234,12 +228,6 @@ int STDCALL ShowWindow(void *hwnd, int cmd)
     int was_visible = w->visible;
     w->visible = cmd != 0;   /* SW_HIDE is 0 */
     return was_visible;
-}
-
-void *STDCALL GetParent(void *hwnd)
-{
-    struct window *w = stub_window(hwnd);
-    return w ? (void *)w->parent : NULL;
 }
 
 void *STDCALL GetDlgItem(void *hwnd, int id)
