@@ -1,26 +1,20 @@
-/* Stands in for kernel32 FormatMessageW (system messages, for the error codes the program reports)
- * and LocalFree, which frees the text FormatMessageW allocated. */
+/* Stands in for kernel32 FormatMessageW (system messages, for the error codes the program reports:
+ * the file codes that files.c sets and the Winsock codes that winsock.c maps from errno) and
+ * LocalFree, which frees the text FormatMessageW allocated. A code's text is glibc's strerror
+ * text for its errno. */
 #include "stub.h"
+#include <errno.h>
 #include <stdlib.h>
+#include <string.h>
 
 void STDCALL SetLastError(uint32_t e);
+int stub_winsock_errno(uint32_t code);
 
-static const struct { uint32_t code; const char *text; } messages[] = {
-    { 2, "The system cannot find the file specified." },
-    { 5, "Access is denied." },
-    { 6, "The handle is invalid." },
-    { 8, "Not enough memory resources are available to process this command." },
-    { 87, "The parameter is incorrect." },
-    { 1006, "The volume for a file has been externally altered so that the opened file is no longer valid." },
-    { 10009, "The file handle supplied is not valid." },
-    { 10022, "An invalid argument was supplied." },
-    { 10038, "An operation was attempted on something that is not a socket." },
-    { 10049, "The requested address is not valid in its context." },
-    { 10051, "A socket operation was attempted to an unreachable network." },
-    { 10054, "An existing connection was forcibly closed by the remote host." },
-    { 10060, "A connection attempt failed because the connected party did not properly respond after a period of time, or established connection failed because connected host has failed to respond." },
-    { 10061, "No connection could be made because the target machine actively refused it." },
-    { 10065, "A socket operation was attempted to an unreachable host." },
+/* The errno of each file code that files.c sets. */
+static const int file_errnos[][2] = {
+    { 2, ENOENT }, { 4, EMFILE }, { 5, EACCES }, { 6, EBADF }, { 8, ENOMEM }, { 31, EIO },
+    { 80, EEXIST }, { 87, EINVAL }, { 487, EFAULT },
+    { 1006, EINVAL },   /* an empty file, whose mapping mmap refuses */
 };
 
 /* FORMAT_MESSAGE_FROM_SYSTEM only. With FORMAT_MESSAGE_ALLOCATE_BUFFER, buffer receives a block
@@ -30,11 +24,12 @@ uint32_t STDCALL FormatMessageW(uint32_t flags, const void *source, uint32_t id,
                                 uint16_t *buffer, uint32_t size, void *args)
 {
     (void)source, (void)language, (void)args;
-    const char *text = NULL;
-    for (size_t i = 0; i < sizeof messages / sizeof *messages; i++)
-        if (messages[i].code == id) text = messages[i].text;
+    int e = stub_winsock_errno(id);
+    for (size_t i = 0; !e && i < sizeof file_errnos / sizeof *file_errnos; i++)
+        if ((uint32_t)file_errnos[i][0] == id) e = file_errnos[i][1];
     if (!(flags & 0x1000)) { SetLastError(87); return 0; }
-    if (!text) { SetLastError(317); return 0; }   /* ERROR_MR_MID_NOT_FOUND */
+    if (!e) { SetLastError(317); return 0; }   /* ERROR_MR_MID_NOT_FOUND */
+    const char *text = strerror(e);
     uint32_t n = 0;
     while (text[n]) n++;
     uint16_t *out = buffer;

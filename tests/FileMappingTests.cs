@@ -65,7 +65,7 @@ public unsafe class FileMappingTests
         string shown = StandardOutput.Of(() => Module1.FileMappingConstruct((MYFILEMAPPING*)mapping, (MYFILE*)file));
         Assert.Equal(0, mapping[1]);
         Assert.Equal(0, mapping[2]);
-        Assert.Contains("The volume for a file has been externally altered", shown);
+        Assert.Contains("Invalid argument", shown);   // EINVAL: mmap refuses an empty file
         mapping[0] = (int)file;
         Module1.FileMappingDestroy((MYFILEMAPPING*)mapping);
         Assert.NotEqual(-1, fcntl(0, 1));   // F_GETFD

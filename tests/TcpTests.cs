@@ -79,7 +79,7 @@ public unsafe class TcpTests
         string shown = StandardOutput.Of(() => connected = Module1.ConnectTcp((MYTCP*)tcp));
         Module1.closesocket(*(uint*)tcp);
         Assert.False(connected);
-        Assert.Contains("No connection could be made because the target machine actively refused it.", shown);
+        Assert.Contains("Connection refused", shown);   // ECONNREFUSED
         Assert.Contains("(48)", shown);   // MB_ICONEXCLAMATION
     }
 }
