@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
-// Members the bodies call under short names or in other call forms. Each join forwards to the
-// member that does the work under its fuller name.
+// The static fields and imports the bodies use beside Module1.cs, the joins (short names, each
+// forwarding to the member that does the work under its fuller name) and the call forms.
 internal partial class Module1
 {
     /// <summary>True once QuickTime was started; TerminateQuickTime tears it down only then.</summary>
@@ -24,71 +24,147 @@ internal partial class Module1
     internal static extern unsafe void jpeg_destroy(jpeg_common_struct* cinfo);
 
     /// <summary>Allocates with operator new.</summary>
-    internal static unsafe void* fgi(uint size) => @new(size);
+    internal static unsafe void* fgi(uint size)
+    {
+        return @new(size);
+    }
 
     /// <summary>Frees with operator delete; null is fine.</summary>
-    internal static unsafe void fgh(void* p) => delete(p);
+    internal static unsafe void fgh(void* p)
+    {
+        delete(p);
+    }
 
-    internal static unsafe void fgh(int p) => delete((void*)p);
+    internal static unsafe void fgh(int p)
+    {
+        delete((void*)p);
+    }
 
-    internal static unsafe void fgh(uint p) => delete((void*)p);
+    internal static unsafe void fgh(uint p)
+    {
+        delete((void*)p);
+    }
 
     /// <summary>Container debug hook; a no-op with _Container_base0.</summary>
-    internal static unsafe void fgo(std._Container_base0* self) => orphanAll(self);
+    internal static unsafe void fgo(std._Container_base0* self)
+    {
+        orphanAll(self);
+    }
 
     /// <summary>Drops a reference to a locale facet.</summary>
-    internal static unsafe std.locale.facet* fge(std.locale.facet* facet) => facetDecref(facet);
+    internal static unsafe std.locale.facet* fge(std.locale.facet* facet)
+    {
+        return facetDecref(facet);
+    }
 
-    // Call forms: the bodies pass handles as int or uint and MYSTR* for text.
-    internal static unsafe void delete(int p) => delete((void*)p);
+    // Call forms: the bodies pass handles and pointers as int or uint.
+    internal static unsafe void delete(int p)
+    {
+        delete((void*)p);
+    }
 
-    internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, char* buffer, int size) =>
-        MultiByteToWideChar(codePage, flags, (sbyte*)text, count, buffer, size);
+    internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, char* buffer, int size)
+    {
+        return MultiByteToWideChar(codePage, flags, (sbyte*)text, count, buffer, size);
+    }
 
-    internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, int buffer, int size) =>
-        MultiByteToWideChar(codePage, flags, (sbyte*)text, count, (char*)buffer, size);
+    internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, int buffer, int size)
+    {
+        return MultiByteToWideChar(codePage, flags, (sbyte*)text, count, (char*)buffer, size);
+    }
 
-    internal static unsafe int CloseHandle(int handle) => CloseHandle((void*)handle);
+    internal static unsafe int CloseHandle(int handle)
+    {
+        return CloseHandle((void*)handle);
+    }
 
-    internal static unsafe int CloseHandle(uint handle) => CloseHandle((void*)handle);
+    internal static unsafe int CloseHandle(uint handle)
+    {
+        return CloseHandle((void*)handle);
+    }
 
-    internal static unsafe int MCDoAction(int controller, short action, int parameter) =>
-        MCDoAction((ComponentInstanceRecord*)controller, action, (void*)parameter);
+    internal static unsafe int MCDoAction(int controller, short action, int parameter)
+    {
+        return MCDoAction((ComponentInstanceRecord*)controller, action, (void*)parameter);
+    }
 
-    internal static unsafe int GetMoviePreferredRate(uint movie) => GetMoviePreferredRate((MovieType**)movie);
+    internal static unsafe int GetMoviePreferredRate(uint movie)
+    {
+        return GetMoviePreferredRate((MovieType**)movie);
+    }
 
-    internal static unsafe void StopMovie(uint movie) => StopMovie((MovieType**)movie);
+    internal static unsafe void StopMovie(uint movie)
+    {
+        StopMovie((MovieType**)movie);
+    }
 
-    internal static unsafe void DisposeMovieController(uint controller) =>
+    internal static unsafe void DisposeMovieController(uint controller)
+    {
         DisposeMovieController((ComponentInstanceRecord*)controller);
+    }
 
-    internal static unsafe void DisposeMovie(uint movie) => DisposeMovie((MovieType**)movie);
+    internal static unsafe void DisposeMovie(uint movie)
+    {
+        DisposeMovie((MovieType**)movie);
+    }
 
-    internal static unsafe int SendMessageW(uint hwnd, uint message, uint wParam, int lParam) =>
-        SendMessageW((HWND__*)hwnd, message, wParam, lParam);
+    internal static unsafe int SendMessageW(uint hwnd, uint message, uint wParam, int lParam)
+    {
+        return SendMessageW((HWND__*)hwnd, message, wParam, lParam);
+    }
 
-    internal static unsafe int SendMessageW(int hwnd, uint message, uint wParam, int lParam) =>
-        SendMessageW((HWND__*)hwnd, message, wParam, lParam);
+    internal static unsafe int SendMessageW(int hwnd, uint message, uint wParam, int lParam)
+    {
+        return SendMessageW((HWND__*)hwnd, message, wParam, lParam);
+    }
 
-    internal static unsafe int SendMessageW(int hwnd, uint message, uint wParam, _IMAGELIST* lParam) =>
-        SendMessageW((HWND__*)hwnd, message, wParam, (int)lParam);
+    internal static unsafe int SendMessageW(int hwnd, uint message, uint wParam, _IMAGELIST* lParam)
+    {
+        return SendMessageW((HWND__*)hwnd, message, wParam, (int)lParam);
+    }
 
-    internal static unsafe void* SelectObject(int dc, void* gdiObject) => SelectObject((HDC__*)dc, gdiObject);
+    internal static unsafe void* SelectObject(int dc, void* gdiObject)
+    {
+        return SelectObject((HDC__*)dc, gdiObject);
+    }
 
-    internal static unsafe int MoveToEx(int dc, int x, int y, tagPOINT* previous) => MoveToEx((HDC__*)dc, x, y, previous);
+    internal static unsafe int MoveToEx(int dc, int x, int y, tagPOINT* previous)
+    {
+        return MoveToEx((HDC__*)dc, x, y, previous);
+    }
 
-    internal static unsafe int LineTo(int dc, int x, int y) => LineTo((HDC__*)dc, x, y);
+    internal static unsafe int LineTo(int dc, int x, int y)
+    {
+        return LineTo((HDC__*)dc, x, y);
+    }
 
-    internal static unsafe int InvalidateRect(int hwnd, tagRECT* rect, int erase) => InvalidateRect((HWND__*)hwnd, rect, erase);
+    internal static unsafe int InvalidateRect(int hwnd, tagRECT* rect, int erase)
+    {
+        return InvalidateRect((HWND__*)hwnd, rect, erase);
+    }
 
-    internal static unsafe void* CreateFileMappingW(int file, _SECURITY_ATTRIBUTES* attributes, uint protect, uint sizeHigh, uint sizeLow, char* name) =>
-        CreateFileMappingW((void*)file, attributes, protect, sizeHigh, sizeLow, name);
+    internal static unsafe void* CreateFileMappingW(int file, _SECURITY_ATTRIBUTES* attributes, uint protect, uint sizeHigh, uint sizeLow, char* name)
+    {
+        return CreateFileMappingW((void*)file, attributes, protect, sizeHigh, sizeLow, name);
+    }
 
-    internal static unsafe int UnmapViewOfFile(int view) => UnmapViewOfFile((void*)view);
+    internal static unsafe int UnmapViewOfFile(int view)
+    {
+        return UnmapViewOfFile((void*)view);
+    }
 
-    internal static unsafe int RegCloseKey(uint key) => RegCloseKey((HKEY__*)key);
+    internal static unsafe int RegCloseKey(uint key)
+    {
+        return RegCloseKey((HKEY__*)key);
+    }
 
-    internal static unsafe int SetWindowTextW(int hwnd, int text) => SetWindowTextW((HWND__*)hwnd, (char*)text);
+    internal static unsafe int SetWindowTextW(int hwnd, int text)
+    {
+        return SetWindowTextW((HWND__*)hwnd, (char*)text);
+    }
 
-    internal static unsafe uint waveOutReset(uint device) => waveOutReset((HWAVEOUT__*)device);
+    internal static unsafe uint waveOutReset(uint device)
+    {
+        return waveOutReset((HWAVEOUT__*)device);
+    }
 }

@@ -6,10 +6,6 @@ using System.Runtime.InteropServices;
 // Vectors are {first@0, last@4, end@8, allocator@12}; pointers are 32-bit values in int fields.
 internal partial class Module1
 {
-    // ---------------------------------------------------------------------------------------
-    // Grow a vector by count for push_back
-    // ---------------------------------------------------------------------------------------
-
     /// <summary>
     /// Makes room for count more elements of size bytes. Nothing happens while the spare room
     /// already holds them. Otherwise the capacity doubles (at least size + count), the elements
@@ -47,51 +43,89 @@ internal partial class Module1
     }
 
     /// <summary>TYAKATOM* vector, 4-byte elements.</summary>
-    internal static unsafe void dku(std.ic* list, uint count) => GrowVector(list, count, 4U);
+    internal static unsafe void dku(std.ic* list, uint count)
+    {
+        GrowVector(list, count, 4U);
+    }
 
     /// <summary>FMJI_V vector, 60-byte elements.</summary>
-    internal static unsafe void dma(std.im* list, uint count) => GrowVector(list, count, 60U);
+    internal static unsafe void dma(std.im* list, uint count)
+    {
+        GrowVector(list, count, 60U);
+    }
 
     /// <summary>FMLI_V vector, 60-byte elements.</summary>
-    internal static unsafe void dmq(std.iq* list, uint count) => GrowVector(list, count, 60U);
+    internal static unsafe void dmq(std.iq* list, uint count)
+    {
+        GrowVector(list, count, 60U);
+    }
 
     /// <summary>FMSP_V vector, 36-byte elements.</summary>
-    internal static unsafe void dnh(std.iv* list, uint count) => GrowVector(list, count, 36U);
+    internal static unsafe void dnh(std.iv* list, uint count)
+    {
+        GrowVector(list, count, 36U);
+    }
 
     /// <summary>bw (wide string) vector, 12-byte elements.</summary>
-    internal static unsafe void duo(std.dd* list, uint count) => GrowVector(list, count, 12U);
+    internal static unsafe void duo(std.dd* list, uint count)
+    {
+        GrowVector(list, count, 12U);
+    }
 
     /// <summary>std::string vector, 28-byte elements. Short text lives inline in the element,
     /// which holds no pointer to itself, so a bitwise move is valid.</summary>
-    internal static unsafe void dcs(std.dp* list, uint count) => GrowVector(list, count, 28U);
+    internal static unsafe void dcs(std.dp* list, uint count)
+    {
+        GrowVector(list, count, 28U);
+    }
 
     /// <summary>TYAKFILE vector, 320-byte elements.</summary>
-    internal static unsafe void egj(std.mu* list, uint count) => GrowVector(list, count, 320U);
+    internal static unsafe void egj(std.mu* list, uint count)
+    {
+        GrowVector(list, count, 320U);
+    }
 
     /// <summary>TYAKFILE* vector, 4-byte elements.</summary>
-    internal static unsafe void egl(std.ko* list, uint count) => GrowVector(list, count, 4U);
+    internal static unsafe void egl(std.ko* list, uint count)
+    {
+        GrowVector(list, count, 4U);
+    }
 
     /// <summary>TYAKTABCONTENT* vector, 4-byte elements.</summary>
-    internal static unsafe void eeb(std.kp* list, uint count) => GrowVector(list, count, 4U);
+    internal static unsafe void eeb(std.kp* list, uint count)
+    {
+        GrowVector(list, count, 4U);
+    }
 
     /// <summary>uint vector, 4-byte elements.</summary>
-    internal static unsafe void ele(std.oh* list, uint count) => GrowVector(list, count, 4U);
+    internal static unsafe void ele(std.oh* list, uint count)
+    {
+        GrowVector(list, count, 4U);
+    }
 
     /// <summary>TYAKFOMA vector, 140-byte elements.</summary>
-    internal static unsafe void epk(std.mw* list, uint count) => GrowVector(list, count, 140U);
+    internal static unsafe void epk(std.mw* list, uint count)
+    {
+        GrowVector(list, count, 140U);
+    }
 
     /// <summary>MYDRIVE vector, 64-byte elements.</summary>
-    internal static unsafe void erj(std.jg* list, uint count) => GrowVector(list, count, 64U);
+    internal static unsafe void erj(std.jg* list, uint count)
+    {
+        GrowVector(list, count, 64U);
+    }
 
     /// <summary>GifBlock* vector, 4-byte elements.</summary>
-    internal static unsafe void esr(std.pa* list, uint count) => GrowVector(list, count, 4U);
+    internal static unsafe void esr(std.pa* list, uint count)
+    {
+        GrowVector(list, count, 4U);
+    }
 
     /// <summary>MYSTR vector, 20-byte elements.</summary>
-    internal static unsafe void etn(std.ak* list, uint count) => GrowVector(list, count, 20U);
-
-    // ---------------------------------------------------------------------------------------
-    // Atom vector insert, int vector storage
-    // ---------------------------------------------------------------------------------------
+    internal static unsafe void etn(std.ak* list, uint count)
+    {
+        GrowVector(list, count, 20U);
+    }
 
     /// <summary>
     /// Inserts *value before where (a TYAKATOM** iterator) and stores the inserted position in
@@ -141,10 +175,6 @@ internal partial class Module1
         *(int*)((nint)list + 8) = (int)((nint)block + (nint)(count * 4U));
         return true;
     }
-
-    // ---------------------------------------------------------------------------------------
-    // Copy [first, last) into raw storage at dest (construct), or over live elements (assign)
-    // ---------------------------------------------------------------------------------------
 
     /// <summary>Copy-constructs 60-byte FMJI_V values with dlr; returns the end of the copy.</summary>
     internal static unsafe TYAKATOM_FMJI.FMJI_V* dmg(TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Dest, std.ip* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
@@ -237,8 +267,10 @@ internal partial class Module1
     /// Copies ints from [first, last), two int* iterators passed by value, to dest; returns the
     /// end of the copy.
     /// </summary>
-    internal static unsafe int* elw(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag) =>
-        IntCopy(*(int**)&_First, *(int**)&_Last, _Dest);
+    internal static unsafe int* elw(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        return IntCopy(*(int**)&_First, *(int**)&_Last, _Dest);
+    }
 
     /// <summary>Copy-constructs 140-byte TYAKFOMA values with dxm.</summary>
     internal static unsafe TYAKFOMA* epo(TYAKFOMA* _First, TYAKFOMA* _Last, TYAKFOMA* _Dest, std.my* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
@@ -265,7 +297,10 @@ internal partial class Module1
     }
 
     /// <summary>Copy-constructs 20-byte MYSTRs into raw storage (used to move a range).</summary>
-    internal static unsafe MYSTR* ety(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, std._Nonscalar_ptr_iterator_tag tag) => eua(_First, _Last, _Dest, _Al, 0, tag);
+    internal static unsafe MYSTR* ety(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        return eua(_First, _Last, _Dest, _Al, 0, tag);
+    }
 
     /// <summary>Copy-constructs 20-byte MYSTRs into raw storage with daz.</summary>
     internal static unsafe MYSTR* eua(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
@@ -274,10 +309,6 @@ internal partial class Module1
             daz(_Dest, _First);
         return _Dest;
     }
-
-    // ---------------------------------------------------------------------------------------
-    // Text
-    // ---------------------------------------------------------------------------------------
 
     /// <summary>
     /// bw is {text@0, length@4, capacity@8}; the capacity excludes the terminator slot. Assigns
@@ -324,7 +355,10 @@ internal partial class Module1
     }
 
     /// <summary>Assigns the characters in [first, last).</summary>
-    internal static unsafe bw* dbt(bw* self, char* first, char* last) => dbp(self, first, (uint)(last - first));
+    internal static unsafe bw* dbt(bw* self, char* first, char* last)
+    {
+        return dbp(self, first, (uint)(last - first));
+    }
 
     /// <summary>
     /// MYSTR copy constructor. Every form the source holds is copied into a block of its own:
@@ -416,10 +450,6 @@ internal partial class Module1
         return self;
     }
 
-    // ---------------------------------------------------------------------------------------
-    // Element copy/destroy
-    // ---------------------------------------------------------------------------------------
-
     /// <summary>
     /// FMJI_V copy. No body reads its fields; like FMSP_V (a 16-byte header, then a MYSTR@16) it
     /// is read as a 20-byte header copied as it stands, then MYSTRs at 20 and 40, which get
@@ -434,8 +464,10 @@ internal partial class Module1
     }
 
     /// <summary>FMLI_V copy: the same 60-byte layout as FMJI_V.</summary>
-    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmi(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source) =>
-        (TYAKATOM_FMLI.FMLI_V*)dlr((TYAKATOM_FMJI.FMJI_V*)target, (TYAKATOM_FMJI.FMJI_V*)source);
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmi(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source)
+    {
+        return (TYAKATOM_FMLI.FMLI_V*)dlr((TYAKATOM_FMJI.FMJI_V*)target, (TYAKATOM_FMJI.FMJI_V*)source);
+    }
 
     /// <summary>MYDRIVE copy: MYSTR@0, MYSTR@20 and MYSTR@44 deep-copied, int@40 copied.</summary>
     internal static unsafe MYDRIVE* dow(MYDRIVE* target, MYDRIVE* source)

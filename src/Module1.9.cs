@@ -1,18 +1,28 @@
 using System.Runtime.InteropServices;
 using System.Threading;
 
-// Members the bodies call that were missing: wave playback, canvas, main window, settings,
-// XML end-element handlers, stream buffer accessors and codec reset.
+// Wave playback, canvas, main window, settings, file writing, GIF code reading, XML
+// end-element handlers, stream buffer accessors and the JPEG reset's new iMCU row, under the
+// short names the bodies call them by.
 internal partial class Module1
 {
     /// <summary>The program's registry key holder (key at offset 0), opened on first use.</summary>
     internal static unsafe MYREGISTORY* registryHolder;
 
-    internal static unsafe int eyg(int trackBar) => GetTrackBarPosition((MYTRACKBAR*)trackBar);
+    internal static unsafe int eyg(int trackBar)
+    {
+        return GetTrackBarPosition((MYTRACKBAR*)trackBar);
+    }
 
-    internal static unsafe int eyv(MYWAVE* wave) => GetWavePeak(wave);
+    internal static unsafe int eyv(MYWAVE* wave)
+    {
+        return GetWavePeak(wave);
+    }
 
-    internal static unsafe void doi(int listView) => RedrawListViewItems((MYLISTVIEW*)listView);
+    internal static unsafe void doi(int listView)
+    {
+        RedrawListViewItems((MYLISTVIEW*)listView);
+    }
 
     /// <summary>
     /// Plays [wave+136, wave+140) of the samples on the wave-out device. The device handle is kept
@@ -134,7 +144,7 @@ internal partial class Module1
         return saved;
     }
 
-    [DllImport("gdi32.dll", EntryPoint = "GetDIBits", CallingConvention = CallingConvention.StdCall)]
+    [DllImport("gdi32.dll", EntryPoint = "GetDIBits", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     internal static extern unsafe int GetDIBits(HDC__* dc, HBITMAP__* bitmap, uint start, uint lines, void* bits, tagBITMAPINFO* info, uint usage);
 
     /// <summary>
@@ -156,8 +166,10 @@ internal partial class Module1
     }
 
     /// <summary>Enables (1) or disables (0) a toolbar button: TB_ENABLEBUTTON.</summary>
-    internal static unsafe int eam(uint toolbar, uint command, int enable) =>
-        SendMessageW(toolbar, 1025U, command, enable & 65535);
+    internal static unsafe int eam(uint toolbar, uint command, int enable)
+    {
+        return SendMessageW(toolbar, 1025U, command, enable & 65535);
+    }
 
     /// <summary>Shows the system message for the error in a message box of the given style.</summary>
     internal static unsafe void euv(uint error, uint style)
@@ -203,21 +215,45 @@ internal partial class Module1
     }
 
     // Stream buffer accessors, joined to the runtime's basic_streambuf<wchar_t> members.
-    internal static unsafe char* fhq(std.bx* buffer) => getAreaNext(buffer);
+    internal static unsafe char* fhq(std.bx* buffer)
+    {
+        return getAreaNext(buffer);
+    }
 
-    internal static unsafe char* fhx(std.bx* buffer) => getAreaBegin(buffer);
+    internal static unsafe char* fhx(std.bx* buffer)
+    {
+        return getAreaBegin(buffer);
+    }
 
-    internal static unsafe char* fhz(std.bx* buffer) => getAreaEnd(buffer);
+    internal static unsafe char* fhz(std.bx* buffer)
+    {
+        return getAreaEnd(buffer);
+    }
 
-    internal static unsafe char* fhr(std.bx* buffer) => putAreaNext(buffer);
+    internal static unsafe char* fhr(std.bx* buffer)
+    {
+        return putAreaNext(buffer);
+    }
 
-    internal static unsafe void fhs(std.bx* buffer, int count) => bumpGetArea(buffer, count);
+    internal static unsafe void fhs(std.bx* buffer, int count)
+    {
+        bumpGetArea(buffer, count);
+    }
 
-    internal static unsafe void fia(std.bx* buffer, char* first, char* next, char* last) => setGetArea(buffer, first, next, last);
+    internal static unsafe void fia(std.bx* buffer, char* first, char* next, char* last)
+    {
+        setGetArea(buffer, first, next, last);
+    }
 
-    internal static unsafe char* fib(std.bx* buffer) => putAreaEnd(buffer);
+    internal static unsafe char* fib(std.bx* buffer)
+    {
+        return putAreaEnd(buffer);
+    }
 
-    internal static unsafe void fic(std.bx* buffer, char* first, char* last) => setPutArea(buffer, first, last);
+    internal static unsafe void fic(std.bx* buffer, char* first, char* last)
+    {
+        setPutArea(buffer, first, last);
+    }
 
     /// <summary>
     /// Starts a new iMCU row on the input side of the coefficient controller (cinfo+392). The
@@ -316,13 +352,24 @@ internal partial class Module1
     // A wide output string stream: the stream part at 0, its string buffer at 4 (the
     // basic_streambuf<wchar_t> fields, high-water mark at 60 and state at 64), its ios at 72.
     /// <summary>Destroys the stream's string buffer, freeing the text it owns.</summary>
-    internal static unsafe void ewt(std.cg* stream) => TidyStringBuffer((std.ci*)((nint)stream + 4));
+    internal static unsafe void ewt(std.cg* stream)
+    {
+        TidyStringBuffer((std.ci*)((nint)stream + 4));
+    }
 
     /// <summary>Destroys the stream's ios part.</summary>
-    internal static unsafe void fhk(std.bz* stream) => destroyIos((std.bz*)((nint)stream + 72));
+    internal static unsafe void fhk(std.bz* stream)
+    {
+        destroyIos((std.bz*)((nint)stream + 72));
+    }
 
-    internal static unsafe int RegSetValueExW(int key, char* name, uint reserved, uint type, byte* data, uint size) =>
-        RegSetValueExW((HKEY__*)key, name, reserved, type, data, size);
+    internal static unsafe int RegSetValueExW(int key, char* name, uint reserved, uint type, byte* data, uint size)
+    {
+        return RegSetValueExW((HKEY__*)key, name, reserved, type, data, size);
+    }
 
-    internal static unsafe int RegDeleteValueW(int key, char* name) => RegDeleteValueW((HKEY__*)key, name);
+    internal static unsafe int RegDeleteValueW(int key, char* name)
+    {
+        return RegDeleteValueW((HKEY__*)key, name);
+    }
 }

@@ -1,4 +1,6 @@
-// Native types the bodies name. Most are opaque: the bodies read them through raw offsets.
+// The native types the bodies name. Most are empty: the bodies only point to them and read
+// their fields through raw offsets. OnigCaseFoldCodeItem has the fields a body reads, and the
+// vector iterators passed by value are one 32-bit pointer.
 using System.Runtime.InteropServices;
 
 internal struct AACENC_CONFIG { }

@@ -1,7 +1,7 @@
-/* Stands in for Windows (kernel32, user32, shlwapi, ...) and the MSVC 2010 runtime (MSVCR100,
- * MSVCP100) for the managed code in src/, run on 32-bit Mono on Linux. Built 32-bit into
- * libwin32.so; src/Program.dll.config maps the Windows DLL names here. Text is UTF-16 in
- * uint16_t, never wchar_t. Only what the code calls is here, kept plain. */
+/* Stands in for Windows (kernel32, shlwapi) and the MSVC 2010 runtime (MSVCR100, MSVCP100) for
+ * the managed code in src/, run on 32-bit Mono on Linux. Built 32-bit into libwin32.so;
+ * src/Program.dll.config maps the Windows DLL names here. Text is UTF-16 in uint16_t, never
+ * wchar_t. Only what the code calls is here, kept plain. */
 #include <errno.h>
 #include <limits.h>
 #include <stddef.h>
