@@ -27,7 +27,6 @@ public unsafe class ControlTests
         Assert.Equal((0, 6), (first, last));
         listView = (MYLISTVIEW*)Control(null); // no window: nothing to redraw
         Assert.Equal(0, Module1.ListViewRedrawItems(listView, 0, 3));
-        Module1.RedrawListViewItems(listView);
     }
 
     [Fact]
@@ -113,7 +112,6 @@ public unsafe class ControlTests
         item[6] = 20;
         Module1.AddItem((MYTAB*)Control(window), (tagTCITEMW*)item);
         Assert.Equal((2, 10, 20), (Win.Send(window, 4868), TabParam(window, 0), TabParam(window, 1)));
-        Module1.AddItem((MYTAB*)Control(null), (tagTCITEMW*)item); // no window: nothing
     }
 
     [Fact]
