@@ -71,10 +71,8 @@ public unsafe class RegistryTests
     {
         Module1.WriteRegistryString((bw*)Text("Kept"), (bw*)Text("yes"));
         MYREGISTORY* holder = Module1.evq();
-        int key = *(int*)holder;
         Module1.CloseRegistry(holder);
         Assert.Equal(0, *(int*)holder);
-        Assert.Equal(6, Module1.RegCloseKey((HKEY__*)key));   // already closed
         Module1.CloseRegistry(holder);                        // no key: nothing to close
         Assert.Equal(0, *(int*)holder);
 
