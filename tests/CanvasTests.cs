@@ -6,9 +6,6 @@ using Xunit;
 // Job 7: bitmaps and canvas. A canvas: window@4, width@8, height@12, memory DC@16, bitmap@20.
 public unsafe class CanvasTests
 {
-    [DllImport("libwin32.so")]
-    static extern int StubWindowInvalidations(int hwnd);
-
     internal static int Window(string cls)
     {
         fixed (char* c = cls, t = "")
@@ -59,7 +56,7 @@ public unsafe class CanvasTests
         Assert.Equal(7, Count(p, 0x0000FFu)); // one pixel per column, the end point left out
         Assert.Equal(0x0000FFu, p[1, 1]);
         Assert.Equal(0u, p[4, 8]);
-        Assert.Equal(1, StubWindowInvalidations(hwnd));
+        Assert.Equal(1, Win.StubWindowInvalidations((HWND__*)hwnd));
     }
 
     [Fact]
@@ -69,7 +66,7 @@ public unsafe class CanvasTests
         int* canvas = stackalloc int[6];
         canvas[1] = hwnd; canvas[2] = canvas[3] = 10;
         Module1.CanvasDrawLine((MYCANVAS*)canvas, 0, 0, 5, 5, 0xFFFFFFu);
-        Assert.Equal(0, StubWindowInvalidations(hwnd));
+        Assert.Equal(0, Win.StubWindowInvalidations((HWND__*)hwnd));
     }
 
     [Theory]
