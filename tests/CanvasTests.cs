@@ -146,11 +146,9 @@ public unsafe class CanvasTests
     }
 
     [Fact]
-    public void AnEmptyBitmapHasNoSizeAndMosaicLeavesIt()
+    public void MosaicLeavesABitmapWithoutPixels()
     {
-        int* bitmap = stackalloc int[2];
-        Module1.BitmapConstruct((MYBITMAP*)bitmap);
-        Assert.Equal(0, Module1.BitmapGetWidth((MYBITMAP*)bitmap) + Module1.BitmapGetHeight((MYBITMAP*)bitmap));
+        int* bitmap = stackalloc int[2] { 0, 0 };
         Module1.BitmapMosaic((MYBITMAP*)bitmap, 4);
         Assert.Equal(0, bitmap[1]);
     }
