@@ -7,9 +7,6 @@ using Xunit;
 // layouts the accessors read; lists are {first, last, end, allocator}.
 public unsafe class FileRecordTests
 {
-    [DllImport("libwin32.so", CallingConvention = CallingConvention.Cdecl)]
-    static extern int StubListViewRedrawRange(int hwnd, int* first, int* last);
-
     static byte* New(int size)
     {
         byte* p = (byte*)Module1.fgi((uint)size);
@@ -251,7 +248,7 @@ public unsafe class FileRecordTests
         *(int*)(content + 320) = (int)listView;
         Module1.RefreshContent((TYAKTABCONTENT*)content);
         int first, last;
-        Assert.Equal(1, StubListViewRedrawRange((int)hwnd, &first, &last));
+        Assert.Equal(1, Win.StubListViewRedrawRange(hwnd, &first, &last));
         Assert.Equal((0, 4), (first, last));
         Module1.DestroyWindow(hwnd);
     }
