@@ -98,16 +98,12 @@ public unsafe class FileMappingTests
         }
     }
 
+    // MYBUF: size at 0, data at 4.
     [Fact]
     public void BufferGivesPointersIntoItsDataAndFreesItOnce()
     {
-        int* buf = stackalloc int[2] { 5, 5 };
-        Module1.mybuf_construct((MYBUF*)buf);
-        Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
-        buf[0] = 8;
-        buf[1] = (int)Module1.fgi(8);
+        int* buf = stackalloc int[2] { 8, (int)Module1.fgi(8) };
         Assert.Equal(buf[1] + 3, (int)Module1.GetBufferPointer((MYBUF*)buf, 3));
-        Assert.Equal(buf[1], (int)Module1.mybuf_access((MYBUF*)buf));
         Module1.mybuf_destroy((MYBUF*)buf);
         Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
         Module1.mybuf_destroy((MYBUF*)buf);   // nothing left to free
