@@ -100,13 +100,15 @@ public unsafe class FileMappingTests
 
     // MYBUF: size at 0, data at 4.
     [Fact]
-    public void BufferGivesPointersIntoItsDataAndFreesItOnce()
+    public void BufferGivesPointersIntoItsDataAndDestroyFreesIt()
     {
         int* buf = stackalloc int[2] { 8, (int)Module1.fgi(8) };
         Assert.Equal(buf[1] + 3, (int)Module1.GetBufferPointer((MYBUF*)buf, 3));
         Module1.mybuf_destroy((MYBUF*)buf);
         Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
-        Module1.mybuf_destroy((MYBUF*)buf);   // nothing left to free
+        buf[0] = 8;
+        Module1.mybuf_destroy((MYBUF*)buf);   // no data to free: the size is still cleared
+        Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
     }
 
     [Theory]
