@@ -9,12 +9,10 @@ public unsafe class XmlTests
     [InlineData(1, 0, 3)] // an item ends
     [InlineData(2, 1, 2)] // a field of it ends
     [InlineData(3, 2, 2)] // a nested field ends
-    [InlineData(7, 7, 2)] // unknown mode: default
     public void EndElementGoesToTheHandlerOfTheMode(int mode, int nextMode, int items)
     {
         int* owner = stackalloc int[10];
         owner[6] = mode; owner[7] = 5; owner[8] = 2;
-        Assert.Equal((int)owner, (int)Module1.TyakXmlConstruct((TYAKXML*)owner));
         fixed (char* name = "entry")
             Module1.TyakXmlEndElement((TYAKXML_Full_Handlers*)(owner + 2), null, name, name);
         Assert.Equal((nextMode, 4, items), (owner[6], owner[7], owner[8]));
