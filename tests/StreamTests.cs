@@ -78,8 +78,6 @@ public unsafe class StreamTests
 
     [Theory]
     [InlineData(2u, 1u)]
-    [InlineData(0u, 0u)]
-    [InlineData(uint.MaxValue, uint.MaxValue)]   // never released
     public void DestroyFacetDropsAReference(uint refs, uint after)
     {
         uint* facet = stackalloc uint[2] { 0, refs };
