@@ -123,11 +123,14 @@ public unsafe class AtomTests
         Assert.Equal(0, s1[4]);
     }
 
+    // index % 3 picks 96000, 88200 or 64000; index / 3 halves it that many times.
     [Theory]
     [InlineData(3, 48000)]
     [InlineData(4, 44100)]
-    [InlineData(7, 22050)]
+    [InlineData(8, 16000)]
     [InlineData(0, 96000 & 0xFFFF)] // only the low 16 bits are kept
-    public void EsdsSampleRateHalvesABaseRate(byte index, uint rate) =>
+    public void EsdsSampleRateHalvesABaseRate(byte index, uint rate)
+    {
         Assert.Equal(rate, Module1.esds_get_sample_rate(null, index));
+    }
 }
