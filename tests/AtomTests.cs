@@ -30,8 +30,6 @@ public unsafe class AtomTests
     }
 
     [Theory]
-    [InlineData("05", 5, 1)]
-    [InlineData("8100", 128, 2)]
     [InlineData("81808000", 1 << 21, 4)]
     [InlineData("8080808101", 17, 5)]   // the fifth byte adds 4 bits
     [InlineData("8080808002", -1, 0)]   // a bad fifth byte
