@@ -12,7 +12,7 @@ public unsafe class EncodingTests
     [DllImport("libonig.so.5")] static extern void onig_st_free_table(void* table);
     struct MallInfo2 { public fixed uint f[10]; }
     [DllImport("libc.so.6")] static extern MallInfo2 mallinfo2();
-    static uint InUse() { var m = mallinfo2(); return m.f[7]; } // uordblks
+    internal static uint InUse() { var m = mallinfo2(); return m.f[7]; } // uordblks
 
     static byte[] Bytes(string hex) => Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
     static string Hex(byte* p, int n) => n < 0 ? n.ToString() : string.Concat(Enumerable.Range(0, n).Select(i => p[i].ToString("X2")));

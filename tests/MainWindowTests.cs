@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Runtime.InteropServices;
 using Xunit;
 
 // Job 10: the main window's menus and toolbar, the list buttons, tool tips and the idler.
@@ -143,21 +142,24 @@ public unsafe class MainWindowTests
         Assert.Equal(stringId == 0 ? 0 : 0x400000, info[44]);
     }
 
-    [DllImport("libc.so.6")] static extern void* malloc(uint size);
-
+    // The idler and its list get blocks too big for glibc's per-thread cache, so freeing them
+    // lowers the heap's in-use bytes by their sizes, give or take what the runner's other threads
+    // allocate and free meanwhile.
     [Fact]
     public void ReleasingTheIdlerFreesItsListAndItself()
     {
-        int* app = stackalloc int[13], idler = null, list = null;
-        malloc(1);
+        int* app = stackalloc int[13];
+        uint freed = 0;
         for (int round = 0; round < 2; round++) // the first run makes the code, which allocates
         {
-            app[12] = (int)(idler = (int*)Module1.fgi(12));
-            idler[0] = (int)(list = (int*)Module1.fgi(40));
+            int* idler = (int*)Module1.fgi(20000);
+            idler[0] = (int)Module1.fgi(30000);
+            app[12] = (int)idler;
+            uint before = EncodingTests.InUse();
             Module1.TyakumotoReleaseIdler((TYAKUMOTO*)app);
+            freed = before - EncodingTests.InUse();
         }
-        // A freed block is the next one of its size this thread gets back.
-        Assert.Equal(((int)idler, (int)list), ((int)malloc(12), (int)malloc(40)));
+        Assert.InRange(freed, 45000u, 55000u); // both blocks: either alone is at most 30000
         app[12] = 0;
         Module1.TyakumotoReleaseIdler((TYAKUMOTO*)app); // without an idler: nothing to free
     }
