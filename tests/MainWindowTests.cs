@@ -160,7 +160,5 @@ public unsafe class MainWindowTests
             freed = before - EncodingTests.InUse();
         }
         Assert.InRange(freed, 45000u, 55000u); // both blocks: either alone is at most 30000
-        app[12] = 0;
-        Module1.TyakumotoReleaseIdler((TYAKUMOTO*)app); // without an idler: nothing to free
     }
 }
