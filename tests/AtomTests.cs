@@ -4,7 +4,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 4: MP4 atoms: {size@4, type@8, payload@12}; lists are vectors {first, last, end, allocator}.
+// MP4 atoms: writing, reading lengths, atom and value lists, esds sample rates. An atom is
+// {size@4, type@8, payload@12}; lists are vectors {first, last, end, allocator}.
 public unsafe class AtomTests
 {
     static int[] Items(int* list) => Enumerable.Range(0, (list[1] - list[0]) / 4).Select(i => ((int*)list[0])[i]).ToArray();

@@ -3,7 +3,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 7: bitmaps and canvas. A canvas: window@4, width@8, height@12, memory DC@16, bitmap@20.
+// Bitmaps and the canvas: drawing, saving and mosaic. A canvas: window@4, width@8, height@12,
+// memory DC@16, bitmap@20.
 public unsafe class CanvasTests
 {
     internal static int Window(string cls)

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 16: codec state. A libjpeg decompress object is 464 bytes on 32-bit (libjpeg62-turbo).
+// Codec state: a libjpeg decompress object is 464 bytes on 32-bit (libjpeg62-turbo).
 public unsafe class CodecTests
 {
     [DllImport("libjpeg.so.62")] static extern void* jpeg_std_error(void* err);

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 11: common controls. Each control object keeps its window handle at offset 4.
+// Common controls: each control object keeps its window handle at offset 4.
 public unsafe class ControlTests
 {
     static int* Control(HWND__* window)

@@ -3,8 +3,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 3: the regex encoding callbacks: code to bytes and back, character heads, newlines, case
-// folds, code ranges, table keys.
+// The regex encoding callbacks: code to bytes and back, character heads, newlines, case folds,
+// code ranges, table keys.
 public unsafe class EncodingTests
 {
     [DllImport("libonig.so.5")] static extern void* onig_st_init_strend_table_with_size(int size);

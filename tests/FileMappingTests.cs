@@ -2,8 +2,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 14: mapped files and file handles. MYFILE: handle at 0, size at 8. MYFILEMAPPING: owned
-// MYFILE at 0, mapping handle at 4, view at 8, size at 16.
+// Mapped files and file handles. MYFILE: handle at 0, size at 8. MYFILEMAPPING: owned MYFILE at
+// 0, mapping handle at 4, view at 8, size at 16.
 public unsafe class FileMappingTests
 {
     static int Open(string path)

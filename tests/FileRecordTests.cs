@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 using Google.Documents;
 using Xunit;
 
-// Job 13: file, drive, format and tab records and their lists. Records are raw blocks with the
-// layouts the accessors read; lists are {first, last, end, allocator}.
+// File, drive, format and tab records and their lists. Records are raw blocks with the layouts
+// the accessors read; lists are {first, last, end, allocator}.
 public unsafe class FileRecordTests
 {
     static byte* New(int size)

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 5: GIF line decoding over LZW data in sub-blocks, the block list and colour map frees.
+// GIF line decoding over LZW data in sub-blocks, the block list and colour map frees.
 public unsafe class GifTests
 {
     // Codes packed low bit first into sub-blocks of up to 5 bytes, then the empty block.

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Job 10: the main window's menus and toolbar, the list buttons, tool tips and the idler.
+// The main window's menus and toolbar, the list buttons, tool tips and the idler.
 public unsafe class MainWindowTests
 {
     // File menu: 40015 needs exactly one item, 40013 at least one, 40030 always grayed; the

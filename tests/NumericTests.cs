@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 18: numeric helpers.
+// Numeric helpers: powers by squaring and GUID comparison.
 public unsafe class NumericTests
 {
     [Fact]

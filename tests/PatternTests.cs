@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 2: MatchPattern matches the whole text, ignoring case; \d is a digit, \x a hex digit.
+// MatchPattern matches the whole text, ignoring case; \d is a digit, \x a hex digit.
 public unsafe class PatternTests
 {
     static bool Match(string pattern, string text)

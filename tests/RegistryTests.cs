@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 8: settings are values of HKEY_CURRENT_USER\Software\Module1, opened on first use.
+// Registry settings: values of HKEY_CURRENT_USER\Software\Module1, opened on first use.
 public unsafe class RegistryTests
 {
     // A bw: wide text at 0, length at 4.

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 
-// Job 1: wide text strings (MYSTR: wide text@0, UTF-8@4, length@8, buffer@12, size@16; bw: text@0,
+// Wide text strings (MYSTR: wide text@0, UTF-8@4, length@8, buffer@12, size@16; bw: text@0,
 // length@4, capacity@8), their lists ({first, last, end}) and std::string vectors (28-byte items).
 public unsafe class StringTests
 {

@@ -27,7 +27,7 @@ static class StandardOutput
     }
 }
 
-// Job 9: a TCP connection to 127.0.0.1. MYTCP: socket at 0, sockaddr_in at 4.
+// A TCP connection to 127.0.0.1. MYTCP: socket at 0, sockaddr_in at 4.
 public unsafe class TcpTests
 {
     static byte* Tcp(int port)

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
-// Job 6: wave editing. MYWAVE: byte count@32, samples@36, device@48, WAVEFORMATEX@52,
+// Wave editing. MYWAVE: byte count@32, samples@36, device@48, WAVEFORMATEX@52,
 // WAVEHDR@72, play range@136/140, stop flag@144.
 public unsafe class WaveTests
 {

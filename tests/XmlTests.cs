@@ -1,7 +1,7 @@
 using Xunit;
 
-// Job 15: the XML reader's end-element callback. The handler interface sits 8 bytes into its
-// owner, whose mode (+24) picks the handler; depth is at +28, finished items at +32.
+// The XML reader's end-element callback. The handler interface sits 8 bytes into its owner,
+// whose mode (+24) picks the handler; depth is at +28, finished items at +32.
 public unsafe class XmlTests
 {
     [Theory]
