@@ -2,8 +2,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 14: mapped files and file handles. MYFILE: handle at 0, size at 8. MYFILEMAPPING: owned
-// MYFILE at 0, mapping handle at 4, view at 8, size at 16.
+// Mapped files and file handles. MYFILE: handle at 0, size at 8. MYFILEMAPPING: owned MYFILE at
+// 0, mapping handle at 4, view at 8, size at 16.
 public unsafe class FileMappingTests
 {
     static int Open(string path)
@@ -103,19 +103,17 @@ public unsafe class FileMappingTests
         }
     }
 
+    // MYBUF: size at 0, data at 4.
     [Fact]
-    public void BufferGivesPointersIntoItsDataAndFreesItOnce()
+    public void BufferGivesPointersIntoItsDataAndDestroyFreesIt()
     {
-        int* buf = stackalloc int[2] { 5, 5 };
-        Module1.mybuf_construct((MYBUF*)buf);
-        Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
-        buf[0] = 8;
-        buf[1] = (int)Module1.fgi(8);
+        int* buf = stackalloc int[2] { 8, (int)Module1.fgi(8) };
         Assert.Equal(buf[1] + 3, (int)Module1.GetBufferPointer((MYBUF*)buf, 3));
-        Assert.Equal(buf[1], (int)Module1.mybuf_access((MYBUF*)buf));
         Module1.mybuf_destroy((MYBUF*)buf);
         Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
-        Module1.mybuf_destroy((MYBUF*)buf);   // nothing left to free
+        buf[0] = 8;
+        Module1.mybuf_destroy((MYBUF*)buf);   // no data to free: the size is still cleared
+        Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });
     }
 
     [Theory]

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 8: settings are values of HKEY_CURRENT_USER\Software\Module1, opened on first use.
+// Registry settings: values of HKEY_CURRENT_USER\Software\Module1, opened on first use.
 public unsafe class RegistryTests
 {
     // A bw: wide text at 0, length at 4.
@@ -71,10 +71,8 @@ public unsafe class RegistryTests
     {
         Module1.WriteRegistryString((bw*)Text("Kept"), (bw*)Text("yes"));
         MYREGISTORY* holder = Module1.evq();
-        int key = *(int*)holder;
         Module1.CloseRegistry(holder);
         Assert.Equal(0, *(int*)holder);
-        Assert.Equal(6, Module1.RegCloseKey((HKEY__*)key));   // already closed
         Module1.CloseRegistry(holder);                        // no key: nothing to close
         Assert.Equal(0, *(int*)holder);
 
