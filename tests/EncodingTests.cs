@@ -12,7 +12,8 @@ public unsafe class EncodingTests
     [DllImport("libonig.so.5")] static extern void onig_st_free_table(void* table);
     struct MallInfo2 { public fixed uint f[10]; }
     [DllImport("libc.so.6")] static extern MallInfo2 mallinfo2();
-    internal static uint InUse() { var m = mallinfo2(); return m.f[7]; } // uordblks
+    static uint InUse() { var m = mallinfo2(); return m.f[7]; } // uordblks
+    internal static uint Mapped() { var m = mallinfo2(); return m.f[4]; } // hblkhd: mmapped blocks
 
     static byte[] Bytes(string hex) => Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
     static string Hex(byte* p, int n) => n < 0 ? n.ToString() : string.Concat(Enumerable.Range(0, n).Select(i => p[i].ToString("X2")));
@@ -204,9 +205,14 @@ public unsafe class EncodingTests
         {
             Assert.Equal(0, Module1.onig_st_insert_strend(table, a, a + 3, 7));
             Assert.Equal(1, Module1.onig_st_insert_strend(table, b, b + 3, 9));
-            uint before = InUse(); // no key left behind by further inserts
-            for (int i = 0; i < 16; i++) Module1.onig_st_insert_strend(table, b, b + 3, 8);
-            Assert.True((int)(InUse() - before) < 128); // 256 if the keys stayed
+            int grown = int.MaxValue; // no key left behind by further inserts
+            for (int round = 0; round < 3; round++) // the least of three: other threads allocate too
+            {
+                uint before = InUse();
+                for (int i = 0; i < 16; i++) Module1.onig_st_insert_strend(table, b, b + 3, 8);
+                grown = Math.Min(grown, (int)(InUse() - before));
+            }
+            Assert.True(grown < 128); // 256 if the keys stayed
             Assert.Equal(1, onig_st_lookup_strend(table, b, b + 3, &value));
         }
         Assert.Equal(8u, value);

@@ -142,23 +142,17 @@ public unsafe class MainWindowTests
         Assert.Equal(stringId == 0 ? 0 : 0x400000, info[44]);
     }
 
-    // The idler and its list get blocks too big for glibc's per-thread cache, so freeing them
-    // lowers the heap's in-use bytes by their sizes, give or take what the runner's other threads
-    // allocate and free meanwhile.
+    // The idler and its list get blocks larger than any free chunk a heap keeps, so each is mapped
+    // alone and freeing it unmaps it: the mapped bytes drop by both sizes.
     [Fact]
     public void ReleasingTheIdlerFreesItsListAndItself()
     {
         int* app = stackalloc int[13];
-        uint freed = 0;
-        for (int round = 0; round < 2; round++) // the first run makes the code, which allocates
-        {
-            int* idler = (int*)Module1.fgi(20000);
-            idler[0] = (int)Module1.fgi(30000);
-            app[12] = (int)idler;
-            uint before = EncodingTests.InUse();
-            Module1.TyakumotoReleaseIdler((TYAKUMOTO*)app);
-            freed = before - EncodingTests.InUse();
-        }
-        Assert.InRange(freed, 45000u, 55000u); // both blocks: either alone is at most 30000
+        int* idler = (int*)Module1.fgi(16 << 20);
+        idler[0] = (int)Module1.fgi(32 << 20);
+        app[12] = (int)idler;
+        uint before = EncodingTests.Mapped();
+        Module1.TyakumotoReleaseIdler((TYAKUMOTO*)app);
+        Assert.InRange(before - EncodingTests.Mapped(), 40u << 20, 56u << 20); // either alone is 32 MiB at most
     }
 }

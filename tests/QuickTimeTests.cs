@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Playing, closing and shutting down the movie player. TYAKQUICKTIME keeps the movie at 44 and
-// its controller at 48.
+// Playing and closing a QuickTime movie, and shutting QuickTime down. TYAKQUICKTIME keeps the
+// movie at 44 and its controller at 48.
 public unsafe class QuickTimeTests
 {
     [DllImport("libwin32.so")] static extern int StubNewMovie(int preferredRate);

@@ -1,7 +1,7 @@
 using Xunit;
 
-// A wide string buffer (basic_streambuf<wchar_t> in the 2010 C++ runtime's layout, high-water
-// mark at 60, state at 64: 1 owns its text, 2 read-only, 4 no reading) over the text "abcdef".
+// A wide string buffer (basic_streambuf<wchar_t> on the MSVC 2010 layout, high-water mark at
+// 60, state at 64: 1 owns its text, 2 read-only, 4 no reading) over the text "abcdef".
 public unsafe class StreamTests
 {
     static char* text;
