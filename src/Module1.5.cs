@@ -154,22 +154,24 @@ internal partial class Module1
             eqx(speana);
             int maxLevel = eyv(wave);
             short* sample = (short*)(*(int*)((byte*)wave + 36));
+            // Reading stops at the last whole frame of the data.
+            short* end = sample + *(int*)((byte*)wave + 32) / 4 * 2;
             // Each frame holds two 16-bit samples, hence the divide by 4; spread over 600 columns.
             // Example: 2,400,000 bytes of data is 600,000 frames, so 1000 frames per column.
             double samplesPerColumn = *(int*)((byte*)wave + 32) / 4 / 600d;
             double position = 0d;
-            // Scale stretches the loudest level to full range; maxLevel of 0 gives an infinite
-            // scale.
-            double scale = 32768d / maxLevel;
+            // Scale stretches the loudest level to full range; a silent wave (maxLevel of 0)
+            // keeps a scale of 1.
+            double scale = maxLevel == 0 ? 1d : 32768d / maxLevel;
             for (int column = 0; column < 600; column++)
             {
                 int sum = 0;
                 int count = 0;
                 int peak = 0;
-                // The do-while always reads at least one frame per column, even when
-                // samplesPerColumn is below 1, so every column gets a nonzero count and the
-                // division below cannot divide by zero.
-                do
+                // A column reads no frame when samplesPerColumn is below 1 and the frames left
+                // over from the columns before cover it, or when the data has ended; its count
+                // stays 0 and it draws no bar.
+                while (!(position >= samplesPerColumn) && sample < end)
                 {
                     int level = Math.Abs((int)(*sample));
                     if (peak < level)
@@ -184,7 +186,7 @@ internal partial class Module1
                     sample++;
                     count = count + 2;
                     position = position + 1d;
-                } while (!(position >= samplesPerColumn));
+                }
                 // The fractional remainder is carried into the next column, so columns with
                 // non-integer frame counts do not drift over the 600 columns.
                 position = position - samplesPerColumn;
@@ -192,7 +194,7 @@ internal partial class Module1
                 // 16384 with scale 1 draws 16 pixels above the baseline. The peak bar is drawn
                 // first and the average bar over it.
                 CanvasDrawLine(speana, column, 32, column, 32 - (int)(peak * scale * 32d * 3.0517578125e-05), 63232u);
-                CanvasDrawLine(speana, column, 32, column, 32 - (int)(sum / count * scale * 32d * 3.0517578125e-05), 65280u);
+                CanvasDrawLine(speana, column, 32, column, 32 - (int)((count == 0 ? 0 : sum / count) * scale * 32d * 3.0517578125e-05), 65280u);
             }
         }
     }

@@ -138,6 +138,22 @@ public unsafe class WaveTests
         }
     }
 
+    // 2 frames at the head of a block of loud samples: each frame draws one column of 32 px and
+    // nothing past the data is read. With 2 silent frames nothing is drawn.
+    [Theory]
+    [InlineData(16384, 2)]
+    [InlineData(0, 0)]
+    public void WaveOverviewOfAShortWaveReadsOnlyItsFrames(short level, int columns)
+    {
+        var samples = new short[1200];
+        for (int i = 0; i < samples.Length; i++) samples[i] = i < 4 ? level : (short)16384;
+        int* wave = Wave(samples, 16);
+        wave[8] = 8;
+        MYCANVAS* speana = CanvasTests.Canvas(600, 33);
+        Module1.WaveEditorDrawWaveOverview(null, speana, (MYWAVE*)wave);
+        Assert.Equal(columns * 32, 600 * 33 - CanvasTests.Count(CanvasTests.Pixels(speana), 0));
+    }
+
     static int* Ints(params int[] values) // an int vector {first, last, end}, full
     {
         int* list = (int*)Module1.fgi(16), block = (int*)Module1.fgi((uint)values.Length * 4 + 4);
