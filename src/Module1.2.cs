@@ -40,6 +40,7 @@ internal partial class Module1
     *(int*)((nint)self + 4) = 0;
     *(int*)((nint)self + 8) = 0;
     fgh((void*)*(int*)((nint)self + 12));
+    *(int*)((nint)self + 12) = 0;
     *(int*)((nint)self + 16) = 0;
   }
 

@@ -383,7 +383,7 @@ internal partial class Module1
         }
         uint buffer = (uint)*(int*)((nint)source + 12);
         uint size = (uint)*(int*)((nint)source + 16);
-        // A size of 0 means no buffer: destruction frees +12 but only zeroes the size.
+        // A size of 0 means no buffer: destruction frees +12 and zeroes it and the size.
         if (buffer != 0U && size != 0U && size != uint.MaxValue)
         {
             // One spare byte keeps the copy terminated whether or not size counts the terminator.

@@ -58,6 +58,22 @@ public unsafe class StringTests
     }
 
     [Fact]
+    public void AResetStringTakesNewTextAndAnotherReset()
+    {
+        // A copy holds a buffer@12 of its own; the reset frees it and clears the pointer.
+        MYSTR* source = Wide("old");
+        *(byte**)((byte*)source + 12) = Zeroed(4);
+        *(int*)((byte*)source + 16) = 4;
+        MYSTR* s = Module1.daz((MYSTR*)Zeroed(20), source);
+        Module1.dba(s);
+        Assert.Equal(0, *(int*)((byte*)s + 12));
+        fixed (char* t = "new")
+            Module1.dbb(s, t);
+        Assert.Equal("new", Text(s));
+        Module1.dba(s);
+    }
+
+    [Fact]
     public void PushingAnItemOfTheListItselfSurvivesTheGrowth()
     {
         byte* list = Zeroed(16);
