@@ -1039,7 +1039,7 @@ internal partial class Module1
       return 6;
     if (code == uint.MaxValue - 1U)
       return 1;
-    return code != uint.MaxValue ? -400 : 1;
+    return code != uint.MaxValue ? -401 : 1;
   }
 
   /// <summary>

@@ -38,13 +38,13 @@ public unsafe class EncodingTests
     [InlineData(0x7FFFFFFFu, "FDBFBFBFBFBF")]
     [InlineData(0xFFFFFFFEu, "FE")]
     [InlineData(0xFFFFFFFFu, "FF")]
-    [InlineData(0x80000000u, "-401")]  // the length gives -400
+    [InlineData(0x80000000u, "-401")]
     public void Utf8WritesUpToSixBytesAndTheFeFfForms(uint code, string hex)
     {
         byte* buf = stackalloc byte[8];
         int n = Module1.djj(code, buf);
         Assert.Equal(hex, Hex(buf, n));
-        Assert.Equal(n < 0 ? -400 : n, Module1.dji(code));
+        Assert.Equal(n, Module1.dji(code));
     }
 
     [Theory]
