@@ -414,7 +414,7 @@ internal partial class Module1
         }
         else if (index == 4) {
             ch = *current;
-            if ((sbyte)(ch & 70) != 0) {
+            if ((sbyte)(ch & 112) != 0) {
                 return false;
             }
             value = (uint)(ch & 127) | value << 4;

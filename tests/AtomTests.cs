@@ -33,7 +33,7 @@ public unsafe class AtomTests
     [Theory]
     [InlineData("81808000", 1 << 21, 4)]
     [InlineData("8080808101", 17, 5)]   // the fifth byte adds 4 bits
-    [InlineData("8080808002", -1, 0)]   // a bad fifth byte
+    [InlineData("8080808010", -1, 0)]   // a bad fifth byte
     [InlineData("808080808000", 0, 6)]  // later bytes may only be empty
     [InlineData("808080808001", -1, 0)]
     public void AtomReadLengthTakesSevenBitsABytes(string hex, int length, int used)
