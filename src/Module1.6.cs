@@ -643,7 +643,7 @@ internal partial class Module1 {
         return (uint)(*(int*)((nint)wave + 32)) / bytesPerSecond;
     }
     internal static unsafe void AmplifyWave(MYWAVE* wave, double db) {
-        double gain = System.Math.Pow(10d, db / 10d);
+        double gain = System.Math.Pow(10d, db / 20d);
         byte* sample = (byte*)*(int*)((nint)wave + 36);
         uint offset = 0u;
         if (0u < (uint)(*(int*)((nint)wave + 32))) {
@@ -693,7 +693,7 @@ internal partial class Module1 {
                     if (level > 0d) {
                         level = 0d;
                     }
-                    double gain = System.Math.Pow(10d, level / 10d);
+                    double gain = System.Math.Pow(10d, level / 20d);
                     int left = (int)(*(short*)sample * gain);
                     if (left > 32767) {
                         left = 32767;
@@ -734,7 +734,7 @@ internal partial class Module1 {
                     if (level > 0d) {
                         level = 0d;
                     }
-                    double gain = System.Math.Pow(10d, level / 10d);
+                    double gain = System.Math.Pow(10d, level / 20d);
                     int left = (int)(*(short*)sample * gain);
                     if (left > 32767) {
                         left = 32767;

@@ -33,9 +33,9 @@ public unsafe class WaveTests
     [Fact]
     public void AmplifyWaveRaisesBy6DbAndClipsAtBothEnds()
     {
-        int* wave = Wave(new short[] { 1000, -1000, 10000, -10000 }, 16);
+        int* wave = Wave(new short[] { 1000, -1000, 20000, -20000 }, 16);
         Module1.AmplifyWave((MYWAVE*)wave, 6);
-        Assert.Equal(new short[] { 3981, -3981, 32767, -32768 }, Samples(wave)); // gain 10^(6/10)
+        Assert.Equal(new short[] { 1995, -1995, 32767, -32768 }, Samples(wave)); // gain 10^(6/20)
     }
 
     [Theory]
@@ -50,11 +50,11 @@ public unsafe class WaveTests
 
     // 16 bytes a second, 4 frames of 10000 (both channels): a 0.5 s fade is 2 frames, -10 dB.
     [Theory]
-    [InlineData(false, 0.5, new short[] { 1000, 3162, 10000, 10000 })]
+    [InlineData(false, 0.5, new short[] { 3162, 5623, 10000, 10000 })]
     [InlineData(false, 3.0, new short[] { 10000, 10000, 10000, 10000 })] // longer than the wave
     [InlineData(false, 0.0, new short[] { 10000, 10000, 10000, 10000 })]
-    [InlineData(true, 0.5, new short[] { 10000, 10000, 3162, 10000 })] // ends at byte 12
-    [InlineData(true, 3.0, new short[] { 10000, 4641, 2154, 10000 })] // cut to those 12 bytes
+    [InlineData(true, 0.5, new short[] { 10000, 10000, 5623, 10000 })] // ends at byte 12
+    [InlineData(true, 3.0, new short[] { 10000, 6812, 4641, 10000 })] // cut to those 12 bytes
     [InlineData(true, 0.0, new short[] { 10000, 10000, 10000, 10000 })]
     public void FadesChangeTheLevelAlongTheirLength(bool fadeOut, double seconds, short[] frames)
     {
