@@ -8,10 +8,10 @@ unsafe class Example
     static void Main()
     {
         // MYSTR is 20 bytes: wide text at 0, UTF-8 text at 4 (both freed by dba).
-        byte* name = (byte*)Module1.fgi(20);
+        byte* name = (byte*)Module1.@new(20);
         for (int i = 0; i < 20; i++) name[i] = 0;
         byte[] utf8 = Encoding.UTF8.GetBytes("Grüße 7F.mp3\0");
-        byte* text = (byte*)Module1.fgi((uint)utf8.Length);
+        byte* text = (byte*)Module1.@new((uint)utf8.Length);
         Marshal.Copy(utf8, 0, (IntPtr)text, utf8.Length);
         *(int*)(name + 4) = (int)text;
         Module1.mystr_make_unicode_from_utf8((MYSTR*)name);
@@ -26,7 +26,7 @@ unsafe class Example
                 Console.WriteLine($"MatchPattern({pattern}) = {Module1.MatchPattern((MYSTR*)format, (MYSTR*)name)}");
             }
         Module1.dba((MYSTR*)name);
-        Module1.fgh(name);
+        Module1.delete(name);
 
         Console.WriteLine($"Power(1.5, 4) = {Module1.Power(1.5f, 4)}, Power(2, -3) = {Module1.Power(2f, -3)}");
     }

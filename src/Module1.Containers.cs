@@ -29,13 +29,13 @@ internal partial class Module1
         uint grown = capacity > max - capacity ? max : capacity + capacity;
         if (grown < used + count)
             grown = used + count;
-        void* block = fgi(grown * size);
+        void* block = @new(grown * size);
         if (used != 0U)
             memmove(block, (void*)first, used * size);
         if (first != 0U)
         {
-            fgo((std._Container_base0*)list);
-            fgh(first);
+            orphanAll((std._Container_base0*)list);
+            delete(first);
         }
         *(int*)list = (int)block;
         *(int*)((nint)list + 4) = (int)((nint)block + (nint)(used * size));
@@ -169,7 +169,7 @@ internal partial class Module1
             return false;
         if (count > 1073741823U)
             throw new InvalidOperationException("vector<T> too long");
-        void* block = fgi(count * 4U);
+        void* block = @new(count * 4U);
         *(int*)list = (int)block;
         *(int*)((nint)list + 4) = (int)block;
         *(int*)((nint)list + 8) = (int)((nint)block + (nint)(count * 4U));
@@ -333,10 +333,10 @@ internal partial class Module1
                 size = count << 1;
             else
                 size = uint.MaxValue;
-            void* block = fgi(size);
+            void* block = @new(size);
             if (len != 0U)
                 memmove(block, (void*)ptr, len << 1);
-            fgh(data);
+            delete(data);
             *(int*)self = (int)block;
             *(int*)((nint)self + 8) = (int)len;
             data = (uint)block;
@@ -376,7 +376,7 @@ internal partial class Module1
             uint bytes = 1U;
             while (*(byte*)((nint)utf8 + (nint)(bytes - 1U)) != 0)
                 ++bytes;
-            void* copy = fgi(bytes);
+            void* copy = @new(bytes);
             memmove(copy, (void*)utf8, bytes);
             *(int*)((nint)self + 4) = (int)copy;
             *(int*)((nint)self + 8) = *(int*)((nint)source + 8);
@@ -387,7 +387,7 @@ internal partial class Module1
         if (buffer != 0U && size != 0U && size != uint.MaxValue)
         {
             // One spare byte keeps the copy terminated whether or not size counts the terminator.
-            byte* copy = (byte*)fgi(size + 1U);
+            byte* copy = (byte*)@new(size + 1U);
             memmove((void*)copy, (void*)buffer, size);
             copy[size] = 0;
             *(int*)((nint)self + 12) = (int)copy;
@@ -404,9 +404,9 @@ internal partial class Module1
     {
         if (self == source)
             return self;
-        fgh(*(int*)self);
-        fgh(*(int*)((nint)self + 4));
-        fgh(*(int*)((nint)self + 12));
+        delete(*(int*)self);
+        delete(*(int*)((nint)self + 4));
+        delete(*(int*)((nint)self + 12));
         return daz(self, source);
     }
 
@@ -568,7 +568,7 @@ internal partial class Module1
     /// <summary>TYAKATOM destruction: frees the payload@12 and zeroes it.</summary>
     internal static unsafe void dkd(TYAKATOM* atom)
     {
-        fgh(*(int*)((nint)atom + 12));
+        delete(*(int*)((nint)atom + 12));
         *(int*)((nint)atom + 12) = 0;
     }
 

@@ -462,7 +462,7 @@ internal partial class Module1
     internal static unsafe void atom_list_tidy(std.ic* list)
 {
     if (*(int*)list != 0) {
-        fgo((std._Container_base0*)list);
+        orphanAll((std._Container_base0*)list);
         delete(*(int*)list);
     }
     *(int*)list = 0;
@@ -629,7 +629,7 @@ internal partial class Module1
     *(int*)buffer = 0;
     uint data = (uint)(*(int*)((nint)buffer + 4));
     if (data != 0u) {
-        fgh(data);
+        delete(data);
         *(int*)((nint)buffer + 4) = 0;
     }
 }
@@ -646,7 +646,7 @@ internal partial class Module1
     internal static unsafe void mystr_make_unicode_from_utf8(MYSTR* str)
 {
     if (*(int*)((nint)str + 4) != 0) {
-        fgh(*(int*)str);
+        delete(*(int*)str);
         *(int*)str = 0;
         // A length of -1 makes the count include the terminating null, so the converted string
         // ends in one. 65001 is the UTF-8 code page.
@@ -659,7 +659,7 @@ internal partial class Module1
         else {
             byteCount = -1;
         }
-        void* unicode = fgi((uint)byteCount);
+        void* unicode = @new((uint)byteCount);
         *(void**)str = unicode;
         MultiByteToWideChar(65001u, 0u, *(int*)((nint)str + 4), -1, (char*)unicode, charCount);
     }
@@ -960,12 +960,12 @@ internal partial class Module1
     internal static unsafe void fmsp_value_free_unicode(TYAKATOM_FMSP.FMSP_V* value)
 {
     MYSTR* text = (MYSTR*)((nint)value + 16);
-    fgh(*(int*)text);
+    delete(*(int*)text);
     *(int*)text = 0;
-    fgh(*(int*)((nint)text + 4));
+    delete(*(int*)((nint)text + 4));
     *(int*)((nint)text + 4) = 0;
     *(int*)((nint)text + 8) = 0;
-    fgh(*(int*)((nint)text + 12));
+    delete(*(int*)((nint)text + 12));
     *(int*)((nint)text + 16) = 0;
 }
 
@@ -1070,12 +1070,12 @@ internal partial class Module1
     if ((nint)_First != (nint)_Last) {
         do {
             MYSTR* text = (MYSTR*)((nint)_First + 16);
-            fgh(*(int*)text);
+            delete(*(int*)text);
             *(int*)text = 0;
-            fgh(*(int*)((nint)text + 4));
+            delete(*(int*)((nint)text + 4));
             *(int*)((nint)text + 4) = 0;
             *(int*)((nint)text + 8) = 0;
-            fgh(*(int*)((nint)text + 12));
+            delete(*(int*)((nint)text + 12));
             *(int*)((nint)text + 16) = 0;
             _First = (TYAKATOM_FMSP.FMSP_V*)((nint)_First + 36);
         } while ((nint)_First != (nint)_Last);

@@ -154,13 +154,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe void FreeBuffers(TYAKHEAACV2* decoder) {
-        fgh(*(void**)decoder);
+        delete(*(void**)decoder);
         *(int*)decoder = 0;
         TYAKHEAACV2* second = (TYAKHEAACV2*)((byte*)decoder + 4);
-        fgh(*(void**)second);
+        delete(*(void**)second);
         *(int*)second = 0;
         *(int*)((byte*)decoder + 8) = 0;
-        fgh(*(void**)((byte*)decoder + 12));
+        delete(*(void**)((byte*)decoder + 12));
         *(int*)((byte*)decoder + 16) = 0;
     }
 
@@ -331,7 +331,7 @@ internal partial class Module1 {
         // Each element is 140 bytes and is destroyed by dxn before the block is freed. The three
         // pointers are zeroed afterwards, so a second call on the same list does nothing.
         if (*(int*)list != 0) {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             TYAKFOMA* end = *(TYAKFOMA**)((byte*)list + 4);
             for (TYAKFOMA* item = *(TYAKFOMA**)list; item != end; item = (TYAKFOMA*)((byte*)item + 140)) {
                 dxn(item);
@@ -444,7 +444,7 @@ internal partial class Module1 {
         // Only the block is freed here, since the elements are plain pointers with nothing to
         // destroy. The pointers are then reset so the list reads as empty.
         if (*(int*)list != 0) {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             delete(*(void**)list);
         }
         *(int*)list = 0;
@@ -482,7 +482,7 @@ internal partial class Module1 {
         // The block is freed without per-element cleanup, and the pointers are cleared so repeat
         // calls do nothing.
         if (*(int*)list != 0) {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             delete(*(void**)list);
         }
         *(int*)list = 0;
@@ -591,7 +591,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RefreshContent(TYAKTABCONTENT* content) {
-        doi(*(int*)((byte*)content + 320));
+        RedrawListViewItems(*(int*)((byte*)content + 320));
     }
 
     internal static unsafe void Login(TYAKTABCONTENT* content, MYSTR* gdemail, MYSTR* gdpass) {
@@ -658,7 +658,7 @@ internal partial class Module1 {
         // The elements are raw pointers, so freeing the block leaves the files they point to
         // alive.
         if (*(int*)list != 0) {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             delete(*(void**)list);
         }
         *(int*)list = 0;
@@ -700,7 +700,7 @@ internal partial class Module1 {
         // Each 320-byte element is destroyed by efo before the block is freed, and the pointers
         // are zeroed so the list can be tidied again safely.
         if (*(int*)list != 0) {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             TYAKFILE* end = *(TYAKFILE**)((byte*)list + 4);
             for (TYAKFILE* item = *(TYAKFILE**)list; item != end; item = (TYAKFILE*)((byte*)item + 320)) {
                 efo(item);
@@ -746,7 +746,7 @@ internal partial class Module1 {
         // An empty source still gets a 2-byte buffer holding only a terminator, so the path's
         // buffer pointer is never null even while its length is 0.
         if (*(int*)((byte*)str + 4) == 0) {
-            void* buffer = fgi(2u);
+            void* buffer = @new(2u);
             *(void**)path = buffer;
             *(short*)buffer = 0;
             *length = 0;

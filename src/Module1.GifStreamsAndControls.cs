@@ -111,7 +111,7 @@ internal partial class Module1 {
     }
     internal static unsafe void TidyByteVector(std.oy* vector) {
         if (*(int*)vector != 0) {
-            fgo((std._Container_base0*)vector);
+            orphanAll((std._Container_base0*)vector);
             delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -120,7 +120,7 @@ internal partial class Module1 {
     }
     internal static unsafe void TidyGifBlockVector(std.pa* vector) {
         if (*(int*)vector != 0) {
-            fgo((std._Container_base0*)vector);
+            orphanAll((std._Container_base0*)vector);
             delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -276,24 +276,24 @@ internal partial class Module1 {
         if ((nint)_First != (nint)_Last) {
             nint field = (nint)_First + 4;
             do {
-                fgh(*(int*)(field - 4));
+                delete(*(int*)(field - 4));
                 *(int*)(field - 4) = 0;
-                fgh(*(int*)field);
+                delete(*(int*)field);
                 *(int*)field = 0;
                 *(int*)(field + 4) = 0;
-                fgh(*(int*)(field + 8));
+                delete(*(int*)(field + 8));
                 *(int*)(field + 12) = 0;
                 field = field + 20;
             } while (field - 4 != (nint)_Last);
         }
     }
     internal static unsafe void DestroyString(std.an* _Alval, MYSTR* _Pdest) {
-        fgh(*(int*)_Pdest);
+        delete(*(int*)_Pdest);
         *(int*)_Pdest = 0;
-        fgh(*(int*)((nint)_Pdest + 4));
+        delete(*(int*)((nint)_Pdest + 4));
         *(int*)((nint)_Pdest + 4) = 0;
         *(int*)((nint)_Pdest + 8) = 0;
-        fgh(*(int*)((nint)_Pdest + 12));
+        delete(*(int*)((nint)_Pdest + 12));
         *(int*)((nint)_Pdest + 16) = 0;
     }
     internal static unsafe void ConstructStringCopy(std.an* _Alval, MYSTR* _Pdest, MYSTR* _Src) {
@@ -319,13 +319,13 @@ internal partial class Module1 {
         eug(indicator);
     }
     internal static unsafe void DisposeJpeg(MYJPEG* jpeg) {
-        fgh(*(int*)jpeg);
+        delete(*(int*)jpeg);
         *(int*)jpeg = 0;
         MYJPEG* second = (MYJPEG*)((nint)jpeg + 4);
-        fgh(*(int*)second);
+        delete(*(int*)second);
         *(int*)second = 0;
         *(int*)((nint)jpeg + 8) = 0;
-        fgh(*(int*)((nint)jpeg + 12));
+        delete(*(int*)((nint)jpeg + 12));
         *(int*)((nint)jpeg + 16) = 0;
     }
     internal static unsafe void SetListViewItemCount(MYLISTVIEW* listView, int count) {
@@ -369,7 +369,7 @@ internal partial class Module1 {
                 bw* capacity = (bw*)((nint)_Ptr + 8);
                 *(int*)capacity = 0;
                 if (*(int*)((nint)_Val + 4) == 0) {
-                    void* text = fgi(2u);
+                    void* text = @new(2u);
                     *(int*)_Ptr = (int)text;
                     *(short*)text = 0;
                     *(int*)length = 0;
@@ -393,7 +393,7 @@ internal partial class Module1 {
                 *(int*)((nint)_Ptr + 4) = 0;
                 *(int*)((nint)_Ptr + 8) = 0;
                 if (*(int*)((nint)_Val + 4) == 0) {
-                    void* text = fgi(2u);
+                    void* text = @new(2u);
                     *(int*)_Ptr = (int)text;
                     *(short*)text = 0;
                     *(int*)((nint)_Ptr + 4) = 0;
@@ -414,13 +414,13 @@ internal partial class Module1 {
         return png;
     }
     internal static unsafe void DisposePng(MYPNG* png) {
-        fgh(*(int*)png);
+        delete(*(int*)png);
         *(int*)png = 0;
         MYPNG* second = (MYPNG*)((nint)png + 4);
-        fgh(*(int*)second);
+        delete(*(int*)second);
         *(int*)second = 0;
         *(int*)((nint)png + 8) = 0;
-        fgh(*(int*)((nint)png + 12));
+        delete(*(int*)((nint)png + 12));
         *(int*)((nint)png + 16) = 0;
     }
     internal static unsafe void StepProgress(MYPROGRESS* progress, int size) {
@@ -452,7 +452,7 @@ internal partial class Module1 {
     internal static unsafe void DestroyBoolStruct(std._Bool_struct* value) {
     }
     internal static unsafe void DestroyFacet(std.locale.facet* facet) {
-        fge(facet);
+        facetDecref(facet);
     }
     internal static unsafe void CloseRegistry(MYREGISTORY* registry) {
         uint key = (uint)(*(int*)registry);
@@ -480,7 +480,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void DestroyDetail(detail.cd* value) {
-        fgh(*(int*)value);
+        delete(*(int*)value);
     }
     internal static unsafe std.am* MoveAssignWideString(std.am* target, std.am* _Right) {
         if ((nint)target != (nint)_Right) {
@@ -533,17 +533,17 @@ internal partial class Module1 {
         fhk((std.bz*)inner);
     }
     internal static unsafe ushort PutBackChar(std.ci* buffer, ushort _Meta) {
-        if (fhq((std.bx*)buffer) != null && (nuint)fhq((std.bx*)buffer) > (nuint)fhx((std.bx*)buffer)) {
+        if (getAreaNext((std.bx*)buffer) != null && (nuint)getAreaNext((std.bx*)buffer) > (nuint)getAreaBegin((std.bx*)buffer)) {
             bool isEof = _Meta == 65535;
             if (!isEof) {
-                char* previous = (char*)((nint)fhq((std.bx*)buffer) - 2);
+                char* previous = (char*)((nint)getAreaNext((std.bx*)buffer) - 2);
                 if (_Meta != *(ushort*)previous && (*(int*)((nint)buffer + 64) & 2) != 0) {
                     return 65535;
                 }
             }
-            fhs((std.bx*)buffer, -1);
+            bumpGetArea((std.bx*)buffer, -1);
             if (!isEof) {
-                *(ushort*)fhq((std.bx*)buffer) = _Meta;
+                *(ushort*)getAreaNext((std.bx*)buffer) = _Meta;
             }
             if (_Meta != 65535) {
                 return _Meta;
@@ -553,35 +553,35 @@ internal partial class Module1 {
         return 65535;
     }
     internal static unsafe ushort ReadCurrentChar(std.ci* buffer) {
-        if (fhq((std.bx*)buffer) == null) {
+        if (getAreaNext((std.bx*)buffer) == null) {
             return 65535;
         }
-        if ((nuint)fhq((std.bx*)buffer) < (nuint)fhz((std.bx*)buffer)) {
-            return *(ushort*)fhq((std.bx*)buffer);
+        if ((nuint)getAreaNext((std.bx*)buffer) < (nuint)getAreaEnd((std.bx*)buffer)) {
+            return *(ushort*)getAreaNext((std.bx*)buffer);
         }
-        if ((*(int*)((nint)buffer + 64) & 4) == 0 && fhr((std.bx*)buffer) != null) {
-            if ((nuint)fhr((std.bx*)buffer) > (nuint)fhq((std.bx*)buffer) || (uint)(*(int*)((nint)buffer + 60)) > (nuint)fhq((std.bx*)buffer)) {
-                if ((uint)(*(int*)((nint)buffer + 60)) < (nuint)fhr((std.bx*)buffer)) {
-                    *(int*)((nint)buffer + 60) = (int)fhr((std.bx*)buffer);
+        if ((*(int*)((nint)buffer + 64) & 4) == 0 && putAreaNext((std.bx*)buffer) != null) {
+            if ((nuint)putAreaNext((std.bx*)buffer) > (nuint)getAreaNext((std.bx*)buffer) || (uint)(*(int*)((nint)buffer + 60)) > (nuint)getAreaNext((std.bx*)buffer)) {
+                if ((uint)(*(int*)((nint)buffer + 60)) < (nuint)putAreaNext((std.bx*)buffer)) {
+                    *(int*)((nint)buffer + 60) = (int)putAreaNext((std.bx*)buffer);
                 }
-                fia((std.bx*)buffer, fhx((std.bx*)buffer), fhq((std.bx*)buffer), (char*)*(int*)((nint)buffer + 60));
-                return *(ushort*)fhq((std.bx*)buffer);
+                setGetArea((std.bx*)buffer, getAreaBegin((std.bx*)buffer), getAreaNext((std.bx*)buffer), (char*)*(int*)((nint)buffer + 60));
+                return *(ushort*)getAreaNext((std.bx*)buffer);
             }
         }
         return 65535;
     }
     internal static unsafe void TidyStringBuffer(std.ci* buffer) {
         if ((*(int*)((nint)buffer + 64) & 1) != 0) {
-            if (fhr((std.bx*)buffer) != null) {
-                fib((std.bx*)buffer);
+            if (putAreaNext((std.bx*)buffer) != null) {
+                putAreaEnd((std.bx*)buffer);
             } else {
-                fhz((std.bx*)buffer);
+                getAreaEnd((std.bx*)buffer);
             }
-            fhx((std.bx*)buffer);
-            delete((void*)fhx((std.bx*)buffer));
+            getAreaBegin((std.bx*)buffer);
+            delete((void*)getAreaBegin((std.bx*)buffer));
         }
-        fia((std.bx*)buffer, null, null, null);
-        fic((std.bx*)buffer, null, null);
+        setGetArea((std.bx*)buffer, null, null, null);
+        setPutArea((std.bx*)buffer, null, null);
         *(int*)((nint)buffer + 60) = 0;
         *(int*)((nint)buffer + 64) = *(int*)((nint)buffer + 64) & -2;
     }

@@ -2,27 +2,11 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 // Wave playback, canvas, main window, settings, file writing, GIF code reading, XML
-// end-element handlers, stream buffer accessors and the JPEG reset's new iMCU row, under the
-// short names the bodies call them by.
+// end-element handlers, stream destruction and the JPEG reset's new iMCU row.
 internal partial class Module1
 {
     /// <summary>The program's registry key holder (key at offset 0), opened on first use.</summary>
     internal static unsafe MYREGISTORY* registryHolder;
-
-    internal static unsafe int eyg(int trackBar)
-    {
-        return GetTrackBarPosition((MYTRACKBAR*)trackBar);
-    }
-
-    internal static unsafe int eyv(MYWAVE* wave)
-    {
-        return GetWavePeak(wave);
-    }
-
-    internal static unsafe void doi(int listView)
-    {
-        RedrawListViewItems((MYLISTVIEW*)listView);
-    }
 
     /// <summary>
     /// Plays [wave+136, wave+140) of the samples on the wave-out device. The device handle is kept
@@ -109,7 +93,7 @@ internal partial class Module1
             return false;
         uint stride = (uint)(width * 3 + 3) & 4294967292U;
         uint imageSize = stride * (uint)height;
-        byte* info = (byte*)fgi(40U + imageSize);
+        byte* info = (byte*)@new(40U + imageSize);
         for (int i = 0; i < 10; i++)
             ((int*)info)[i] = 0;
         *(int*)info = 40;
@@ -161,8 +145,8 @@ internal partial class Module1
     /// <summary>Releases the idler object: its item vector, then the object.</summary>
     internal static unsafe void edm(uint idler)
     {
-        fgh(*(int*)idler);
-        fgh(idler);
+        delete(*(int*)idler);
+        delete(idler);
     }
 
     /// <summary>Enables (1) or disables (0) a toolbar button: TB_ENABLEBUTTON.</summary>
@@ -186,7 +170,7 @@ internal partial class Module1
     {
         if (registryHolder == null)
         {
-            registryHolder = (MYREGISTORY*)fgi(4U);
+            registryHolder = (MYREGISTORY*)@new(4U);
             *(int*)registryHolder = 0;
         }
         if (*(int*)registryHolder == 0)
@@ -212,47 +196,6 @@ internal partial class Module1
     {
         uint written;
         WriteFile((void*)*(int*)file, (void*)data, count, &written, null);
-    }
-
-    // Stream buffer accessors, joined to the runtime's basic_streambuf<wchar_t> members.
-    internal static unsafe char* fhq(std.bx* buffer)
-    {
-        return getAreaNext(buffer);
-    }
-
-    internal static unsafe char* fhx(std.bx* buffer)
-    {
-        return getAreaBegin(buffer);
-    }
-
-    internal static unsafe char* fhz(std.bx* buffer)
-    {
-        return getAreaEnd(buffer);
-    }
-
-    internal static unsafe char* fhr(std.bx* buffer)
-    {
-        return putAreaNext(buffer);
-    }
-
-    internal static unsafe void fhs(std.bx* buffer, int count)
-    {
-        bumpGetArea(buffer, count);
-    }
-
-    internal static unsafe void fia(std.bx* buffer, char* first, char* next, char* last)
-    {
-        setGetArea(buffer, first, next, last);
-    }
-
-    internal static unsafe char* fib(std.bx* buffer)
-    {
-        return putAreaEnd(buffer);
-    }
-
-    internal static unsafe void fic(std.bx* buffer, char* first, char* last)
-    {
-        setPutArea(buffer, first, last);
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 
-// The static fields and imports the bodies use beside Module1.cs, the joins (short names, each
-// forwarding to the member that does the work under its fuller name) and the call forms.
+// The static fields and imports the bodies use beside Module1.cs, and the call forms.
 internal partial class Module1
 {
     /// <summary>True once QuickTime was started; TerminateQuickTime tears it down only then.</summary>
@@ -23,44 +22,25 @@ internal partial class Module1
     [DllImport("libjpeg.so.62", EntryPoint = "jpeg_destroy", CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe void jpeg_destroy(jpeg_common_struct* cinfo);
 
-    /// <summary>Allocates with operator new.</summary>
-    internal static unsafe void* fgi(uint size)
-    {
-        return @new(size);
-    }
-
-    /// <summary>Frees with operator delete; null is fine.</summary>
-    internal static unsafe void fgh(void* p)
-    {
-        delete(p);
-    }
-
-    internal static unsafe void fgh(int p)
-    {
-        delete((void*)p);
-    }
-
-    internal static unsafe void fgh(uint p)
-    {
-        delete((void*)p);
-    }
-
-    /// <summary>Container debug hook; a no-op with _Container_base0.</summary>
-    internal static unsafe void fgo(std._Container_base0* self)
-    {
-        orphanAll(self);
-    }
-
-    /// <summary>Drops a reference to a locale facet.</summary>
-    internal static unsafe std.locale.facet* fge(std.locale.facet* facet)
-    {
-        return facetDecref(facet);
-    }
-
     // Call forms: the bodies pass handles and pointers as int or uint.
     internal static unsafe void delete(int p)
     {
         delete((void*)p);
+    }
+
+    internal static unsafe void delete(uint p)
+    {
+        delete((void*)p);
+    }
+
+    internal static unsafe int GetTrackBarPosition(int trackBar)
+    {
+        return GetTrackBarPosition((MYTRACKBAR*)trackBar);
+    }
+
+    internal static unsafe void RedrawListViewItems(int listView)
+    {
+        RedrawListViewItems((MYLISTVIEW*)listView);
     }
 
     internal static unsafe int MultiByteToWideChar(uint codePage, uint flags, int text, int count, char* buffer, int size)

@@ -23,7 +23,7 @@ internal partial class Module1
         size = count << 1;
       else
         size = 4294967295U;
-      void* buffer = fgi(size);
+      void* buffer = @new(size);
       *(int*)self = (int)buffer;
       // count includes the terminator, and the last argument is _TRUNCATE. At most len characters
       // are copied, and the result is always terminated even when s is longer.
@@ -34,12 +34,12 @@ internal partial class Module1
 
   internal static unsafe void dba(MYSTR* self)
   {
-    fgh((void*)*(int*)self);
+    delete((void*)*(int*)self);
     *(int*)self = 0;
-    fgh((void*)*(int*)((nint)self + 4));
+    delete((void*)*(int*)((nint)self + 4));
     *(int*)((nint)self + 4) = 0;
     *(int*)((nint)self + 8) = 0;
-    fgh((void*)*(int*)((nint)self + 12));
+    delete((void*)*(int*)((nint)self + 12));
     *(int*)((nint)self + 12) = 0;
     *(int*)((nint)self + 16) = 0;
   }
@@ -61,7 +61,7 @@ internal partial class Module1
 
   internal static unsafe void dbf(PATH* self)
   {
-    fgh((void*)*(int*)self);
+    delete((void*)*(int*)self);
   }
 
   internal static unsafe PATH* dbg(PATH* self, char* ptr)
@@ -104,7 +104,7 @@ internal partial class Module1
     // after construction.
     if ((int) *(ushort*)ptr == 0)
     {
-      void* data = fgi(2U);
+      void* data = @new(2U);
       *(int*)self = (int)data;
       *(short*)data = (short)0;
       *(int*)((nint)self + 4) = 0;
@@ -133,7 +133,7 @@ internal partial class Module1
     *(int*)((nint)self + 8) = 0;
     if (*(int*)((nint)str + 4) == 0)
     {
-      void* data = fgi(2U);
+      void* data = @new(2U);
       *(int*)self = (int)data;
       *(short*)data = (short)0;
       *(int*)((nint)self + 4) = 0;
@@ -146,7 +146,7 @@ internal partial class Module1
 
   internal static unsafe void dbo(bw* self)
   {
-    fgh((void*)*(int*)self);
+    delete((void*)*(int*)self);
   }
 
   internal static unsafe char* dbq(bw* self)
@@ -170,7 +170,7 @@ internal partial class Module1
       size = count << 1;
     else
       size = uint.MaxValue;
-    char* data = (char*)fgi(size);
+    char* data = (char*)@new(size);
     uint old = (uint)*(int*)self;
     if (old != 0U)
     {
@@ -181,7 +181,7 @@ internal partial class Module1
     *(short*)(data + *(int*)((nint)self + 4)) = (short)0;
     // The terminator has already been written at the old length in the new block, so the text
     // stays terminated once the old block is freed.
-    fgh((void*)*(int*)self);
+    delete((void*)*(int*)self);
     *(int*)self = (int)data;
     *(int*)((nint)self + 8) = (int)capacity;
   }
@@ -217,9 +217,9 @@ internal partial class Module1
       size = count << 1;
     else
       size = uint.MaxValue;
-    char* data = (char*)fgi(size);
+    char* data = (char*)@new(size);
     wcscpy_s(data, count, ptr1);
-    fgh((void*)*(int*)self);
+    delete((void*)*(int*)self);
     *(int*)self = (int)data;
     return data;
   }
@@ -231,7 +231,7 @@ internal partial class Module1
 
   internal static unsafe void dcb(msclr.interop.details.de* self)
   {
-    fgh((void*)*(int*)self);
+    delete((void*)*(int*)self);
   }
 
   internal static unsafe int MessageBox(HWND__* hWnd, char* lpText, char* lpCaption, uint uType)
@@ -282,7 +282,7 @@ internal partial class Module1
         size = count << 1;
       else
         size = uint.MaxValue;
-      void* data = fgi(size);
+      void* data = @new(size);
       *(int*)self = (int)data;
       wcscpy_s((char*)data, count, s);
     }
@@ -306,7 +306,7 @@ internal partial class Module1
     // is copied.
     if ((nint) s == (nint) (nuint) old)
       return s;
-    fgh((void*)old);
+    delete((void*)old);
     char* ptr1 = s;
     if ((int) *(short*)s != 0)
     {
@@ -322,14 +322,14 @@ internal partial class Module1
       size = count << 1;
     else
       size = uint.MaxValue;
-    void* data = fgi(size);
+    void* data = @new(size);
     *(int*)self = (int)data;
     wcscpy_s((char*)data, count, s);
     // The buffers at +4 and +12 are freed and their sizes zeroed each time new text is stored.
-    fgh((void*)*(int*)((nint)self + 4));
+    delete((void*)*(int*)((nint)self + 4));
     *(int*)((nint)self + 4) = 0;
     *(int*)((nint)self + 8) = 0;
-    fgh((void*)*(int*)((nint)self + 12));
+    delete((void*)*(int*)((nint)self + 12));
     *(int*)((nint)self + 12) = 0;
     *(int*)((nint)self + 16) = 0;
     return s;
@@ -452,7 +452,7 @@ internal partial class Module1
   {
     if (*(int*)self != 0)
     {
-      Module1.fgo((std._Container_base0*) self);
+      Module1.orphanAll((std._Container_base0*) self);
       std.al* end = (std.al*)*(int*)((nint)self + 4);
       std.al* item = (std.al*)*(int*)self;
       if (item != end)

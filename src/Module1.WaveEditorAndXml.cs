@@ -95,7 +95,7 @@ internal partial class Module1
         if (*(int*)list != 0)
         {
             // Element destructors run before the block is freed; each element is 84 bytes.
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             byte* end = (byte*)(*(int*)((byte*)list + 4));
             for (byte* item = (byte*)(*(int*)list); item != end; item += 84)
             {
@@ -112,8 +112,8 @@ internal partial class Module1
     {
         // The fade length is scaled onto an 89-pixel-wide canvas; the ratio 89/45 maps a value of
         // 45 to the full width.
-        int x = eyg(*(int*)((byte*)editor + 96)) * 89 / 45;
-        int y = eyg(*(int*)((byte*)editor + 92)) * 89 / 45;
+        int x = GetTrackBarPosition(*(int*)((byte*)editor + 96)) * 89 / 45;
+        int y = GetTrackBarPosition(*(int*)((byte*)editor + 92)) * 89 / 45;
         MYCANVAS* canvas = (MYCANVAS*)(*(int*)((byte*)editor + 100));
         eqx(canvas);
         // The fade-in runs from the bottom-left corner at height y up to x on the top edge, in
@@ -123,8 +123,8 @@ internal partial class Module1
 
     internal static unsafe void WaveEditorDrawFadeOut(TYAKWAVEDITOR* editor)
     {
-        int x = eyg(*(int*)((byte*)editor + 108)) * 89 / 45;
-        int y = eyg(*(int*)((byte*)editor + 104)) * 89 / 45;
+        int x = GetTrackBarPosition(*(int*)((byte*)editor + 108)) * 89 / 45;
+        int y = GetTrackBarPosition(*(int*)((byte*)editor + 104)) * 89 / 45;
         MYCANVAS* canvas = (MYCANVAS*)(*(int*)((byte*)editor + 112));
         eqx(canvas);
         // The fade-out runs from x on the top edge down to the right edge at height y.
@@ -152,7 +152,7 @@ internal partial class Module1
         if (speana != null && wave != null)
         {
             eqx(speana);
-            int maxLevel = eyv(wave);
+            int maxLevel = GetWavePeak(wave);
             short* sample = (short*)(*(int*)((byte*)wave + 36));
             // Reading stops at the last whole frame of the data.
             short* end = sample + *(int*)((byte*)wave + 32) / 4 * 2;
@@ -208,7 +208,7 @@ internal partial class Module1
     {
         if (*(int*)list != 0)
         {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             delete((void*)(*(int*)list));
         }
         *(int*)list = 0;
@@ -259,7 +259,7 @@ internal partial class Module1
     {
         if (*(int*)list != 0)
         {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             byte* end = (byte*)(*(int*)((byte*)list + 4));
             for (byte* item = (byte*)(*(int*)list); item != end; item += 36)
             {
@@ -314,7 +314,7 @@ internal partial class Module1
         // overwritten.
         if (list != right)
         {
-            fgo((std._Container_base0*)list);
+            orphanAll((std._Container_base0*)list);
             int* rightFirst = (int*)(*(int*)right);
             int* rightLast = (int*)(*(int*)((byte*)right + 4));
             int newCount = (int)(rightLast - rightFirst);

@@ -15,7 +15,7 @@ public unsafe class CanvasTests
 
     internal static MYCANVAS* Canvas(int width, int height, int hwnd = 0)
     {
-        int* canvas = (int*)Module1.fgi(24);
+        int* canvas = (int*)Module1.@new(24);
         HDC__* dc = Module1.CreateCompatibleDC(null);
         void* bitmap = Module1.CreateCompatibleBitmap(dc, width, height);
         Module1.SelectObject(dc, bitmap);
@@ -133,7 +133,7 @@ public unsafe class CanvasTests
         var expected = (byte[])bits.Clone();
         for (int i = 0; i < w * h; i++)
             Set(expected, i / w * stride, i % w, bpp, Get(bits, i / w / block * block * stride, i % w / block * block, bpp));
-        byte* info = (byte*)Module1.fgi((uint)size);
+        byte* info = (byte*)Module1.@new((uint)size);
         for (int i = 0; i < 48; i++) info[i] = 0;
         *(int*)info = 40; *(int*)(info + 4) = w; *(int*)(info + 8) = h; *(short*)(info + 14) = (short)bpp; *(int*)(info + 32) = palette;
         Marshal.Copy(bits, 0, (IntPtr)(info + 48), bits.Length);

@@ -57,10 +57,10 @@ public unsafe class CodecTests
     public void DisposersFreeAndClearTheirBuffers(int which)
     {
         int* record = stackalloc int[5];
-        record[0] = (int)Module1.fgi(4);
-        record[1] = (int)Module1.fgi(4);
+        record[0] = (int)Module1.@new(4);
+        record[1] = (int)Module1.@new(4);
         record[2] = 3;
-        record[3] = (int)Module1.fgi(8);
+        record[3] = (int)Module1.@new(8);
         record[4] = 8;
         if (which == 0) Module1.DisposeJpeg((MYJPEG*)record);
         if (which == 1) Module1.DisposePng((MYPNG*)record);

@@ -15,7 +15,7 @@ public unsafe class FileMappingTests
     static int* File(byte[] bytes, string path)
     {
         System.IO.File.WriteAllBytes(path, bytes);
-        int* file = (int*)Module1.fgi(16);
+        int* file = (int*)Module1.@new(16);
         file[0] = Open(path);
         *(long*)(file + 2) = bytes.Length;
         return file;
@@ -107,7 +107,7 @@ public unsafe class FileMappingTests
     [Fact]
     public void BufferGivesPointersIntoItsDataAndDestroyFreesIt()
     {
-        int* buf = stackalloc int[2] { 8, (int)Module1.fgi(8) };
+        int* buf = stackalloc int[2] { 8, (int)Module1.@new(8) };
         Assert.Equal(buf[1] + 3, (int)Module1.GetBufferPointer((MYBUF*)buf, 3));
         Module1.mybuf_destroy((MYBUF*)buf);
         Assert.Equal(new[] { 0, 0 }, new[] { buf[0], buf[1] });

@@ -9,7 +9,7 @@ public unsafe class FileRecordTests
 {
     static byte* New(int size)
     {
-        byte* p = (byte*)Module1.fgi((uint)size);
+        byte* p = (byte*)Module1.@new((uint)size);
         for (int i = 0; i < size; i++) p[i] = 0;
         return p;
     }

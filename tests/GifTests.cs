@@ -132,10 +132,10 @@ public unsafe class GifTests
     public void ColourMapFreesClearTheTable()
     {
         int* screen = stackalloc int[10];
-        screen[9] = (int)Module1.fgi(768);
+        screen[9] = (int)Module1.@new(768);
         Module1.FreeGifColorMap((MYGIF.GifScreen*)screen);
         Module1.FreeGifColorMap((MYGIF.GifScreen*)screen);
-        screen[1] = (int)Module1.fgi(768);
+        screen[1] = (int)Module1.@new(768);
         Module1.GifRgbMapFree((MYGIF.RGBMAP*)screen);
         Module1.GifRgbMapFree((MYGIF.RGBMAP*)screen);
         Assert.Equal((0, 0), (screen[1], screen[9]));

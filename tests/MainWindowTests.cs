@@ -148,8 +148,8 @@ public unsafe class MainWindowTests
     public void ReleasingTheIdlerFreesItsListAndItself()
     {
         int* app = stackalloc int[13];
-        int* idler = (int*)Module1.fgi(16 << 20);
-        idler[0] = (int)Module1.fgi(32 << 20);
+        int* idler = (int*)Module1.@new(16 << 20);
+        idler[0] = (int)Module1.@new(32 << 20);
         app[12] = (int)idler;
         uint before = EncodingTests.Mapped();
         Module1.TyakumotoReleaseIdler((TYAKUMOTO*)app);

@@ -9,12 +9,12 @@ public unsafe class StreamTests
     // Get area [0, gend) read up to gnext, put area [0, 6) written up to pnext; -1: no area.
     static std.bx* Buffer(int state, int gnext, int gend, int pnext, int high = 0, byte* at = null)
     {
-        text = (char*)Module1.fgi(14);
+        text = (char*)Module1.@new(14);
         for (int i = 0; i < 7; i++) text[i] = "abcdef\0"[i];
-        var sb = (std.bx*)(at != null ? at : Module1.fgi(68));
+        var sb = (std.bx*)(at != null ? at : Module1.@new(68));
         Module1.constructStreamBuffer(sb);
-        if (gnext >= 0) Module1.fia(sb, text, text + gnext, text + gend);
-        if (pnext >= 0) Module1.fic(sb, text + pnext, text + 6);   // written up to pnext
+        if (gnext >= 0) Module1.setGetArea(sb, text, text + gnext, text + gend);
+        if (pnext >= 0) Module1.setPutArea(sb, text + pnext, text + 6);   // written up to pnext
         *(int*)((byte*)sb + 60) = high == 0 ? 0 : (int)(text + high);
         *(int*)((byte*)sb + 64) = state;
         return sb;
@@ -30,7 +30,7 @@ public unsafe class StreamTests
     {
         var sb = Buffer(state, gnext, 4, -1);
         Assert.Equal(result, Module1.PutBackChar((std.ci*)sb, (ushort)meta));
-        Assert.Equal(next, (int)(Module1.fhq(sb) - text));
+        Assert.Equal(next, (int)(Module1.getAreaNext(sb) - text));
         Assert.Equal(after, new string(text));
     }
 
@@ -45,13 +45,13 @@ public unsafe class StreamTests
     {
         var sb = Buffer(state, gnext, gend, pnext, high);
         Assert.Equal(result, Module1.ReadCurrentChar((std.ci*)sb));
-        if (end >= 0) Assert.Equal(end, (int)(Module1.fhz(sb) - text));
+        if (end >= 0) Assert.Equal(end, (int)(Module1.getAreaEnd(sb) - text));
     }
 
     static void AssertTidy(std.bx* sb, int state)
     {
-        Assert.True(Module1.fhx(sb) == null && Module1.fhq(sb) == null && Module1.fhz(sb) == null);
-        Assert.True(Module1.fhr(sb) == null && Module1.fib(sb) == null);
+        Assert.True(Module1.getAreaBegin(sb) == null && Module1.getAreaNext(sb) == null && Module1.getAreaEnd(sb) == null);
+        Assert.True(Module1.putAreaNext(sb) == null && Module1.putAreaEnd(sb) == null);
         Assert.Equal(new[] { 0, state }, new[] { *(int*)((byte*)sb + 60), *(int*)((byte*)sb + 64) });
     }
 
@@ -68,10 +68,10 @@ public unsafe class StreamTests
     [Fact]
     public void DestroyStreamTidiesTheBufferOfTheStreamAt80()
     {
-        byte* outer = (byte*)Module1.fgi(216);   // stream at 80: buffer at +4, ios at +72
+        byte* outer = (byte*)Module1.@new(216);   // stream at 80: buffer at +4, ios at +72
         for (int i = 0; i < 216; i++) outer[i] = 0;
         var sb = Buffer(1, 1, 4, 3, 0, outer + 84);
-        *(int*)(outer + 152 + 36) = (int)Module1.fgi(8);   // the ios's locale
+        *(int*)(outer + 152 + 36) = (int)Module1.@new(8);   // the ios's locale
         Module1.DestroyStream((std.cg*)outer);
         AssertTidy(sb, 0);
     }

@@ -31,7 +31,7 @@ public unsafe class StringTests
         // UTF-8 in, wide text out.
         MYSTR* s = (MYSTR*)Zeroed(20);
         byte[] utf8 = Encoding.UTF8.GetBytes("C:\\Müsik\\Grüße €.mp3\0");
-        byte* bytes = (byte*)Module1.fgi((uint)utf8.Length);
+        byte* bytes = (byte*)Module1.@new((uint)utf8.Length);
         Marshal.Copy(utf8, 0, (IntPtr)bytes, utf8.Length);
         *(byte**)((byte*)s + 4) = bytes;
         Module1.mystr_make_unicode_from_utf8(s);

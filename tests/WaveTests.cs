@@ -13,9 +13,9 @@ public unsafe class WaveTests
 
     static int* Wave(short[] samples, int bytesPerSecond)
     {
-        int* wave = (int*)Module1.fgi(160);
+        int* wave = (int*)Module1.@new(160);
         for (int i = 0; i < 40; i++) wave[i] = 0;
-        short* data = (short*)Module1.fgi((uint)samples.Length * 2 + 2);
+        short* data = (short*)Module1.@new((uint)samples.Length * 2 + 2);
         for (int i = 0; i < samples.Length; i++) data[i] = samples[i];
         wave[8] = samples.Length * 2; wave[9] = (int)data;
         short* format = (short*)(wave + 13);
@@ -98,7 +98,7 @@ public unsafe class WaveTests
 
     static int* TrackBar(int position)
     {
-        int* bar = (int*)Module1.fgi(8);
+        int* bar = (int*)Module1.@new(8);
         bar[1] = CanvasTests.Window("msctls_trackbar32");
         Module1.SetTrackBarPosition((MYTRACKBAR*)bar, position);
         return bar;
@@ -156,7 +156,7 @@ public unsafe class WaveTests
 
     static int* Ints(params int[] values) // an int vector {first, last, end}, full
     {
-        int* list = (int*)Module1.fgi(16), block = (int*)Module1.fgi((uint)values.Length * 4 + 4);
+        int* list = (int*)Module1.@new(16), block = (int*)Module1.@new((uint)values.Length * 4 + 4);
         for (int i = 0; i < values.Length; i++) block[i] = values[i];
         list[0] = (int)block; list[1] = list[2] = (int)(block + values.Length);
         return list;
@@ -212,7 +212,7 @@ public unsafe class WaveTests
     [InlineData(2, new[] { 9 })] // past the count: ignored
     public void ApplyEqPresetSetsThePresetsBands(int index, int[] bands)
     {
-        int* presets = (int*)Module1.fgi(72), editor = stackalloc int[40], control = stackalloc int[4], old = Ints(9);
+        int* presets = (int*)Module1.@new(72), editor = stackalloc int[40], control = stackalloc int[4], old = Ints(9);
         Preset(presets, "flat", 0, 0);
         Preset(presets + 9, "rock", 4, 5, 6);
         control[0] = CanvasTests.Window("STATIC"); control[1] = old[0]; control[2] = control[3] = old[1];
@@ -225,7 +225,7 @@ public unsafe class WaveTests
     [Fact]
     public void EqPresetListCopiesAreDeepAndTidyEmptiesTheList()
     {
-        int* list = Ints(new int[18]), copy = (int*)Module1.fgi(72);
+        int* list = Ints(new int[18]), copy = (int*)Module1.@new(72);
         Preset((int*)list[0], "flat", 0);
         Preset((int*)list[0] + 9, "rock", 4, 5);
         var flat = (TYAKWAVEDITOR.EQPRESET*)list[0];
