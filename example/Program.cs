@@ -7,7 +7,7 @@ unsafe class Example
 {
     static void Main()
     {
-        // MYSTR is 20 bytes: wide text at 0, UTF-8 text at 4 (both freed by dba).
+        // MYSTR is 20 bytes: wide text at 0, UTF-8 text at 4 (both freed by mystr_destroy).
         byte* name = (byte*)Module1.@new(20);
         for (int i = 0; i < 20; i++) name[i] = 0;
         byte[] utf8 = Encoding.UTF8.GetBytes("Grüße 7F.mp3\0");
@@ -25,7 +25,7 @@ unsafe class Example
                 format[0] = (int)p;
                 Console.WriteLine($"MatchPattern({pattern}) = {Module1.MatchPattern((MYSTR*)format, (MYSTR*)name)}");
             }
-        Module1.dba((MYSTR*)name);
+        Module1.mystr_destroy((MYSTR*)name);
         Module1.delete(name);
 
         Console.WriteLine($"Power(1.5, 4) = {Module1.Power(1.5f, 4)}, Power(2, -3) = {Module1.Power(2f, -3)}");

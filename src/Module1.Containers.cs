@@ -74,7 +74,7 @@ internal partial class Module1
 
     /// <summary>std::string vector, 28-byte elements. Short text lives inline in the element,
     /// which holds no pointer to itself, so a bitwise move is valid.</summary>
-    internal static unsafe void dcs(std.dp* list, uint count)
+    internal static unsafe void NarrowStringListReserve(std.dp* list, uint count)
     {
         GrowVector(list, count, 28U);
     }
@@ -202,16 +202,16 @@ internal partial class Module1
 
     /// <summary>
     /// Copy-constructs 28-byte std::string values: each slot starts as the empty inline string
-    /// (capacity 15, size 0) and then takes the whole source through dcq.
+    /// (capacity 15, size 0) and then takes the whole source through AssignNarrowString.
     /// </summary>
-    internal static unsafe std.al* ddd(std.al* _First, std.al* _Last, std.al* _Dest, std.dr* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe std.al* NarrowStringUninitializedCopy(std.al* _First, std.al* _Last, std.al* _Dest, std.dr* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (std.al*)((nint)_First + 28), _Dest = (std.al*)((nint)_Dest + 28))
         {
             *(int*)((nint)_Dest + 20) = 15;
             *(int*)((nint)_Dest + 16) = 0;
             *(sbyte*)_Dest = (sbyte)0;
-            dcq(_Dest, _First, 0U, uint.MaxValue);
+            AssignNarrowString(_Dest, _First, 0U, uint.MaxValue);
         }
         return _Dest;
     }
@@ -222,7 +222,7 @@ internal partial class Module1
         for (; _First != _Last; _First = (TYAKDRIVE*)((nint)_First + 84), _Dest = (TYAKDRIVE*)((nint)_Dest + 84))
         {
             dow((MYDRIVE*)_Dest, (MYDRIVE*)_First);
-            daz((MYSTR*)((nint)_Dest + 64), (MYSTR*)((nint)_First + 64));
+            mystr_construct((MYSTR*)((nint)_Dest + 64), (MYSTR*)((nint)_First + 64));
         }
         return _Dest;
     }
@@ -253,7 +253,7 @@ internal partial class Module1
     {
         for (; _First != _Last; _First = (TYAKWAVEDITOR.EQPRESET*)((nint)_First + 36), _Dest = (TYAKWAVEDITOR.EQPRESET*)((nint)_Dest + 36))
         {
-            daz((MYSTR*)_Dest, (MYSTR*)_First);
+            mystr_construct((MYSTR*)_Dest, (MYSTR*)_First);
             std.jc* target = (std.jc*)((nint)_Dest + 20);
             int* first = *(int**)((nint)_First + 20);
             int* last = *(int**)((nint)_First + 24);
@@ -288,11 +288,11 @@ internal partial class Module1
         return _Dest;
     }
 
-    /// <summary>Assigns [first, last) over live 20-byte MYSTRs at dest with dbb.</summary>
+    /// <summary>Assigns [first, last) over live 20-byte MYSTRs at dest with mystr_assign.</summary>
     internal static unsafe MYSTR* etr(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYSTR*)((nint)_First + 20), _Dest = (MYSTR*)((nint)_Dest + 20))
-            dbb(_Dest, _First);
+            mystr_assign(_Dest, _First);
         return _Dest;
     }
 
@@ -302,11 +302,11 @@ internal partial class Module1
         return eua(_First, _Last, _Dest, _Al, 0, tag);
     }
 
-    /// <summary>Copy-constructs 20-byte MYSTRs into raw storage with daz.</summary>
+    /// <summary>Copy-constructs 20-byte MYSTRs into raw storage with mystr_construct.</summary>
     internal static unsafe MYSTR* eua(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYSTR*)((nint)_First + 20), _Dest = (MYSTR*)((nint)_Dest + 20))
-            daz(_Dest, _First);
+            mystr_construct(_Dest, _First);
         return _Dest;
     }
 
@@ -317,7 +317,7 @@ internal partial class Module1
     /// is filled before the old one is freed. Example: "abc" into an empty bw gives length 3,
     /// capacity 3 and an 8-byte block.
     /// </summary>
-    internal static unsafe bw* dbp(bw* self, char* ptr, uint len)
+    internal static unsafe bw* AssignWideString(bw* self, char* ptr, uint len)
     {
         uint data = (uint)*(int*)self;
         if (data != 0U && len <= (uint)*(int*)((nint)self + 8))
@@ -347,27 +347,27 @@ internal partial class Module1
     }
 
     /// <summary>Assigns another bw's text; assigning a bw to itself changes nothing.</summary>
-    internal static unsafe bw* dbp(bw* self, bw* str)
+    internal static unsafe bw* AssignWideString(bw* self, bw* str)
     {
         if (self == str)
             return self;
-        return dbp(self, (char*)*(int*)str, (uint)*(int*)((nint)str + 4));
+        return AssignWideString(self, (char*)*(int*)str, (uint)*(int*)((nint)str + 4));
     }
 
     /// <summary>Assigns the characters in [first, last).</summary>
-    internal static unsafe bw* dbt(bw* self, char* first, char* last)
+    internal static unsafe bw* AssignWideString(bw* self, char* first, char* last)
     {
-        return dbp(self, first, (uint)(last - first));
+        return AssignWideString(self, first, (uint)(last - first));
     }
 
     /// <summary>
     /// MYSTR copy constructor. Every form the source holds is copied into a block of its own:
     /// the wide text@0, the UTF-8 text@4 with its length@8, and the buffer@12 with its size@16.
     /// </summary>
-    internal static unsafe MYSTR* daz(MYSTR* self, MYSTR* source)
+    internal static unsafe MYSTR* mystr_construct(MYSTR* self, MYSTR* source)
     {
         // Zeroes all five fields and copies the wide text when there is one.
-        daz(self, (char*)*(int*)source);
+        mystr_construct(self, (char*)*(int*)source);
         uint utf8 = (uint)*(int*)((nint)source + 4);
         if (utf8 != 0U)
         {
@@ -397,17 +397,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// MYSTR assignment: frees every buffer self holds and copies every form of source as daz
-    /// does. Assigning a MYSTR to itself changes nothing.
+    /// MYSTR assignment: frees every buffer self holds and copies every form of source as
+    /// mystr_construct does. Assigning a MYSTR to itself changes nothing.
     /// </summary>
-    internal static unsafe MYSTR* dbb(MYSTR* self, MYSTR* source)
+    internal static unsafe MYSTR* mystr_assign(MYSTR* self, MYSTR* source)
     {
         if (self == source)
             return self;
         delete(*(int*)self);
         delete(*(int*)((nint)self + 4));
         delete(*(int*)((nint)self + 12));
-        return daz(self, source);
+        return mystr_construct(self, source);
     }
 
     /// <summary>
@@ -417,7 +417,7 @@ internal partial class Module1
     /// string's own substring moves it to the front in place. Example: "hello world", pos 6,
     /// count max gives "world" (size 5, still inline).
     /// </summary>
-    internal static unsafe std.al* dcq(std.al* self, std.al* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.al* AssignNarrowString(std.al* self, std.al* _Right, uint _Roff, uint _Count)
     {
         uint size = (uint)*(int*)((nint)_Right + 16);
         if (_Roff > size)
@@ -458,8 +458,8 @@ internal partial class Module1
     internal static unsafe TYAKATOM_FMJI.FMJI_V* dlr(TYAKATOM_FMJI.FMJI_V* target, TYAKATOM_FMJI.FMJI_V* source)
     {
         memmove((void*)target, (void*)source, 20U);
-        daz((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
-        daz((MYSTR*)((nint)target + 40), (MYSTR*)((nint)source + 40));
+        mystr_construct((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
+        mystr_construct((MYSTR*)((nint)target + 40), (MYSTR*)((nint)source + 40));
         return target;
     }
 
@@ -472,10 +472,10 @@ internal partial class Module1
     /// <summary>MYDRIVE copy: MYSTR@0, MYSTR@20 and MYSTR@44 deep-copied, int@40 copied.</summary>
     internal static unsafe MYDRIVE* dow(MYDRIVE* target, MYDRIVE* source)
     {
-        daz((MYSTR*)target, (MYSTR*)source);
-        daz((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
+        mystr_construct((MYSTR*)target, (MYSTR*)source);
+        mystr_construct((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
         *(int*)((nint)target + 40) = *(int*)((nint)source + 40);
-        daz((MYSTR*)((nint)target + 44), (MYSTR*)((nint)source + 44));
+        mystr_construct((MYSTR*)((nint)target + 44), (MYSTR*)((nint)source + 44));
         return target;
     }
 
@@ -483,15 +483,15 @@ internal partial class Module1
     internal static unsafe TYAKFOMA* dxm(TYAKFOMA* target, TYAKFOMA* source)
     {
         for (int offset = 0; offset <= 120; offset += 20)
-            daz((MYSTR*)((nint)target + offset), (MYSTR*)((nint)source + offset));
+            mystr_construct((MYSTR*)((nint)target + offset), (MYSTR*)((nint)source + offset));
         return target;
     }
 
-    /// <summary>TYAKFOMA destruction: the seven MYSTRs are released with dba.</summary>
+    /// <summary>TYAKFOMA destruction: the seven MYSTRs are released with mystr_destroy.</summary>
     internal static unsafe void dxn(TYAKFOMA* foma)
     {
         for (int offset = 0; offset <= 120; offset += 20)
-            dba((MYSTR*)((nint)foma + offset));
+            mystr_destroy((MYSTR*)((nint)foma + offset));
     }
 
     /// <summary>
@@ -505,15 +505,15 @@ internal partial class Module1
     internal static unsafe TYAKFILE* dwv(TYAKFILE* target, TYAKFILE* source)
     {
         memmove((void*)target, (void*)source, 320U);
-        daz((MYSTR*)target, (MYSTR*)source);
-        daz((MYSTR*)((nint)target + 48), (MYSTR*)((nint)source + 48));
-        daz((MYSTR*)((nint)target + 68), (MYSTR*)((nint)source + 68));
-        daz((MYSTR*)((nint)target + 96), (MYSTR*)((nint)source + 96));
-        daz((MYSTR*)((nint)target + 120), (MYSTR*)((nint)source + 120));
-        daz((MYSTR*)((nint)target + 144), (MYSTR*)((nint)source + 144));
-        daz((MYSTR*)((nint)target + 168), (MYSTR*)((nint)source + 168));
-        daz((MYSTR*)((nint)target + 232), (MYSTR*)((nint)source + 232));
-        daz((MYSTR*)((nint)target + 292), (MYSTR*)((nint)source + 292));
+        mystr_construct((MYSTR*)target, (MYSTR*)source);
+        mystr_construct((MYSTR*)((nint)target + 48), (MYSTR*)((nint)source + 48));
+        mystr_construct((MYSTR*)((nint)target + 68), (MYSTR*)((nint)source + 68));
+        mystr_construct((MYSTR*)((nint)target + 96), (MYSTR*)((nint)source + 96));
+        mystr_construct((MYSTR*)((nint)target + 120), (MYSTR*)((nint)source + 120));
+        mystr_construct((MYSTR*)((nint)target + 144), (MYSTR*)((nint)source + 144));
+        mystr_construct((MYSTR*)((nint)target + 168), (MYSTR*)((nint)source + 168));
+        mystr_construct((MYSTR*)((nint)target + 232), (MYSTR*)((nint)source + 232));
+        mystr_construct((MYSTR*)((nint)target + 292), (MYSTR*)((nint)source + 292));
         int handle = *(int*)((nint)source + 228);
         if (handle != 0)
         {
@@ -524,8 +524,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// TYAKFILE destruction: the nine MYSTRs are released with dba and the document GCHandle@228
-    /// is freed and zeroed.
+    /// TYAKFILE destruction: the nine MYSTRs are released with mystr_destroy and the document
+    /// GCHandle@228 is freed and zeroed.
     /// </summary>
     internal static unsafe void efo(TYAKFILE* file)
     {
@@ -535,15 +535,15 @@ internal partial class Module1
             GCHandle.FromIntPtr(new IntPtr(handle)).Free();
             *(int*)((nint)file + 228) = 0;
         }
-        dba((MYSTR*)((nint)file + 292));
-        dba((MYSTR*)((nint)file + 232));
-        dba((MYSTR*)((nint)file + 168));
-        dba((MYSTR*)((nint)file + 144));
-        dba((MYSTR*)((nint)file + 120));
-        dba((MYSTR*)((nint)file + 96));
-        dba((MYSTR*)((nint)file + 68));
-        dba((MYSTR*)((nint)file + 48));
-        dba((MYSTR*)file);
+        mystr_destroy((MYSTR*)((nint)file + 292));
+        mystr_destroy((MYSTR*)((nint)file + 232));
+        mystr_destroy((MYSTR*)((nint)file + 168));
+        mystr_destroy((MYSTR*)((nint)file + 144));
+        mystr_destroy((MYSTR*)((nint)file + 120));
+        mystr_destroy((MYSTR*)((nint)file + 96));
+        mystr_destroy((MYSTR*)((nint)file + 68));
+        mystr_destroy((MYSTR*)((nint)file + 48));
+        mystr_destroy((MYSTR*)file);
     }
 
     /// <summary>
@@ -552,17 +552,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ecg(TYAKDRIVE* drive)
     {
-        dba((MYSTR*)((nint)drive + 64));
-        dba((MYSTR*)((nint)drive + 44));
-        dba((MYSTR*)((nint)drive + 20));
-        dba((MYSTR*)drive);
+        mystr_destroy((MYSTR*)((nint)drive + 64));
+        mystr_destroy((MYSTR*)((nint)drive + 44));
+        mystr_destroy((MYSTR*)((nint)drive + 20));
+        mystr_destroy((MYSTR*)drive);
     }
 
     /// <summary>EQPRESET destruction: the int vector@20 is freed (dom) and the name@0 released.</summary>
     internal static unsafe void ekl(TYAKWAVEDITOR.EQPRESET* preset)
     {
         dom((std.jc*)((nint)preset + 20));
-        dba((MYSTR*)preset);
+        mystr_destroy((MYSTR*)preset);
     }
 
     /// <summary>TYAKATOM destruction: frees the payload@12 and zeroes it.</summary>
@@ -578,9 +578,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void efi(TYAKTABCONTENT* content)
     {
-        dba((MYSTR*)((nint)content + 132));
-        dba((MYSTR*)((nint)content + 112));
-        dba((MYSTR*)((nint)content + 88));
-        dba((MYSTR*)((nint)content + 68));
+        mystr_destroy((MYSTR*)((nint)content + 132));
+        mystr_destroy((MYSTR*)((nint)content + 112));
+        mystr_destroy((MYSTR*)((nint)content + 88));
+        mystr_destroy((MYSTR*)((nint)content + 68));
     }
 }

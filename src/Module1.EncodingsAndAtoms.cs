@@ -935,7 +935,7 @@ internal partial class Module1
 }
 
     /// <summary>
-    /// The scalar fields are copied as they stand. The text at offset 16 goes through daz instead
+    /// Scalar fields are copied as is; the text at offset 16 goes through mystr_construct instead
     /// of a raw copy.
     /// </summary>
     internal static unsafe TYAKATOM_FMSP.FMSP_V* fmsp_value_copy(TYAKATOM_FMSP.FMSP_V* target, TYAKATOM_FMSP.FMSP_V* source)
@@ -945,7 +945,7 @@ internal partial class Module1
     *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
     *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
     *(int*)((nint)target + 12) = *(int*)((nint)source + 12);
-    daz((MYSTR*)((nint)target + 16), (MYSTR*)((nint)source + 16));
+    mystr_construct((MYSTR*)((nint)target + 16), (MYSTR*)((nint)source + 16));
     return target;
 }
 

@@ -58,9 +58,9 @@ internal partial class Module1 {
     }
 
     internal static void TerminateQuickTime() {
-        // QuickTime is torn down only when the baz flag is set. ExitMovies runs before
+        // QuickTime is torn down only when the quickTimeStarted flag is set. ExitMovies runs before
         // TerminateQTML.
-        if (baz) {
+        if (quickTimeStarted) {
             ExitMovies();
             TerminateQTML();
         }
@@ -426,16 +426,16 @@ internal partial class Module1 {
         // The drive is copied field by field: three strings at offsets 0, 20 and 44, plus the int
         // at offset 40.
         MYDRIVE* target = (MYDRIVE*)((byte*)content + 68);
-        dbb((MYSTR*)target, (MYSTR*)drive);
-        dbb((MYSTR*)((byte*)target + 20), (MYSTR*)((byte*)drive + 20));
+        mystr_assign((MYSTR*)target, (MYSTR*)drive);
+        mystr_assign((MYSTR*)((byte*)target + 20), (MYSTR*)((byte*)drive + 20));
         *(int*)((byte*)target + 40) = *(int*)((byte*)drive + 40);
-        dbb((MYSTR*)((byte*)target + 44), (MYSTR*)((byte*)drive + 44));
+        mystr_assign((MYSTR*)((byte*)target + 44), (MYSTR*)((byte*)drive + 44));
     }
 
     internal static unsafe TYAKFOMA* CopyFoma(TYAKFOMA* target, TYAKFOMA* source) {
         // Copies the seven strings held 20 bytes apart at offsets 0 through 120.
         for (int offset = 0; offset <= 120; offset += 20) {
-            dbb((MYSTR*)((byte*)target + offset), (MYSTR*)((byte*)source + offset));
+            mystr_assign((MYSTR*)((byte*)target + offset), (MYSTR*)((byte*)source + offset));
         }
         return target;
     }
@@ -752,7 +752,7 @@ internal partial class Module1 {
             *length = 0;
             *capacity = 0;
         } else {
-            dbp((bw*)path, str);
+            AssignWideString((bw*)path, str);
         }
         return path;
     }
@@ -762,7 +762,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void SetName(TYAKFILE* file, MYSTR* name) {
-        dbb((MYSTR*)file, name);
+        mystr_assign((MYSTR*)file, name);
     }
 
     internal static unsafe void SetFlag20(TYAKFILE* file, [MarshalAs(UnmanagedType.U1)] bool value) {
@@ -774,7 +774,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void SetFileType(TYAKFILE* file, MYSTR* type) {
-        dbb((MYSTR*)((byte*)file + 68), type);
+        mystr_assign((MYSTR*)((byte*)file + 68), type);
     }
 
     internal static unsafe void SetFlag25(TYAKFILE* file, [MarshalAs(UnmanagedType.U1)] bool value) {
@@ -795,11 +795,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe void SetDocumentUri(TYAKFILE* file, MYSTR* uri) {
-        dbb((MYSTR*)((byte*)file + 232), uri);
+        mystr_assign((MYSTR*)((byte*)file + 232), uri);
     }
 
     internal static unsafe void SetContentUri(TYAKFILE* file, MYSTR* uri) {
-        dbb((MYSTR*)((byte*)file + 292), uri);
+        mystr_assign((MYSTR*)((byte*)file + 292), uri);
     }
 
     internal static unsafe void SetFlag312(TYAKFILE* file, [MarshalAs(UnmanagedType.U1)] bool value) {

@@ -212,7 +212,7 @@ internal partial class Module1 {
             bool constructed = false;
             try {
                 if (slot != null) {
-                    daz(slot, source);
+                    mystr_construct(slot, source);
                 }
                 constructed = true;
             } finally {
@@ -229,7 +229,7 @@ internal partial class Module1 {
             bool constructed = false;
             try {
                 if (slot != null) {
-                    daz(slot, _Val);
+                    mystr_construct(slot, _Val);
                 }
                 constructed = true;
             } finally {
@@ -259,7 +259,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (_Pdest != null) {
-                daz(_Pdest, _Src);
+                mystr_construct(_Pdest, _Src);
             }
             constructed = true;
         } finally {
@@ -300,7 +300,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (_Pdest != null) {
-                daz(_Pdest, _Src);
+                mystr_construct(_Pdest, _Src);
             }
             constructed = true;
         } finally {
@@ -375,7 +375,7 @@ internal partial class Module1 {
                     *(int*)length = 0;
                     *(int*)capacity = 0;
                 } else {
-                    dbp(_Ptr, _Val);
+                    AssignWideString(_Ptr, _Val);
                 }
             }
             constructed = true;
@@ -399,7 +399,7 @@ internal partial class Module1 {
                     *(int*)((nint)_Ptr + 4) = 0;
                     *(int*)((nint)_Ptr + 8) = 0;
                 } else {
-                    dbp(_Ptr, _Val);
+                    AssignWideString(_Ptr, _Val);
                 }
             }
             constructed = true;
@@ -410,7 +410,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe MYPNG* ConstructPng(MYPNG* png, MYSTR* filename) {
-        daz((MYSTR*)png, filename);
+        mystr_construct((MYSTR*)png, filename);
         return png;
     }
     internal static unsafe void DisposePng(MYPNG* png) {

@@ -4,10 +4,12 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     /// <summary>True once QuickTime was started; TerminateQuickTime tears it down only then.</summary>
-    internal static bool baz;
+    internal static bool quickTimeStarted;
 
-    /// <summary>The window procedure that dcf replaced; messages are handed on to it.</summary>
-    internal static unsafe delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> sn;
+    /// <summary>
+    /// The window procedure that CaretHidingWindowProc replaced; messages are handed on to it.
+    /// </summary>
+    internal static unsafe delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int> previousWindowProc;
 
     // Mono 6.8 crashes making the native call for a function pointer parameter: it goes as void*.
     [DllImport("user32.dll", EntryPoint = "CallWindowProcW", CallingConvention = CallingConvention.StdCall)]

@@ -1,11 +1,6 @@
 internal partial class Module1
 {
-  internal static unsafe byte* dax(MYBUF* self)
-  {
-    return (byte*)*(int*)((nint)self + 4);
-  }
-
-  internal static unsafe MYSTR* daz(MYSTR* self, char* s, uint len)
+  internal static unsafe MYSTR* mystr_construct(MYSTR* self, char* s, uint len)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
@@ -32,7 +27,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void dba(MYSTR* self)
+  internal static unsafe void mystr_destroy(MYSTR* self)
   {
     delete((void*)*(int*)self);
     *(int*)self = 0;
@@ -59,12 +54,12 @@ internal partial class Module1
     return 1;
   }
 
-  internal static unsafe void dbf(PATH* self)
+  internal static unsafe void DestroyPath(PATH* self)
   {
     delete((void*)*(int*)self);
   }
 
-  internal static unsafe PATH* dbg(PATH* self, char* ptr)
+  internal static unsafe PATH* AssignPath(PATH* self, char* ptr)
   {
     uint len = 0;
     char* ptr1 = ptr;
@@ -78,7 +73,7 @@ internal partial class Module1
       while ((int) *(ushort*)ptr1 != 0);
     }
     // The end pointer lies len characters (len * 2 bytes) past ptr and excludes the terminator.
-    Module1.dbt((bw*) self, ptr, (char*) ((int) (len * 2U) + (nint) ptr));
+    Module1.AssignWideString((bw*) self, ptr, (char*) ((int) (len * 2U) + (nint) ptr));
     return self;
   }
 
@@ -86,7 +81,7 @@ internal partial class Module1
   /// Heap storage is used only at capacity 8 or more. The reset restores the inline state: capacity
   /// 7, size 0, empty text.
   /// </summary>
-  internal static unsafe void dbi(std.am* self)
+  internal static unsafe void TidyWideString(std.am* self)
   {
     if (8U <= (uint)*(int*)((nint)self + 20))
       delete((void*)*(int*)self);
@@ -95,12 +90,12 @@ internal partial class Module1
     *(short*)self = (short)0;
   }
 
-  internal static unsafe bw* dbn(bw* self, char* ptr)
+  internal static unsafe bw* ConstructWideString(bw* self, char* ptr)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
     *(int*)((nint)self + 8) = 0;
-    // Even an empty string gets a two-byte block holding a terminator, so dbq never returns null
+    // Even an empty string gets a 2-byte terminated block, so GetWideStringText never returns null
     // after construction.
     if ((int) *(ushort*)ptr == 0)
     {
@@ -120,13 +115,13 @@ internal partial class Module1
         ++len;
       }
       while ((int) *(ushort*)ptr1 != 0);
-      Module1.dbp(self, ptr, len);
+      Module1.AssignWideString(self, ptr, len);
     }
     return self;
   }
 
   [System.Runtime.CompilerServices.SpecialName]
-  internal static unsafe bw* dbn(bw* self, bw* str)
+  internal static unsafe bw* ConstructWideString(bw* self, bw* str)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
@@ -140,16 +135,16 @@ internal partial class Module1
       *(int*)((nint)self + 8) = 0;
     }
     else
-      Module1.dbp(self, str);
+      Module1.AssignWideString(self, str);
     return self;
   }
 
-  internal static unsafe void dbo(bw* self)
+  internal static unsafe void DestroyWideString(bw* self)
   {
     delete((void*)*(int*)self);
   }
 
-  internal static unsafe char* dbq(bw* self)
+  internal static unsafe char* GetWideStringText(bw* self)
   {
     return (char*)*(int*)self;
   }
@@ -159,7 +154,7 @@ internal partial class Module1
   /// stored capacity excludes the terminator slot. Example: len 10 with extra 6 gives capacity 16
   /// and 34 bytes.
   /// </summary>
-  internal static unsafe void dbs(bw* self, uint len, uint extra)
+  internal static unsafe void GrowWideString(bw* self, uint len, uint extra)
   {
     if (len <= (uint)*(int*)((nint)self + 8))
       return;
@@ -186,7 +181,7 @@ internal partial class Module1
     *(int*)((nint)self + 8) = (int)capacity;
   }
 
-  internal static unsafe char* dbu(MYSTR* self)
+  internal static unsafe char* mystr_get_unicode(MYSTR* self)
   {
     return (char*)*(int*)self;
   }
@@ -196,7 +191,7 @@ internal partial class Module1
   /// is stored. PathFindFileNameW points inside the old buffer, so the copy must be made before
   /// that buffer is freed. Example: C:\dir\a.txt keeps a.txt, which is count 6 and 12 bytes.
   /// </summary>
-  internal static unsafe char* dbv(MYSTR* self)
+  internal static unsafe char* mystr_strip_path(MYSTR* self)
   {
     uint path = (uint)*(int*)self;
     if (path == 0U)
@@ -224,12 +219,12 @@ internal partial class Module1
     return data;
   }
 
-  internal static unsafe sbyte* dbx(MYSTR* self)
+  internal static unsafe sbyte* mystr_get_buffer(MYSTR* self)
   {
     return (sbyte*)*(int*)((nint)self + 12);
   }
 
-  internal static unsafe void dcb(msclr.interop.details.de* self)
+  internal static unsafe void DestroyCharBuffer(msclr.interop.details.de* self)
   {
     delete((void*)*(int*)self);
   }
@@ -244,11 +239,11 @@ internal partial class Module1
     return Module1.SendMessageW(hWnd, Msg, wParam, lParam);
   }
 
-  internal static unsafe void dcc(MYWINDOW* self, int value, tagRECT* rect)
+  internal static unsafe void AdjustRect(MYWINDOW* self, int value, tagRECT* rect)
   {
   }
 
-  internal static unsafe MYSTR* daz(MYSTR* self)
+  internal static unsafe MYSTR* mystr_construct(MYSTR* self)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
@@ -258,7 +253,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe MYSTR* daz(MYSTR* self, char* s)
+  internal static unsafe MYSTR* mystr_construct(MYSTR* self, char* s)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
@@ -289,17 +284,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe char* dcd(MYSTR* self)
-  {
-    return (char*)*(int*)self;
-  }
-
-  internal static unsafe char* fjv(MYSTR* self)
-  {
-    return (char*)*(int*)self;
-  }
-
-  internal static unsafe char* dbb(MYSTR* self, char* s)
+  internal static unsafe char* mystr_assign(MYSTR* self, char* s)
   {
     uint old = (uint)*(int*)self;
     // Assigning the stored buffer to itself returns at once. Otherwise it would be freed before it
@@ -336,19 +321,19 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Window procedure for WM_LBUTTONDOWN (513) and WM_PAINT (15). The saved procedure sn runs first
-  /// and the caret is hidden afterwards, because that procedure may show it again. Without sn,
+  /// Window procedure for WM_LBUTTONDOWN (513) and WM_PAINT (15). The saved previousWindowProc runs
+  /// first and the caret is hidden after it, as that procedure may show it again. Without it,
   /// messages go to DefWindowProcW and the caret is left as it is.
   /// </summary>
-  internal static unsafe int dcf(HWND__* hwnd, uint uMsg, uint wParam, int lParam)
+  internal static unsafe int CaretHidingWindowProc(HWND__* hwnd, uint uMsg, uint wParam, int lParam)
   {
     if (uMsg != 513U && uMsg != 15U)
     {
-      return sn != null ? Module1.CallWindowProcW(sn, hwnd, uMsg, wParam, lParam) : Module1.DefWindowProcW(hwnd, uMsg, wParam, lParam);
+      return previousWindowProc != null ? Module1.CallWindowProcW(previousWindowProc, hwnd, uMsg, wParam, lParam) : Module1.DefWindowProcW(hwnd, uMsg, wParam, lParam);
     }
-    if (sn == null)
+    if (previousWindowProc == null)
       return Module1.DefWindowProcW(hwnd, uMsg, wParam, lParam);
-    int result = Module1.CallWindowProcW(sn, hwnd, uMsg, wParam, lParam);
+    int result = Module1.CallWindowProcW(previousWindowProc, hwnd, uMsg, wParam, lParam);
     Module1.HideCaret(hwnd);
     return result;
   }
@@ -357,7 +342,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe sbyte* dci(MYSTR* self)
+  internal static unsafe sbyte* mystr_get_utf8(MYSTR* self)
   {
     return (sbyte*)*(int*)((nint)self + 4);
   }
@@ -366,7 +351,7 @@ internal partial class Module1
   /// Heap storage is used only at capacity 16 or more. The reset restores the inline state:
   /// capacity 15, size 0, empty text.
   /// </summary>
-  internal static unsafe void dcn(std.al* self)
+  internal static unsafe void TidyNarrowString(std.al* self)
   {
     if (16U <= (uint)*(int*)((nint)self + 20))
       delete((void*)*(int*)self);
@@ -375,17 +360,17 @@ internal partial class Module1
     *(sbyte*)self = (sbyte)0;
   }
 
-  internal static unsafe void dco(std.dp* self)
+  internal static unsafe void DestroyNarrowStringList(std.dp* self)
   {
-    Module1.dct(self);
+    Module1.TidyNarrowStringList(self);
   }
 
   /// <summary>
-  /// Appends a copy of *_Val. When _Val points into this vector, its index is taken before dcs may
+  /// Appends a copy of *_Val. If _Val is in this vector, its index is taken before the reserve may
   /// move the storage, and the source is rebuilt from the possibly new base. Example: _Val at begin
   /// + 56 gives index 2 with the 28-byte stride.
   /// </summary>
-  internal static unsafe void dcp(std.dp* self, std.al* _Val)
+  internal static unsafe void PushNarrowString(std.dp* self, std.al* _Val)
   {
     uint last = (uint)*(int*)((nint)self + 4);
     bool inside = (nuint)_Val < last && (uint)*(int*)self <= (nuint)_Val;
@@ -393,7 +378,7 @@ internal partial class Module1
     {
       nint index = ((nint)_Val - *(int*)self) / 28;
       if ((int) last == *(int*)((nint)self + 8))
-        Module1.dcs(self, 1U);
+        Module1.NarrowStringListReserve(self, 1U);
       std.al* source = (std.al*)(index * 28 + *(int*)self);
       std.al* target = (std.al*)*(int*)((nint)self + 4);
       bool constructed = false;
@@ -404,13 +389,13 @@ internal partial class Module1
           *(int*)((nint)target + 20) = 15;
           *(int*)((nint)target + 16) = 0;
           *(sbyte*)target = (sbyte)0;
-          Module1.dcq(target, source, 0U, uint.MaxValue);
+          Module1.AssignNarrowString(target, source, 0U, uint.MaxValue);
         }
         constructed = true;
       }
       finally
       {
-        // The end pointer moves only after the copy finishes. If dcq throws, the slot stays
+        // The end pointer moves only after the copy. If AssignNarrowString throws, the slot stays
         // outside the vector, and the placement delete here is the only cleanup.
         if (!constructed)
           Module1.delete((void*) target, (void*) target);
@@ -420,7 +405,7 @@ internal partial class Module1
     else
     {
       if ((int) last == *(int*)((nint)self + 8))
-        Module1.dcs(self, 1U);
+        Module1.NarrowStringListReserve(self, 1U);
       void* _Address = (void*)*(int*)((nint)self + 4);
       std.al* place = (std.al*)_Address;
       bool constructed = false;
@@ -431,7 +416,7 @@ internal partial class Module1
           *(int*)((nint)_Address + 20) = 15;
           *(int*)((nint)_Address + 16) = 0;
           *(sbyte*)_Address = (sbyte)0;
-          Module1.dcq((std.al*)_Address, _Val, 0U, uint.MaxValue);
+          Module1.AssignNarrowString((std.al*)_Address, _Val, 0U, uint.MaxValue);
         }
         constructed = true;
       }
@@ -448,7 +433,7 @@ internal partial class Module1
   /// Destroys every 28-byte element, then frees the block and zeroes all three pointers. A vector
   /// with no block is only zeroed.
   /// </summary>
-  internal static unsafe void dct(std.dp* self)
+  internal static unsafe void TidyNarrowStringList(std.dp* self)
   {
     if (*(int*)self != 0)
     {
@@ -480,7 +465,7 @@ internal partial class Module1
   /// inline while capacity is below 16.
   /// </summary>
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool dcu(std.al* self, sbyte* _Ptr)
+  internal static unsafe bool IsInside(std.al* self, sbyte* _Ptr)
   {
     if ((nint) _Ptr != 0)
     {
@@ -506,7 +491,7 @@ internal partial class Module1
   /// <summary>
   /// Destroys the elements in [_First, _Last) without freeing storage or moving the end pointer.
   /// </summary>
-  internal static unsafe void dcw(std.dp* self, std.al* _First, std.al* _Last)
+  internal static unsafe void DestroyNarrowStrings(std.dp* self, std.al* _First, std.al* _Last)
   {
     std.al* item = _First;
     if (_First != _Last)
@@ -524,22 +509,22 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void dcx(std.dr* self, std.al* _Ptr, uint count)
+  internal static unsafe void DeallocateNarrowStrings(std.dr* self, std.al* _Ptr, uint count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe std.al* ddb(
+  internal static unsafe std.al* UninitializedCopyNarrowStrings(
     std.dp* self,
     std.al* _First,
     std.al* _Last,
     std.al* _Ptr)
   {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-    return Module1.ddd(_First, _Last, _Ptr, (std.dr*) ((nint) self + 12), 0, tag);
+    return Module1.NarrowStringUninitializedCopy(_First, _Last, _Ptr, (std.dr*) ((nint) self + 12), 0, tag);
   }
 
-  internal static unsafe void dde(std.dr* _Alval, std.al* _Pdest)
+  internal static unsafe void DestroyNarrowString(std.dr* _Alval, std.al* _Pdest)
   {
     if (16U <= (uint)*(int*)((nint)_Pdest + 20))
       Module1.delete((void*)*(int*)_Pdest);
@@ -548,7 +533,7 @@ internal partial class Module1
     *(sbyte*)_Pdest = (sbyte)0;
   }
 
-  internal static unsafe void ddf(std.dr* _Alval, std.al* _Pdest, std.al* _Src)
+  internal static unsafe void MoveConstructNarrowString(std.dr* _Alval, std.al* _Pdest, std.al* _Src)
   {
     std.al* place = _Pdest;
     bool constructed = false;
@@ -559,7 +544,7 @@ internal partial class Module1
         *(int*)((nint)_Pdest + 20) = 15;
         *(int*)((nint)_Pdest + 16) = 0;
         *(sbyte*)_Pdest = (sbyte)0;
-        Module1.dcq(_Pdest, _Src);
+        Module1.MoveAssignNarrowString(_Pdest, _Src);
       }
       constructed = true;
     }
@@ -575,7 +560,7 @@ internal partial class Module1
   /// terminator, size + 1 bytes. Longer ones hand over the heap pointer, and _Right's pointer is
   /// zeroed so the block is freed only once. Self-assignment changes nothing.
   /// </summary>
-  internal static unsafe std.al* dcq(std.al* self, std.al* _Right)
+  internal static unsafe std.al* MoveAssignNarrowString(std.al* self, std.al* _Right)
   {
     if (self != _Right)
     {

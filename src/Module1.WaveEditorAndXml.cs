@@ -290,7 +290,7 @@ internal partial class Module1
         {
             // The destination presets are already constructed, so this assigns the string and list
             // rather than constructing them.
-            dbb((MYSTR*)target, (MYSTR*)source);
+            mystr_assign((MYSTR*)target, (MYSTR*)source);
             IntListAssign((std.jc*)(target + 20), (std.jc*)(source + 20));
         }
         return (TYAKWAVEDITOR.EQPRESET*)target;

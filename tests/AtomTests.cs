@@ -98,15 +98,15 @@ public unsafe class AtomTests
         v[1] = 7;
         fixed (char* s = "title", t = "by")
         {
-            Module1.daz((MYSTR*)(v + 5), s);
-            Module1.daz((MYSTR*)(v + 10), t);
+            Module1.mystr_construct((MYSTR*)(v + 5), s);
+            Module1.mystr_construct((MYSTR*)(v + 10), t);
         }
         int* ji = stackalloc int[4], li = stackalloc int[4], sp = stackalloc int[4], f = stackalloc int[9];
         Module1.fmji_list_push_back((std.im*)ji, (TYAKATOM_FMJI.FMJI_V*)v);
         Module1.fmji_list_push_back((std.im*)ji, (TYAKATOM_FMJI.FMJI_V*)ji[0]); // from inside, growing
         Module1.fmli_list_push_back((std.iq*)li, (TYAKATOM_FMLI.FMLI_V*)v);
         Module1.fmsp_value_construct((TYAKATOM_FMSP.FMSP_V*)f);
-        Module1.daz((MYSTR*)(f + 4), (MYSTR*)(v + 5));
+        Module1.mystr_construct((MYSTR*)(f + 4), (MYSTR*)(v + 5));
         Module1.fmsp_list_push_back((std.iv*)sp, (TYAKATOM_FMSP.FMSP_V*)f);
         Module1.fmsp_list_push_back((std.iv*)sp, (TYAKATOM_FMSP.FMSP_V*)sp[0]);
         int* j0 = (int*)ji[0], j1 = j0 + 15, l0 = (int*)li[0], s0 = (int*)sp[0], s1 = s0 + 9;
@@ -114,9 +114,9 @@ public unsafe class AtomTests
         Assert.Equal(7, j1[1]);
         Assert.Equal(7, new[] { v[5], j0[5], j1[5], l0[5], f[4], s0[4], s1[4] }.Distinct().Count());
         Assert.Equal(4, new[] { v[10], j0[10], j1[10], l0[10] }.Distinct().Count());
-        Module1.dba((MYSTR*)(v + 5));
-        Module1.dba((MYSTR*)(v + 10));
-        Module1.dba((MYSTR*)(f + 4));
+        Module1.mystr_destroy((MYSTR*)(v + 5));
+        Module1.mystr_destroy((MYSTR*)(v + 10));
+        Module1.mystr_destroy((MYSTR*)(f + 4));
         Assert.Equal("title by title by title", string.Join(" ", Text(j1 + 5), Text(j1 + 10), Text(l0 + 5), Text(l0 + 10), Text(s1 + 4)));
         Module1.fmsp_destroy_range((TYAKATOM_FMSP.FMSP_V*)s0, (TYAKATOM_FMSP.FMSP_V*)sp[1], null, default);
         Assert.Equal(0, s1[4]);

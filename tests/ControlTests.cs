@@ -125,7 +125,8 @@ public unsafe class ControlTests
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]
     delegate int WindowProc(HWND__* hwnd, uint msg, uint wParam, int lParam);
 
-    // dcf hands messages to the saved procedure sn, then hides the caret after a click or paint.
+    // CaretHidingWindowProc hands messages to the saved procedure previousWindowProc, then hides
+    // the caret after a click or paint.
     [Theory]
     [InlineData(513u, 1)] // WM_LBUTTONDOWN
     [InlineData(256u, 0)] // WM_KEYDOWN
@@ -134,14 +135,14 @@ public unsafe class ControlTests
         HWND__* window = Win.Create("Edit");
         string seen = null;
         WindowProc saved = (h, m, w, l) => { seen = $"{(int)h} {m} {w} {l} {Win.StubCaretHides(h)}"; return 42; };
-        Module1.sn = (delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int>)Marshal.GetFunctionPointerForDelegate(saved);
+        Module1.previousWindowProc = (delegate* unmanaged[Stdcall]<HWND__*, uint, uint, int, int>)Marshal.GetFunctionPointerForDelegate(saved);
         try
         {
-            Assert.Equal(42, Module1.dcf(window, msg, 3, 4));
+            Assert.Equal(42, Module1.CaretHidingWindowProc(window, msg, 3, 4));
         }
         finally
         {
-            Module1.sn = null;
+            Module1.previousWindowProc = null;
         }
         GC.KeepAlive(saved);
         Assert.Equal($"{(int)window} {msg} 3 4 0", seen);
@@ -153,8 +154,8 @@ public unsafe class ControlTests
     {
         HWND__* window = Win.Create("Edit");
         fixed (char* text = "typed")
-            Assert.Equal(1, Module1.dcf(window, 12, 0, (int)text)); // WM_SETTEXT
-        Assert.Equal(0, Module1.dcf(window, 15, 0, 0)); // WM_PAINT
+            Assert.Equal(1, Module1.CaretHidingWindowProc(window, 12, 0, (int)text)); // WM_SETTEXT
+        Assert.Equal(0, Module1.CaretHidingWindowProc(window, 15, 0, 0)); // WM_PAINT
         Assert.Equal(("typed", 0), (Win.Text(window), Win.StubCaretHides(window)));
     }
 

@@ -16,7 +16,7 @@ public unsafe class FileRecordTests
 
     static void Set(byte* at, string text)
     {
-        fixed (char* p = text) Module1.daz((MYSTR*)at, p);
+        fixed (char* p = text) Module1.mystr_construct((MYSTR*)at, p);
     }
 
     static MYSTR* S(string text)

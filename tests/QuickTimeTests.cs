@@ -64,14 +64,14 @@ public unsafe class QuickTimeTests
     public void TerminateQuickTimeOnlyWhenStarted(bool started, string calls)
     {
         Calls();
-        Module1.baz = started;
+        Module1.quickTimeStarted = started;
         try
         {
             Module1.TerminateQuickTime();
         }
         finally
         {
-            Module1.baz = false;
+            Module1.quickTimeStarted = false;
         }
         Assert.Equal(calls, Calls());
     }

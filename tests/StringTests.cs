@@ -19,7 +19,7 @@ public unsafe class StringTests
     {
         MYSTR* s = (MYSTR*)Zeroed(20);
         fixed (char* t = text)
-            Module1.daz(s, t);
+            Module1.mystr_construct(s, t);
         return s;
     }
 
@@ -36,7 +36,7 @@ public unsafe class StringTests
         *(byte**)((byte*)s + 4) = bytes;
         Module1.mystr_make_unicode_from_utf8(s);
         Assert.Equal("C:\\Müsik\\Grüße €.mp3", Text(s));
-        Assert.Equal("Grüße €.mp3", new string(Module1.dbv(s)));
+        Assert.Equal("Grüße €.mp3", new string(Module1.mystr_strip_path(s)));
 
         // A list of copies, each with its own buffer.
         byte* list = Zeroed(16);
@@ -50,7 +50,7 @@ public unsafe class StringTests
         Assert.NotEqual(*(int*)s, *(int*)first);
 
         // Assigning one item over another copies the text.
-        Module1.dbb((MYSTR*)((byte*)first + 20), first);
+        Module1.mystr_assign((MYSTR*)((byte*)first + 20), first);
         Assert.Equal("Grüße €.mp3", Text((MYSTR*)((byte*)first + 20)));
         Assert.NotEqual(*(int*)first, *(int*)((byte*)first + 20));
         Module1.DestroyStrings((std.ak*)list, first, (MYSTR*)*(int*)(list + 4));
@@ -64,13 +64,13 @@ public unsafe class StringTests
         MYSTR* source = Wide("old");
         *(byte**)((byte*)source + 12) = Zeroed(4);
         *(int*)((byte*)source + 16) = 4;
-        MYSTR* s = Module1.daz((MYSTR*)Zeroed(20), source);
-        Module1.dba(s);
+        MYSTR* s = Module1.mystr_construct((MYSTR*)Zeroed(20), source);
+        Module1.mystr_destroy(s);
         Assert.Equal(0, *(int*)((byte*)s + 12));
         fixed (char* t = "new")
-            Module1.dbb(s, t);
+            Module1.mystr_assign(s, t);
         Assert.Equal("new", Text(s));
-        Module1.dba(s);
+        Module1.mystr_destroy(s);
     }
 
     [Fact]
@@ -94,9 +94,9 @@ public unsafe class StringTests
         // A truncated copy, a missing path and numbers that wrap.
         MYSTR* s = (MYSTR*)Zeroed(20);
         fixed (char* t = "abcdef")
-            Module1.daz(s, t, 3U);
+            Module1.mystr_construct(s, t, 3U);
         Assert.Equal("abc", Text(s));
-        Assert.True(Module1.dbv((MYSTR*)Zeroed(20)) == null);
+        Assert.True(Module1.mystr_strip_path((MYSTR*)Zeroed(20)) == null);
         Assert.Equal(4294967295U, Module1.ToUInt32(Wide("-1")));
         Assert.Equal(0U, Module1.ToUInt32(Wide("x9")));
         Assert.Equal(0U, Module1.ToUInt32((MYSTR*)Zeroed(20)));
@@ -104,13 +104,13 @@ public unsafe class StringTests
         // bw: an empty source still gets a terminated buffer; growth keeps the text.
         bw* w = (bw*)Zeroed(12);
         fixed (char* t = "")
-            Module1.dbn(w, t);
-        Assert.Equal("", new string(Module1.dbq(w)));
+            Module1.ConstructWideString(w, t);
+        Assert.Equal("", new string(Module1.GetWideStringText(w)));
         fixed (char* t = "path")
-            Module1.dbn(w, t);
-        Module1.dbs(w, 10U, 6U);
+            Module1.ConstructWideString(w, t);
+        Module1.GrowWideString(w, 10U, 6U);
         Assert.Equal(16, *(int*)((byte*)w + 8));
-        Assert.Equal("path", new string(Module1.dbq(w)));
+        Assert.Equal("path", new string(Module1.GetWideStringText(w)));
         PATH* path = (PATH*)Zeroed(12);
         Module1.ConstructPath(path, w);
         Assert.Equal("path", new string(*(char**)path));
@@ -134,7 +134,7 @@ public unsafe class StringTests
             else
                 Buffer.MemoryCopy(b, source, 16, bytes.Length);
             *(int*)((byte*)source + 16) = bytes.Length;
-            Module1.dcq(s, source, 0U, uint.MaxValue);
+            Module1.AssignNarrowString(s, source, 0U, uint.MaxValue);
         }
         return s;
     }
@@ -150,23 +150,23 @@ public unsafe class StringTests
     public void NarrowStringVectorCopiesShortAndLongStrings()
     {
         byte* vector = Zeroed(16);
-        Module1.dcp((std.dp*)vector, Narrow("short"));
-        Module1.dcp((std.dp*)vector, Narrow("a string longer than fifteen"));
+        Module1.PushNarrowString((std.dp*)vector, Narrow("short"));
+        Module1.PushNarrowString((std.dp*)vector, Narrow("a string longer than fifteen"));
         // The pushed item lies inside the vector, which is full and must move.
-        Module1.dcp((std.dp*)vector, (std.al*)(*(int*)vector + 28));
+        Module1.PushNarrowString((std.dp*)vector, (std.al*)(*(int*)vector + 28));
         std.al* first = *(std.al**)vector;
         Assert.Equal("short", Narrow(first));
         Assert.Equal("a string longer than fifteen", Narrow((std.al*)((byte*)first + 56)));
         Assert.NotEqual(*(int*)((byte*)first + 28), *(int*)((byte*)first + 56));
-        Assert.True(Module1.dcu(first, (sbyte*)first + 4));
-        Assert.False(Module1.dcu(first, (sbyte*)first + 5));
+        Assert.True(Module1.IsInside(first, (sbyte*)first + 4));
+        Assert.False(Module1.IsInside(first, (sbyte*)first + 5));
 
         std.al* part = Narrow("");
-        Module1.dcq(part, (std.al*)((byte*)first + 28), 2U, 6U);
+        Module1.AssignNarrowString(part, (std.al*)((byte*)first + 28), 2U, 6U);
         Assert.Equal("string", Narrow(part));
-        Assert.Throws<ArgumentOutOfRangeException>(() => Module1.dcq(part, first, 6U, 1U));
+        Assert.Throws<ArgumentOutOfRangeException>(() => Module1.AssignNarrowString(part, first, 6U, 1U));
 
-        Module1.dct((std.dp*)vector);
+        Module1.TidyNarrowStringList((std.dp*)vector);
         Assert.Equal(0, *(int*)vector);
     }
 }

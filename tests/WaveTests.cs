@@ -202,7 +202,7 @@ public unsafe class WaveTests
 
     static void Preset(int* at, string name, params int[] bands)
     {
-        fixed (char* n = name) Module1.daz((MYSTR*)at, n);
+        fixed (char* n = name) Module1.mystr_construct((MYSTR*)at, n);
         int* v = Ints(bands);
         for (int i = 0; i < 4; i++) at[5 + i] = v[i];
     }
