@@ -589,7 +589,7 @@ internal partial class Module1
   /// byte means three, and a nonzero second byte means two. Codes 0x80..0xFF match none of these
   /// and return a negative error code.
   /// </summary>
-  internal static int ddu(uint code)
+  internal static int eucjp_code_to_mbclen(uint code)
   {
     if (code < 128U)
       return 1;
@@ -601,7 +601,7 @@ internal partial class Module1
   /// <summary>
   /// Returns 1 for bytes up to 126 and for 0x8E and 0x8F, and 0 for every other byte above 126.
   /// </summary>
-  internal static unsafe int ddy(byte* s, byte* end)
+  internal static unsafe int eucjp_is_allowed_reverse_match(byte* s, byte* end)
   {
     switch (*s)
     {
@@ -613,12 +613,12 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe int dek(byte* s, byte* end)
+  internal static unsafe int euckr_is_allowed_reverse_match(byte* s, byte* end)
   {
     return (uint) *s <= 126U ? 1 : 0;
   }
 
-  internal static unsafe int der(byte* s, byte* end)
+  internal static unsafe int euctw_is_allowed_reverse_match(byte* s, byte* end)
   {
     return (uint) *s <= 126U ? 1 : 0;
   }
@@ -628,7 +628,7 @@ internal partial class Module1
   /// wrote, or 0 when the byte has none. items must have room for four entries, which is what 0xDF
   /// writes.
   /// </summary>
-  internal static unsafe int dfa(
+  internal static unsafe int iso8859_1_get_case_fold_codes_by_str(
     uint flag,
     byte* p,
     byte* end,
@@ -747,7 +747,7 @@ internal partial class Module1
   /// Writes code as one byte, or as two bytes high first when bits 8..15 are set. Example: 0xA1B2
   /// gives A1 B2 and returns 2. Bits above 15 are never written.
   /// </summary>
-  internal static unsafe int dhj(uint code, byte* buf)
+  internal static unsafe int sjis_code_to_mbc(uint code, byte* buf)
   {
     byte* pbyte1 = buf;
     if (((int) code & 65280) != 0)
@@ -760,25 +760,25 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Returns 0 when the keys are equal, 1 otherwise. The matching hash in dhu sums the fields, so
+  /// Returns 0 when the keys are equal, 1 otherwise. The matching code2_hash sums the fields, so
   /// equal keys always hash alike.
   /// </summary>
-  internal static unsafe int dht(uint* x, uint* y)
+  internal static unsafe int code2_cmp(uint* x, uint* y)
   {
     return (int) *x == (int) *y && (int) *(uint*)((nint)x + 4) == (int) *(uint*)((nint)y + 4) ? 0 : 1;
   }
 
-  internal static unsafe int dhu(uint* x)
+  internal static unsafe int code2_hash(uint* x)
   {
     return (int) *(uint*)((nint)x + 4) + (int) *x;
   }
 
-  internal static unsafe int dhv(uint* x, uint* y)
+  internal static unsafe int code3_cmp(uint* x, uint* y)
   {
     return (int) *x == (int) *y && (int) *(uint*)((nint)x + 4) == (int) *(uint*)((nint)y + 4) && (int) *(uint*)((nint)x + 8) == (int) *(uint*)((nint)y + 8) ? 0 : 1;
   }
 
-  internal static unsafe int dhw(uint* x)
+  internal static unsafe int code3_hash(uint* x)
   {
     return (int) *(uint*)((nint)x + 8) + (int) *(uint*)((nint)x + 4) + (int) *x;
   }
@@ -787,13 +787,13 @@ internal partial class Module1
   /// Matches a newline as the unit 00 0A. The p + 1 &lt; end test guarantees both bytes lie before
   /// end.
   /// </summary>
-  internal static unsafe int dhz(byte* p, byte* end)
+  internal static unsafe int utf16be_is_mbc_newline(byte* p, byte* end)
   {
     byte* pEnd = p + 1;
     return (nuint) pEnd < (nuint) end && (int) *pEnd == 10 && (int) *p == 0 ? 1 : 0;
   }
 
-  internal static unsafe uint dia(byte* p, byte* end)
+  internal static unsafe uint utf16be_mbc_to_code(byte* p, byte* end)
   {
     byte first = *p;
     byte second;
@@ -812,12 +812,12 @@ internal partial class Module1
     return code;
   }
 
-  internal static int dib(uint code)
+  internal static int utf16be_code_to_mbclen(uint code)
   {
     return code > (uint) ushort.MaxValue ? 4 : 2;
   }
 
-  internal static unsafe int dic(uint code, byte* buf)
+  internal static unsafe int utf16be_code_to_mbc(uint code, byte* buf)
   {
     if (code <= (uint) ushort.MaxValue)
     {
@@ -844,7 +844,7 @@ internal partial class Module1
   /// byte 0xDC..0xDF), the pointer steps back to the start of the pair. The s &gt; start + 1 test
   /// keeps that step from going before start.
   /// </summary>
-  internal static unsafe byte* die(byte* start, byte* s)
+  internal static unsafe byte* utf16be_left_adjust_char_head(byte* start, byte* s)
   {
     if ((nuint) s <= (nuint) start)
       return s;
@@ -855,24 +855,24 @@ internal partial class Module1
     return s;
   }
 
-  internal static int dig(uint code)
+  internal static int utf16le_code_to_mbclen(uint code)
   {
     return code > (uint) ushort.MaxValue ? 4 : 2;
   }
 
-  internal static unsafe int dii(byte* p, byte* end)
+  internal static unsafe int utf16le_is_mbc_newline(byte* p, byte* end)
   {
     byte* pEnd = p + 1;
     return (nuint) pEnd < (nuint) end && (int) *p == 10 && (int) *pEnd == 0 ? 1 : 0;
   }
 
-  internal static unsafe uint dij(byte* p, byte* end)
+  internal static unsafe uint utf16le_mbc_to_code(byte* p, byte* end)
   {
     byte low = *p;
     byte second = low;
     byte high = *(p + 1);
     uint code;
-    // This is the same pair arithmetic as dia, but each unit is stored low byte first. So p[3] is
+    // The pair arithmetic of utf16be_mbc_to_code, with each unit stored low byte first. So p[3] is
     // the low surrogate's lead byte and p[2] its last byte.
     if (((int) high & 252) == 216)
       code = (uint) ((((int) high * 4 + ((int) second >>> 6) - 864) * 64 + ((int) second & 63)) * 4 + (int) *(p + 3) + 36) * 256U + (uint) *(p + 2);
@@ -881,7 +881,7 @@ internal partial class Module1
     return code;
   }
 
-  internal static unsafe int dik(uint code, byte* buf)
+  internal static unsafe int utf16le_code_to_mbc(uint code, byte* buf)
   {
     if (code <= (uint) ushort.MaxValue)
     {
@@ -889,7 +889,7 @@ internal partial class Module1
       *(sbyte*) (buf + 1) = (sbyte) ((int) code >>> 8);
       return 2;
     }
-    // This is the same split as dic with each unit written low byte first. U+1F600 becomes 3D D8
+    // The split of utf16be_code_to_mbc with each unit written low byte first. U+1F600 becomes 3D D8
     // 00 DE.
     uint plane = (code >> 16) - 1U;
     uint high = code >> 8 & (uint) byte.MaxValue;
@@ -902,7 +902,7 @@ internal partial class Module1
     return 4;
   }
 
-  internal static unsafe byte* dim(byte* start, byte* s)
+  internal static unsafe byte* utf16le_left_adjust_char_head(byte* start, byte* s)
   {
     if ((nuint) s <= (nuint) start)
       return s;
@@ -914,7 +914,7 @@ internal partial class Module1
     return s;
   }
 
-  internal static unsafe int dio(byte* p)
+  internal static unsafe int utf32be_mbc_enc_len(byte* p)
   {
     return 4;
   }
@@ -922,23 +922,23 @@ internal partial class Module1
   /// <summary>
   /// Matches the four-byte newline 00 00 00 0A. All four bytes must lie before end.
   /// </summary>
-  internal static unsafe int dip(byte* p, byte* end)
+  internal static unsafe int utf32be_is_mbc_newline(byte* p, byte* end)
   {
     byte* pEnd = p + 3;
     return (nuint) pEnd < (nuint) end && (int) *pEnd == 10 && (int) *(p + 2) == 0 && (int) *(p + 1) == 0 && (int) *p == 0 ? 1 : 0;
   }
 
-  internal static unsafe uint diq(byte* p, byte* end)
+  internal static unsafe uint utf32be_mbc_to_code(byte* p, byte* end)
   {
     return (uint) (((int) *p * 256 + (int) *(p + 1)) * 256 + (int) *(p + 2)) * 256U + (uint) *(p + 3);
   }
 
-  internal static int dis(uint code)
+  internal static int utf32be_code_to_mbclen(uint code)
   {
     return 4;
   }
 
-  internal static unsafe int dit(uint code, byte* buf)
+  internal static unsafe int utf32be_code_to_mbc(uint code, byte* buf)
   {
     *(sbyte*) buf = (sbyte) ((int) code >>> 24);
     byte* pbyte1 = buf + 1;
@@ -953,35 +953,35 @@ internal partial class Module1
   /// This rounds back to a four-byte boundary counted from start, not from address zero. An offset
   /// of 7 becomes 4.
   /// </summary>
-  internal static unsafe byte* div(byte* start, byte* s)
+  internal static unsafe byte* utf32be_left_adjust_char_head(byte* start, byte* s)
   {
     if ((nuint) s <= (nuint) start)
       return s;
     return s - ((long)(nuint) s - (long)(nuint) start) % 4L;
   }
 
-  internal static unsafe int dix(byte* p)
+  internal static unsafe int utf32le_mbc_enc_len(byte* p)
   {
     return 4;
   }
 
-  internal static unsafe int diy(byte* p, byte* end)
+  internal static unsafe int utf32le_is_mbc_newline(byte* p, byte* end)
   {
     byte* pEnd = p + 3;
     return (nuint) pEnd < (nuint) end && (int) *p == 10 && (int) *(p + 1) == 0 && (int) *(p + 2) == 0 && (int) *pEnd == 0 ? 1 : 0;
   }
 
-  internal static unsafe uint diz(byte* p, byte* end)
+  internal static unsafe uint utf32le_mbc_to_code(byte* p, byte* end)
   {
     return (uint) (((int) *(p + 3) * 256 + (int) *(p + 2)) * 256 + (int) *(p + 1)) * 256U + (uint) *p;
   }
 
-  internal static int dja(uint code)
+  internal static int utf32le_code_to_mbclen(uint code)
   {
     return 4;
   }
 
-  internal static unsafe int djb(uint code, byte* buf)
+  internal static unsafe int utf32le_code_to_mbc(uint code, byte* buf)
   {
     *(sbyte*) buf = (sbyte) code;
     byte* pbyte1 = buf + 1;
@@ -992,23 +992,23 @@ internal partial class Module1
     return 4;
   }
 
-  internal static unsafe byte* djd(byte* start, byte* s)
+  internal static unsafe byte* utf32le_left_adjust_char_head(byte* start, byte* s)
   {
     if ((nuint) s <= (nuint) start)
       return s;
     return s - ((long)(nuint) s - (long)(nuint) start) % 4L;
   }
 
-  internal static unsafe int djg(byte* p, byte* end)
+  internal static unsafe int utf8_is_mbc_newline(byte* p, byte* end)
   {
     return (nuint) p < (nuint) end && (int) *p == 10 ? 1 : 0;
   }
 
   /// <summary>
-  /// Gives the byte count djj writes for code and must stay in step with it. That includes the
+  /// Gives the byte count utf8_code_to_mbc writes for code, in step with it. That includes the
   /// single-byte FE/FF cases and the error result for other values with bit 31 set.
   /// </summary>
-  internal static int dji(uint code)
+  internal static int utf8_code_to_mbclen(uint code)
   {
     if (((int) code & -128) == 0)
       return 1;
@@ -1031,7 +1031,7 @@ internal partial class Module1
   /// Writes the UTF-8 form of code into buf and returns its length. Forms of up to six bytes cover
   /// 31-bit values, so buf needs six bytes. Example: 0xE9 becomes C3 A9 and the result is 2.
   /// </summary>
-  internal static unsafe int djj(uint code, byte* buf)
+  internal static unsafe int utf8_code_to_mbc(uint code, byte* buf)
   {
     if (((int) code & -128) == 0)
     {

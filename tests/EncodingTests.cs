@@ -42,9 +42,9 @@ public unsafe class EncodingTests
     public void Utf8WritesUpToSixBytesAndTheFeFfForms(uint code, string hex)
     {
         byte* buf = stackalloc byte[8];
-        int n = Module1.djj(code, buf);
+        int n = Module1.utf8_code_to_mbc(code, buf);
         Assert.Equal(hex, Hex(buf, n));
-        Assert.Equal(n, Module1.dji(code));
+        Assert.Equal(n, Module1.utf8_code_to_mbclen(code));
     }
 
     [Theory]
@@ -54,20 +54,20 @@ public unsafe class EncodingTests
     public void Utf16WritesSurrogatePairsAndReadsThemBack(bool little, uint code, string hex)
     {
         byte* buf = stackalloc byte[4];
-        int n = little ? Module1.dik(code, buf) : Module1.dic(code, buf);
+        int n = little ? Module1.utf16le_code_to_mbc(code, buf) : Module1.utf16be_code_to_mbc(code, buf);
         Assert.Equal(hex, Hex(buf, n));
-        Assert.Equal(n, little ? Module1.dig(code) : Module1.dib(code));
-        Assert.Equal(code, little ? Module1.dij(buf, buf + n) : Module1.dia(buf, buf + n));
+        Assert.Equal(n, little ? Module1.utf16le_code_to_mbclen(code) : Module1.utf16be_code_to_mbclen(code));
+        Assert.Equal(code, little ? Module1.utf16le_mbc_to_code(buf, buf + n) : Module1.utf16be_mbc_to_code(buf, buf + n));
     }
 
     [Fact]
     public void Utf32WritesFourBytesEachWay()
     {
         byte* buf = stackalloc byte[4];
-        Assert.Equal("0001F600", Hex(buf, Module1.dit(0x1F600, buf)));
-        Assert.Equal(0x1F600u, Module1.diq(buf, buf + 4));
-        Assert.Equal("00F60100", Hex(buf, Module1.djb(0x1F600, buf)));
-        Assert.Equal(0x1F600u, Module1.diz(buf, buf + 4));
+        Assert.Equal("0001F600", Hex(buf, Module1.utf32be_code_to_mbc(0x1F600, buf)));
+        Assert.Equal(0x1F600u, Module1.utf32be_mbc_to_code(buf, buf + 4));
+        Assert.Equal("00F60100", Hex(buf, Module1.utf32le_code_to_mbc(0x1F600, buf)));
+        Assert.Equal(0x1F600u, Module1.utf32le_mbc_to_code(buf, buf + 4));
     }
 
     [Theory]
@@ -86,10 +86,10 @@ public unsafe class EncodingTests
             Assert.Equal(head, (int)(form switch
             {
                 "utf8" => Module1.utf8_left_adjust_char_head(p, s),
-                "16be" => Module1.die(p, s),
-                "16le" => Module1.dim(p, s),
-                "32be" => Module1.div(p, s),
-                _ => Module1.djd(p, s),
+                "16be" => Module1.utf16be_left_adjust_char_head(p, s),
+                "16le" => Module1.utf16le_left_adjust_char_head(p, s),
+                "32be" => Module1.utf32be_left_adjust_char_head(p, s),
+                _ => Module1.utf32le_left_adjust_char_head(p, s),
             } - p));
         }
     }
@@ -107,11 +107,11 @@ public unsafe class EncodingTests
         fixed (byte* p = Bytes(hex))
             Assert.Equal(expected, form switch
             {
-                "16be" => Module1.dhz(p, p + length),
-                "16le" => Module1.dii(p, p + length),
-                "32be" => Module1.dip(p, p + length),
-                "32le" => Module1.diy(p, p + length),
-                _ => Module1.djg(p, p + length) + Module1.onigenc_is_mbc_newline_0x0a(p, p + length),
+                "16be" => Module1.utf16be_is_mbc_newline(p, p + length),
+                "16le" => Module1.utf16le_is_mbc_newline(p, p + length),
+                "32be" => Module1.utf32be_is_mbc_newline(p, p + length),
+                "32le" => Module1.utf32le_is_mbc_newline(p, p + length),
+                _ => Module1.utf8_is_mbc_newline(p, p + length) + Module1.onigenc_is_mbc_newline_0x0a(p, p + length),
             });
     }
 
@@ -129,7 +129,7 @@ public unsafe class EncodingTests
                 "ascii" => Module1.onigenc_ascii_get_case_fold_codes_by_str(0, p, p + length, it),
                 "map" => Module1.onigenc_get_case_fold_codes_by_str_with_map(1, (OnigPairCaseFoldCodes*)map, 1, 0, p, p + length, it),
                 "nomap" => Module1.onigenc_get_case_fold_codes_by_str_with_map(0, null, 0, 0, p, p + length, it),
-                _ => Module1.dfa(0, p, p + length, it),
+                _ => Module1.iso8859_1_get_case_fold_codes_by_str(0, p, p + length, it),
             };
         }
         return string.Join(" ", Enumerable.Range(0, n).Select(i =>
@@ -156,12 +156,12 @@ public unsafe class EncodingTests
     [Fact]
     public void MultiByteLengthsComeFromTheSetBytes()
     {
-        Assert.Equal(new[] { 1, 2, 3, -400 }, new uint[] { 0x41, 0xA4A2, 0x8FA1A1, 0x80 }.Select(Module1.ddu));
+        Assert.Equal(new[] { 1, 2, 3, -400 }, new uint[] { 0x41, 0xA4A2, 0x8FA1A1, 0x80 }.Select(Module1.eucjp_code_to_mbclen));
         byte* buf = stackalloc byte[2];
-        Assert.Equal("A1B2", Hex(buf, Module1.dhj(0xA1B2, buf)));
+        Assert.Equal("A1B2", Hex(buf, Module1.sjis_code_to_mbc(0xA1B2, buf)));
         buf[0] = 0x8E;
-        Assert.Equal(1, Module1.ddy(buf, buf + 1)); // an EUC lead of three-byte codes
-        Assert.Equal(0, Module1.dek(buf, buf + 1));
+        Assert.Equal(1, Module1.eucjp_is_allowed_reverse_match(buf, buf + 1)); // an EUC lead of three-byte codes
+        Assert.Equal(0, Module1.euckr_is_allowed_reverse_match(buf, buf + 1));
     }
 
     [Fact]
@@ -189,11 +189,12 @@ public unsafe class EncodingTests
         }
         uint* k = stackalloc uint[] { 1, 2, 3, 1, 2, 3 };
         Assert.Equal(1819717851, Module1.type_cclass_hash((type_cclass_key*)k));
-        Assert.Equal(6, Module1.dhw(k));
-        Assert.Equal((0, 0), (Module1.type_cclass_cmp((type_cclass_key*)k, (type_cclass_key*)(k + 3)), Module1.dhv(k, k + 3)));
+        Assert.Equal(6, Module1.code3_hash(k));
+        Assert.Equal((0, 0), (Module1.type_cclass_cmp((type_cclass_key*)k, (type_cclass_key*)(k + 3)), Module1.code3_cmp(k, k + 3)));
         k[4] = 5;
-        Assert.Equal((1, 1, 1), (Module1.type_cclass_cmp((type_cclass_key*)k, (type_cclass_key*)(k + 3)), Module1.dhv(k, k + 3), Module1.dht(k, k + 3)));
-        Assert.Equal(6, Module1.dhu(k + 3));
+        Assert.Equal((1, 1, 1), (Module1.type_cclass_cmp((type_cclass_key*)k, (type_cclass_key*)(k + 3)),
+            Module1.code3_cmp(k, k + 3), Module1.code2_cmp(k, k + 3)));
+        Assert.Equal(6, Module1.code2_hash(k + 3));
     }
 
     [Fact]
