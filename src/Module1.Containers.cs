@@ -43,31 +43,31 @@ internal partial class Module1
     }
 
     /// <summary>TYAKATOM* vector, 4-byte elements.</summary>
-    internal static unsafe void dku(std.ic* list, uint count)
+    internal static unsafe void atom_list_reserve(std.ic* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>FMJI_V vector, 60-byte elements.</summary>
-    internal static unsafe void dma(std.im* list, uint count)
+    internal static unsafe void fmji_list_reserve(std.im* list, uint count)
     {
         GrowVector(list, count, 60U);
     }
 
     /// <summary>FMLI_V vector, 60-byte elements.</summary>
-    internal static unsafe void dmq(std.iq* list, uint count)
+    internal static unsafe void fmli_list_reserve(std.iq* list, uint count)
     {
         GrowVector(list, count, 60U);
     }
 
     /// <summary>FMSP_V vector, 36-byte elements.</summary>
-    internal static unsafe void dnh(std.iv* list, uint count)
+    internal static unsafe void fmsp_list_reserve(std.iv* list, uint count)
     {
         GrowVector(list, count, 36U);
     }
 
     /// <summary>bw (wide string) vector, 12-byte elements.</summary>
-    internal static unsafe void duo(std.dd* list, uint count)
+    internal static unsafe void WideStringListReserve(std.dd* list, uint count)
     {
         GrowVector(list, count, 12U);
     }
@@ -80,19 +80,19 @@ internal partial class Module1
     }
 
     /// <summary>TYAKFILE vector, 320-byte elements.</summary>
-    internal static unsafe void egj(std.mu* list, uint count)
+    internal static unsafe void FileListReserve(std.mu* list, uint count)
     {
         GrowVector(list, count, 320U);
     }
 
     /// <summary>TYAKFILE* vector, 4-byte elements.</summary>
-    internal static unsafe void egl(std.ko* list, uint count)
+    internal static unsafe void FilePointerListReserve(std.ko* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>TYAKTABCONTENT* vector, 4-byte elements.</summary>
-    internal static unsafe void eeb(std.kp* list, uint count)
+    internal static unsafe void TabContentListReserve(std.kp* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
@@ -133,12 +133,12 @@ internal partial class Module1
     /// where is kept as an index across the growth. Example: inserting at index 1 of [a, b, c]
     /// gives [a, v, b, c] and result points at v.
     /// </summary>
-    internal static unsafe void dzz(std.ic* list, std.ie* result, std.ig where, TYAKATOM** value)
+    internal static unsafe void atom_list_insert(std.ic* list, std.ie* result, std.ig where, TYAKATOM** value)
     {
         int atom = *(int*)value;
         uint offset = (uint)(*(int*)&where - *(int*)list);
         if (*(int*)((nint)list + 4) == *(int*)((nint)list + 8))
-            dku(list, 1U);
+            atom_list_reserve(list, 1U);
         nint position = *(int*)list + (nint)offset;
         uint tail = (uint)(*(int*)((nint)list + 4) - (int)position);
         if (tail != 0U)
@@ -149,7 +149,7 @@ internal partial class Module1
     }
 
     /// <summary>Frees the block of an int vector and zeroes first, last and end (UIntListTidy).</summary>
-    internal static unsafe void dom(std.jc* list)
+    internal static unsafe void IntListTidy(std.jc* list)
     {
         UIntListTidy((std.oh*)list);
     }
@@ -176,24 +176,28 @@ internal partial class Module1
         return true;
     }
 
-    /// <summary>Copy-constructs 60-byte FMJI_V values with dlr; returns the end of the copy.</summary>
-    internal static unsafe TYAKATOM_FMJI.FMJI_V* dmg(TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Dest, std.ip* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    /// <summary>
+    /// Copy-constructs 60-byte FMJI_V values with fmji_value_copy; returns the end of the copy.
+    /// </summary>
+    internal static unsafe TYAKATOM_FMJI.FMJI_V* fmji_uninitialized_copy(TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Dest, std.ip* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKATOM_FMJI.FMJI_V*)((nint)_First + 60), _Dest = (TYAKATOM_FMJI.FMJI_V*)((nint)_Dest + 60))
-            dlr(_Dest, _First);
+            fmji_value_copy(_Dest, _First);
         return _Dest;
     }
 
-    /// <summary>Copy-constructs 60-byte FMLI_V values with dmi; returns the end of the copy.</summary>
-    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmw(TYAKATOM_FMLI.FMLI_V* _First, TYAKATOM_FMLI.FMLI_V* _Last, TYAKATOM_FMLI.FMLI_V* _Dest, std.iu* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    /// <summary>
+    /// Copy-constructs 60-byte FMLI_V values with fmli_value_copy; returns the end of the copy.
+    /// </summary>
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* fmli_uninitialized_copy(TYAKATOM_FMLI.FMLI_V* _First, TYAKATOM_FMLI.FMLI_V* _Last, TYAKATOM_FMLI.FMLI_V* _Dest, std.iu* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKATOM_FMLI.FMLI_V*)((nint)_First + 60), _Dest = (TYAKATOM_FMLI.FMLI_V*)((nint)_Dest + 60))
-            dmi(_Dest, _First);
+            fmli_value_copy(_Dest, _First);
         return _Dest;
     }
 
     /// <summary>Copy-constructs 36-byte FMSP_V values with fmsp_value_copy (text deep-copied).</summary>
-    internal static unsafe TYAKATOM_FMSP.FMSP_V* dno(TYAKATOM_FMSP.FMSP_V* _First, TYAKATOM_FMSP.FMSP_V* _Last, TYAKATOM_FMSP.FMSP_V* _Dest, std.ix* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe TYAKATOM_FMSP.FMSP_V* fmsp_uninitialized_copy(TYAKATOM_FMSP.FMSP_V* _First, TYAKATOM_FMSP.FMSP_V* _Last, TYAKATOM_FMSP.FMSP_V* _Dest, std.ix* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKATOM_FMSP.FMSP_V*)((nint)_First + 36), _Dest = (TYAKATOM_FMSP.FMSP_V*)((nint)_Dest + 36))
             fmsp_value_copy(_Dest, _First);
@@ -216,12 +220,12 @@ internal partial class Module1
         return _Dest;
     }
 
-    /// <summary>Copy-constructs 84-byte TYAKDRIVE values (see ecg for the layout).</summary>
-    internal static unsafe TYAKDRIVE* ect(TYAKDRIVE* _First, TYAKDRIVE* _Last, TYAKDRIVE* _Dest, std.mz* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    /// <summary>Copy-constructs 84-byte TYAKDRIVE values (see TyakDriveDestroy for the layout).</summary>
+    internal static unsafe TYAKDRIVE* TyakDriveUninitializedCopy(TYAKDRIVE* _First, TYAKDRIVE* _Last, TYAKDRIVE* _Dest, std.mz* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKDRIVE*)((nint)_First + 84), _Dest = (TYAKDRIVE*)((nint)_Dest + 84))
         {
-            dow((MYDRIVE*)_Dest, (MYDRIVE*)_First);
+            MyDriveCopyConstruct((MYDRIVE*)_Dest, (MYDRIVE*)_First);
             mystr_construct((MYSTR*)((nint)_Dest + 64), (MYSTR*)((nint)_First + 64));
         }
         return _Dest;
@@ -231,17 +235,17 @@ internal partial class Module1
     /// Copies 28-byte TCITEMW records (mask, state, state mask, text pointer, text size, image,
     /// lParam). They own nothing, so the copy is bitwise; the text pointer is shared as in C.
     /// </summary>
-    internal static unsafe tagTCITEMW* eem(tagTCITEMW* _First, tagTCITEMW* _Last, tagTCITEMW* _Dest, std.nm* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe tagTCITEMW* TabItemUninitializedCopy(tagTCITEMW* _First, tagTCITEMW* _Last, tagTCITEMW* _Dest, std.nm* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         uint size = (uint)((nint)_Last - (nint)_First);
         return (tagTCITEMW*)((nint)memmove((void*)_Dest, (void*)_First, size) + (nint)size);
     }
 
-    /// <summary>Copy-constructs 320-byte TYAKFILE values with dwv.</summary>
-    internal static unsafe TYAKFILE* egx(TYAKFILE* _First, TYAKFILE* _Last, TYAKFILE* _Dest, std.nq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    /// <summary>Copy-constructs 320-byte TYAKFILE values with FileCopyConstruct.</summary>
+    internal static unsafe TYAKFILE* FileUninitializedCopy(TYAKFILE* _First, TYAKFILE* _Last, TYAKFILE* _Dest, std.nq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKFILE*)((nint)_First + 320), _Dest = (TYAKFILE*)((nint)_Dest + 320))
-            dwv(_Dest, _First);
+            FileCopyConstruct(_Dest, _First);
         return _Dest;
     }
 
@@ -272,19 +276,19 @@ internal partial class Module1
         return IntCopy(*(int**)&_First, *(int**)&_Last, _Dest);
     }
 
-    /// <summary>Copy-constructs 140-byte TYAKFOMA values with dxm.</summary>
+    /// <summary>Copy-constructs 140-byte TYAKFOMA values with FomaCopyConstruct.</summary>
     internal static unsafe TYAKFOMA* epo(TYAKFOMA* _First, TYAKFOMA* _Last, TYAKFOMA* _Dest, std.my* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKFOMA*)((nint)_First + 140), _Dest = (TYAKFOMA*)((nint)_Dest + 140))
-            dxm(_Dest, _First);
+            FomaCopyConstruct(_Dest, _First);
         return _Dest;
     }
 
-    /// <summary>Copy-constructs 64-byte MYDRIVE values with dow.</summary>
+    /// <summary>Copy-constructs 64-byte MYDRIVE values with MyDriveCopyConstruct.</summary>
     internal static unsafe MYDRIVE* ern(MYDRIVE* _First, MYDRIVE* _Last, MYDRIVE* _Dest, std.jq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYDRIVE*)((nint)_First + 64), _Dest = (MYDRIVE*)((nint)_Dest + 64))
-            dow(_Dest, _First);
+            MyDriveCopyConstruct(_Dest, _First);
         return _Dest;
     }
 
@@ -455,7 +459,7 @@ internal partial class Module1
     /// is read as a 20-byte header copied as it stands, then MYSTRs at 20 and 40, which get
     /// buffers of their own, so the copy shares no text with the source.
     /// </summary>
-    internal static unsafe TYAKATOM_FMJI.FMJI_V* dlr(TYAKATOM_FMJI.FMJI_V* target, TYAKATOM_FMJI.FMJI_V* source)
+    internal static unsafe TYAKATOM_FMJI.FMJI_V* fmji_value_copy(TYAKATOM_FMJI.FMJI_V* target, TYAKATOM_FMJI.FMJI_V* source)
     {
         memmove((void*)target, (void*)source, 20U);
         mystr_construct((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
@@ -464,13 +468,13 @@ internal partial class Module1
     }
 
     /// <summary>FMLI_V copy: the same 60-byte layout as FMJI_V.</summary>
-    internal static unsafe TYAKATOM_FMLI.FMLI_V* dmi(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source)
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* fmli_value_copy(TYAKATOM_FMLI.FMLI_V* target, TYAKATOM_FMLI.FMLI_V* source)
     {
-        return (TYAKATOM_FMLI.FMLI_V*)dlr((TYAKATOM_FMJI.FMJI_V*)target, (TYAKATOM_FMJI.FMJI_V*)source);
+        return (TYAKATOM_FMLI.FMLI_V*)fmji_value_copy((TYAKATOM_FMJI.FMJI_V*)target, (TYAKATOM_FMJI.FMJI_V*)source);
     }
 
     /// <summary>MYDRIVE copy: MYSTR@0, MYSTR@20 and MYSTR@44 deep-copied, int@40 copied.</summary>
-    internal static unsafe MYDRIVE* dow(MYDRIVE* target, MYDRIVE* source)
+    internal static unsafe MYDRIVE* MyDriveCopyConstruct(MYDRIVE* target, MYDRIVE* source)
     {
         mystr_construct((MYSTR*)target, (MYSTR*)source);
         mystr_construct((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
@@ -480,7 +484,7 @@ internal partial class Module1
     }
 
     /// <summary>TYAKFOMA copy: the seven MYSTRs at 0, 20, ..., 120 deep-copied.</summary>
-    internal static unsafe TYAKFOMA* dxm(TYAKFOMA* target, TYAKFOMA* source)
+    internal static unsafe TYAKFOMA* FomaCopyConstruct(TYAKFOMA* target, TYAKFOMA* source)
     {
         for (int offset = 0; offset <= 120; offset += 20)
             mystr_construct((MYSTR*)((nint)target + offset), (MYSTR*)((nint)source + offset));
@@ -488,7 +492,7 @@ internal partial class Module1
     }
 
     /// <summary>TYAKFOMA destruction: the seven MYSTRs are released with mystr_destroy.</summary>
-    internal static unsafe void dxn(TYAKFOMA* foma)
+    internal static unsafe void FomaDestroy(TYAKFOMA* foma)
     {
         for (int offset = 0; offset <= 120; offset += 20)
             mystr_destroy((MYSTR*)((nint)foma + offset));
@@ -502,7 +506,7 @@ internal partial class Module1
     /// No accessor or caller touches 188-228 or 252-292, so nothing of the code's own is owned
     /// there: those bytes are copied as they stand.
     /// </summary>
-    internal static unsafe TYAKFILE* dwv(TYAKFILE* target, TYAKFILE* source)
+    internal static unsafe TYAKFILE* FileCopyConstruct(TYAKFILE* target, TYAKFILE* source)
     {
         memmove((void*)target, (void*)source, 320U);
         mystr_construct((MYSTR*)target, (MYSTR*)source);
@@ -527,7 +531,7 @@ internal partial class Module1
     /// TYAKFILE destruction: the nine MYSTRs are released with mystr_destroy and the document
     /// GCHandle@228 is freed and zeroed.
     /// </summary>
-    internal static unsafe void efo(TYAKFILE* file)
+    internal static unsafe void FileDestroy(TYAKFILE* file)
     {
         int handle = *(int*)((nint)file + 228);
         if (handle != 0)
@@ -550,7 +554,7 @@ internal partial class Module1
     /// TYAKDRIVE destruction. 84 bytes = a MYDRIVE (MYSTR@0, MYSTR@20, int@40, MYSTR@44) and a
     /// MYSTR@64, the same pair a tab content holds at 68 (drive) and 132 (path).
     /// </summary>
-    internal static unsafe void ecg(TYAKDRIVE* drive)
+    internal static unsafe void TyakDriveDestroy(TYAKDRIVE* drive)
     {
         mystr_destroy((MYSTR*)((nint)drive + 64));
         mystr_destroy((MYSTR*)((nint)drive + 44));
@@ -558,15 +562,17 @@ internal partial class Module1
         mystr_destroy((MYSTR*)drive);
     }
 
-    /// <summary>EQPRESET destruction: the int vector@20 is freed (dom) and the name@0 released.</summary>
+    /// <summary>
+    /// EQPRESET destruction: the int vector@20 is freed (IntListTidy) and the name@0 released.
+    /// </summary>
     internal static unsafe void ekl(TYAKWAVEDITOR.EQPRESET* preset)
     {
-        dom((std.jc*)((nint)preset + 20));
+        IntListTidy((std.jc*)((nint)preset + 20));
         mystr_destroy((MYSTR*)preset);
     }
 
     /// <summary>TYAKATOM destruction: frees the payload@12 and zeroes it.</summary>
-    internal static unsafe void dkd(TYAKATOM* atom)
+    internal static unsafe void atom_destroy(TYAKATOM* atom)
     {
         delete(*(int*)((nint)atom + 12));
         *(int*)((nint)atom + 12) = 0;
@@ -576,7 +582,7 @@ internal partial class Module1
     /// TYAKTABCONTENT destruction: the path MYSTR@132 and the drive@68 (a MYDRIVE, MYSTRs at
     /// 68, 88 and 112) are released.
     /// </summary>
-    internal static unsafe void efi(TYAKTABCONTENT* content)
+    internal static unsafe void TabContentDestroy(TYAKTABCONTENT* content)
     {
         mystr_destroy((MYSTR*)((nint)content + 132));
         mystr_destroy((MYSTR*)((nint)content + 112));

@@ -442,14 +442,14 @@ internal partial class Module1
     if (*(int*)@file == -1) {
         return false;
     }
-    djy(@file, (uint)(*(int*)((nint)atom + 4)));
-    djy(@file, (uint)(*(int*)((nint)atom + 8)));
+    myfile_write_be32(@file, (uint)(*(int*)((nint)atom + 4)));
+    myfile_write_be32(@file, (uint)(*(int*)((nint)atom + 8)));
     uint payload;
     uint size = (uint)(*(int*)((nint)atom + 4));
     if (size > 8u) {
         payload = (uint)(*(int*)((nint)atom + 12));
         if (payload != 0u) {
-            djz(@file, payload, size - 8u);
+            myfile_write(@file, payload, size - 8u);
         }
     }
     return true;
@@ -491,7 +491,7 @@ internal partial class Module1
     if (inside) {
         nint index = (nint)_Val - *(int*)list >> 2;
         if ((int)last == *(int*)((nint)list + 8)) {
-            dku(list, 1u);
+            atom_list_reserve(list, 1u);
         }
         TYAKATOM** targetCopy;
         TYAKATOM** source = (TYAKATOM**)(index * 4 + *(int*)list);
@@ -512,7 +512,7 @@ internal partial class Module1
     }
     else {
         if ((int)last == *(int*)((nint)list + 8)) {
-            dku(list, 1u);
+            atom_list_reserve(list, 1u);
         }
         slot = *(void**)((nint)list + 4);
         slotPointer = (TYAKATOM**)slot;
@@ -692,7 +692,7 @@ internal partial class Module1
 
     internal static unsafe void fmji_destroy(TYAKATOM_FMJI* atom)
 {
-    dkd((TYAKATOM*)atom);
+    atom_destroy((TYAKATOM*)atom);
 }
 
     /// <summary>
@@ -709,7 +709,7 @@ internal partial class Module1
     if (inside) {
         nint index = ((nint)_Val - *(int*)list) / 60;
         if ((int)last == *(int*)((nint)list + 8)) {
-            dma(list, 1u);
+            fmji_list_reserve(list, 1u);
         }
         TYAKATOM_FMJI.FMJI_V* targetCopy;
         TYAKATOM_FMJI.FMJI_V* source = (TYAKATOM_FMJI.FMJI_V*)(index * 60 + *(int*)list);
@@ -718,7 +718,7 @@ internal partial class Module1
         bool done = false;
         try {
             if (target != null) {
-                dlr(target, source);
+                fmji_value_copy(target, source);
             }
             done = true;
         } finally {
@@ -730,14 +730,14 @@ internal partial class Module1
     }
     else {
         if ((int)last == *(int*)((nint)list + 8)) {
-            dma(list, 1u);
+            fmji_list_reserve(list, 1u);
         }
         slot = *(void**)((nint)list + 4);
         slotPointer = (TYAKATOM_FMJI.FMJI_V*)slot;
         bool done = false;
         try {
             if (slot != null) {
-                dlr((TYAKATOM_FMJI.FMJI_V*)slot, _Val);
+                fmji_value_copy((TYAKATOM_FMJI.FMJI_V*)slot, _Val);
             }
             done = true;
         } finally {
@@ -775,7 +775,7 @@ internal partial class Module1
     bool done = false;
     try {
         if (_Pdest != null) {
-            dlr(_Pdest, _Src);
+            fmji_value_copy(_Pdest, _Src);
         }
         done = true;
     } finally {
@@ -788,7 +788,7 @@ internal partial class Module1
     internal static unsafe TYAKATOM_FMJI.FMJI_V* fmji_list_move(std.im* list, TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Ptr)
 {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-    return dmg(_First, _Last, _Ptr, (std.ip*)((nint)list + 12), 0, tag);
+    return fmji_uninitialized_copy(_First, _Last, _Ptr, (std.ip*)((nint)list + 12), 0, tag);
 }
 
     internal static unsafe void fmji_construct_copy(std.ip* _Alval, TYAKATOM_FMJI.FMJI_V* _Pdest, TYAKATOM_FMJI.FMJI_V* _Src)
@@ -797,7 +797,7 @@ internal partial class Module1
     bool done = false;
     try {
         if (_Pdest != null) {
-            dlr(_Pdest, _Src);
+            fmji_value_copy(_Pdest, _Src);
         }
         done = true;
     } finally {
@@ -809,7 +809,7 @@ internal partial class Module1
 
     internal static unsafe void fmli_destroy(TYAKATOM_FMLI* atom)
 {
-    dkd((TYAKATOM*)atom);
+    atom_destroy((TYAKATOM*)atom);
 }
 
     /// <summary>
@@ -825,7 +825,7 @@ internal partial class Module1
     if (inside) {
         nint index = ((nint)_Val - *(int*)list) / 60;
         if ((int)last == *(int*)((nint)list + 8)) {
-            dmq(list, 1u);
+            fmli_list_reserve(list, 1u);
         }
         TYAKATOM_FMLI.FMLI_V* targetCopy;
         TYAKATOM_FMLI.FMLI_V* source = (TYAKATOM_FMLI.FMLI_V*)(index * 60 + *(int*)list);
@@ -834,7 +834,7 @@ internal partial class Module1
         bool done = false;
         try {
             if (target != null) {
-                dmi(target, source);
+                fmli_value_copy(target, source);
             }
             done = true;
         } finally {
@@ -846,14 +846,14 @@ internal partial class Module1
     }
     else {
         if ((int)last == *(int*)((nint)list + 8)) {
-            dmq(list, 1u);
+            fmli_list_reserve(list, 1u);
         }
         slot = *(void**)((nint)list + 4);
         slotPointer = (TYAKATOM_FMLI.FMLI_V*)slot;
         bool done = false;
         try {
             if (slot != null) {
-                dmi((TYAKATOM_FMLI.FMLI_V*)slot, _Val);
+                fmli_value_copy((TYAKATOM_FMLI.FMLI_V*)slot, _Val);
             }
             done = true;
         } finally {
@@ -882,7 +882,7 @@ internal partial class Module1
     bool done = false;
     try {
         if (_Pdest != null) {
-            dmi(_Pdest, _Src);
+            fmli_value_copy(_Pdest, _Src);
         }
         done = true;
     } finally {
@@ -895,7 +895,7 @@ internal partial class Module1
     internal static unsafe TYAKATOM_FMLI.FMLI_V* fmli_list_move(std.iq* list, TYAKATOM_FMLI.FMLI_V* _First, TYAKATOM_FMLI.FMLI_V* _Last, TYAKATOM_FMLI.FMLI_V* _Ptr)
 {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-    return dmw(_First, _Last, _Ptr, (std.iu*)((nint)list + 12), 0, tag);
+    return fmli_uninitialized_copy(_First, _Last, _Ptr, (std.iu*)((nint)list + 12), 0, tag);
 }
 
     internal static unsafe void fmli_construct_copy(std.iu* _Alval, TYAKATOM_FMLI.FMLI_V* _Pdest, TYAKATOM_FMLI.FMLI_V* _Src)
@@ -904,7 +904,7 @@ internal partial class Module1
     bool done = false;
     try {
         if (_Pdest != null) {
-            dmi(_Pdest, _Src);
+            fmli_value_copy(_Pdest, _Src);
         }
         done = true;
     } finally {
@@ -951,7 +951,7 @@ internal partial class Module1
 
     internal static unsafe void fmsp_destroy(TYAKATOM_FMSP* atom)
 {
-    dkd((TYAKATOM*)atom);
+    atom_destroy((TYAKATOM*)atom);
 }
 
     /// <summary>
@@ -983,7 +983,7 @@ internal partial class Module1
     if (inside) {
         nint index = ((nint)_Val - *(int*)list) / 36;
         if ((int)last == *(int*)((nint)list + 8)) {
-            dnh(list, 1u);
+            fmsp_list_reserve(list, 1u);
         }
         TYAKATOM_FMSP.FMSP_V* targetCopy;
         TYAKATOM_FMSP.FMSP_V* source = (TYAKATOM_FMSP.FMSP_V*)(index * 36 + *(int*)list);
@@ -1004,7 +1004,7 @@ internal partial class Module1
     }
     else {
         if ((int)last == *(int*)((nint)list + 8)) {
-            dnh(list, 1u);
+            fmsp_list_reserve(list, 1u);
         }
         slot = *(void**)((nint)list + 4);
         slotPointer = (TYAKATOM_FMSP.FMSP_V*)slot;
@@ -1058,7 +1058,7 @@ internal partial class Module1
     internal static unsafe TYAKATOM_FMSP.FMSP_V* fmsp_list_move(std.iv* list, TYAKATOM_FMSP.FMSP_V* _First, TYAKATOM_FMSP.FMSP_V* _Last, TYAKATOM_FMSP.FMSP_V* _Ptr)
 {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-    return dno(_First, _Last, _Ptr, (std.ix*)((nint)list + 12), 0, tag);
+    return fmsp_uninitialized_copy(_First, _Last, _Ptr, (std.ix*)((nint)list + 12), 0, tag);
 }
 
     /// <summary>

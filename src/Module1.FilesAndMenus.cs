@@ -10,7 +10,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe std.ie* InsertAtom(std.ic* list, std.ie* result, std.ig where, TYAKATOM** value) {
-        dzz(list, result, where, value);
+        atom_list_insert(list, result, where, value);
         return result;
     }
 
@@ -252,10 +252,10 @@ internal partial class Module1 {
         uint emptyGrayed = 0u;
         // Flag 1 is MF_GRAYED and 0 is enabled. Command 40013 needs at least one item, and 40015
         // needs exactly one. For example, with a count of 2, 40013 is enabled and 40015 is grayed.
-        if (dtc(*(int*)((byte*)main + 48)) == 0u) {
+        if (GetIdlerItemCount(*(int*)((byte*)main + 48)) == 0u) {
             emptyGrayed = 1u;
         }
-        if (dtc(*(int*)((byte*)main + 48)) == 0u || dtc(*(int*)((byte*)main + 48)) > 1u) {
+        if (GetIdlerItemCount(*(int*)((byte*)main + 48)) == 0u || GetIdlerItemCount(*(int*)((byte*)main + 48)) > 1u) {
             singleGrayed = 1u;
         }
         EnableMenuItem(fileMenu, 40015u, singleGrayed);
@@ -270,13 +270,13 @@ internal partial class Module1 {
         EnableMenuItem(editMenu, 40033u, 1u);
         EnableMenuItem(editMenu, 40017u, 1u);
         uint toolbar = *(uint*)((byte*)main + 32);
-        // eam takes the opposite sense, where 1 means enabled, so the grayed flags are inverted
+        // EnableToolbarButton takes the opposite sense (1 means enabled), so the grayed flags are inverted
         // before being passed. The toolbar is touched only if its handle at offset 32 is set.
         if (toolbar != 0u) {
-            eam(toolbar, 40002u, 0);
-            eam(*(uint*)((byte*)main + 32), 40015u, singleGrayed == 0u ? 1 : 0);
-            eam(*(uint*)((byte*)main + 32), 40017u, 0);
-            eam(*(uint*)((byte*)main + 32), 40013u, emptyGrayed == 0u ? 1 : 0);
+            EnableToolbarButton(toolbar, 40002u, 0);
+            EnableToolbarButton(*(uint*)((byte*)main + 32), 40015u, singleGrayed == 0u ? 1 : 0);
+            EnableToolbarButton(*(uint*)((byte*)main + 32), 40017u, 0);
+            EnableToolbarButton(*(uint*)((byte*)main + 32), 40013u, emptyGrayed == 0u ? 1 : 0);
         }
     }
 
@@ -295,10 +295,10 @@ internal partial class Module1 {
         }
         uint singleGrayed = 0u;
         uint emptyGrayed = 0u;
-        if (dtc(*(int*)((byte*)main + 48)) == 0u) {
+        if (GetIdlerItemCount(*(int*)((byte*)main + 48)) == 0u) {
             emptyGrayed = 1u;
         }
-        if (dtc(*(int*)((byte*)main + 48)) == 0u || dtc(*(int*)((byte*)main + 48)) > 1u) {
+        if (GetIdlerItemCount(*(int*)((byte*)main + 48)) == 0u || GetIdlerItemCount(*(int*)((byte*)main + 48)) > 1u) {
             singleGrayed = 1u;
         }
         EnableMenuItem(fileMenu, 40015u, singleGrayed);
@@ -313,10 +313,10 @@ internal partial class Module1 {
         EnableMenuItem(editMenu, 40017u, 1u);
         uint toolbar = *(uint*)((byte*)main + 32);
         if (toolbar != 0u) {
-            eam(toolbar, 40002u, 0);
-            eam(*(uint*)((byte*)main + 32), 40015u, singleGrayed == 0u ? 1 : 0);
-            eam(*(uint*)((byte*)main + 32), 40017u, 0);
-            eam(*(uint*)((byte*)main + 32), 40013u, emptyGrayed == 0u ? 1 : 0);
+            EnableToolbarButton(toolbar, 40002u, 0);
+            EnableToolbarButton(*(uint*)((byte*)main + 32), 40015u, singleGrayed == 0u ? 1 : 0);
+            EnableToolbarButton(*(uint*)((byte*)main + 32), 40017u, 0);
+            EnableToolbarButton(*(uint*)((byte*)main + 32), 40013u, emptyGrayed == 0u ? 1 : 0);
         }
     }
 
@@ -328,13 +328,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe void TidyFomaList(std.mw* list) {
-        // Each element is 140 bytes and is destroyed by dxn before the block is freed. The three
+        // Each 140-byte element is destroyed by FomaDestroy before the block is freed. The three
         // pointers are zeroed afterwards, so a second call on the same list does nothing.
         if (*(int*)list != 0) {
             orphanAll((std._Container_base0*)list);
             TYAKFOMA* end = *(TYAKFOMA**)((byte*)list + 4);
             for (TYAKFOMA* item = *(TYAKFOMA**)list; item != end; item = (TYAKFOMA*)((byte*)item + 140)) {
-                dxn(item);
+                FomaDestroy(item);
             }
             delete(*(void**)list);
         }
@@ -353,7 +353,7 @@ internal partial class Module1 {
 
     internal static unsafe TYAKDRIVE* CopyDrives(std.kr* list, TYAKDRIVE* first, TYAKDRIVE* last, TYAKDRIVE* destination) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return ect(first, last, destination, (std.mz*)((byte*)list + 12), 0, tag);
+        return TyakDriveUninitializedCopy(first, last, destination, (std.mz*)((byte*)list + 12), 0, tag);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -455,12 +455,12 @@ internal partial class Module1 {
     internal static unsafe void PushTabContent(std.kp* list, TYAKTABCONTENT** value) {
         TYAKTABCONTENT** end = *(TYAKTABCONTENT***)((byte*)list + 4);
         TYAKTABCONTENT** begin = *(TYAKTABCONTENT***)list;
-        // Same self-aliasing rule as PushFile: the index is captured before eeb can move the
+        // Same self-aliasing rule as PushFile: the index is taken before TabContentListReserve moves the
         // storage.
         if (value < end && begin <= value) {
             long index = value - begin;
             if (end == *(TYAKTABCONTENT***)((byte*)list + 8)) {
-                eeb(list, 1u);
+                TabContentListReserve(list, 1u);
             }
             TYAKTABCONTENT** slot = *(TYAKTABCONTENT***)((byte*)list + 4);
             if (slot != null) {
@@ -468,7 +468,7 @@ internal partial class Module1 {
             }
         } else {
             if (end == *(TYAKTABCONTENT***)((byte*)list + 8)) {
-                eeb(list, 1u);
+                TabContentListReserve(list, 1u);
             }
             TYAKTABCONTENT** slot = *(TYAKTABCONTENT***)((byte*)list + 4);
             if (slot != null) {
@@ -527,7 +527,7 @@ internal partial class Module1 {
 
     internal static unsafe tagTCITEMW* CopyTabItems(std.nk* list, tagTCITEMW* first, tagTCITEMW* last, tagTCITEMW* destination) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return eem(first, last, destination, (std.nm*)((byte*)list + 12), 0, tag);
+        return TabItemUninitializedCopy(first, last, destination, (std.nm*)((byte*)list + 12), 0, tag);
     }
 
     internal static unsafe int GetImage(TYAKFILE* file) {
@@ -617,27 +617,27 @@ internal partial class Module1 {
     internal static unsafe void PushFile(std.mu* list, TYAKFILE* value) {
         TYAKFILE* end = *(TYAKFILE**)((byte*)list + 4);
         TYAKFILE* begin = *(TYAKFILE**)list;
-        // The value may point into this list's own storage. Its index is saved before egj may
+        // The value may point into this list's own storage. Its index is kept before FileListReserve may
         // reallocate, and the source is then looked up again in the new buffer. Copying from the
         // old pointer would read freed memory.
         if (value < end && begin <= value) {
             // Elements are 320 bytes apart, so a value 640 bytes past begin has index 2.
             long index = ((byte*)value - (byte*)begin) / 320;
             if (end == *(TYAKFILE**)((byte*)list + 8)) {
-                egj(list, 1u);
+                FileListReserve(list, 1u);
             }
             TYAKFILE* source = (TYAKFILE*)(*(byte**)list + index * 320);
             TYAKFILE* slot = *(TYAKFILE**)((byte*)list + 4);
             if (slot != null) {
-                dwv(slot, source);
+                FileCopyConstruct(slot, source);
             }
         } else {
             if (end == *(TYAKFILE**)((byte*)list + 8)) {
-                egj(list, 1u);
+                FileListReserve(list, 1u);
             }
             TYAKFILE* slot = *(TYAKFILE**)((byte*)list + 4);
             if (slot != null) {
-                dwv(slot, value);
+                FileCopyConstruct(slot, value);
             }
         }
         *(byte**)((byte*)list + 4) += 320;
@@ -673,12 +673,12 @@ internal partial class Module1 {
     internal static unsafe void PushFilePointer(std.ko* list, TYAKFILE** value) {
         TYAKFILE** end = *(TYAKFILE***)((byte*)list + 4);
         TYAKFILE** begin = *(TYAKFILE***)list;
-        // The index is captured before egl can move the storage, in case value points into this
+        // The index is taken before FilePointerListReserve can move the storage, in case value is in this
         // list.
         if (value < end && begin <= value) {
             long index = value - begin;
             if (end == *(TYAKFILE***)((byte*)list + 8)) {
-                egl(list, 1u);
+                FilePointerListReserve(list, 1u);
             }
             TYAKFILE** slot = *(TYAKFILE***)((byte*)list + 4);
             if (slot != null) {
@@ -686,7 +686,7 @@ internal partial class Module1 {
             }
         } else {
             if (end == *(TYAKFILE***)((byte*)list + 8)) {
-                egl(list, 1u);
+                FilePointerListReserve(list, 1u);
             }
             TYAKFILE** slot = *(TYAKFILE***)((byte*)list + 4);
             if (slot != null) {
@@ -697,13 +697,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe void TidyFileList(std.mu* list) {
-        // Each 320-byte element is destroyed by efo before the block is freed, and the pointers
+        // Each 320-byte element is destroyed by FileDestroy before the block is freed; the pointers
         // are zeroed so the list can be tidied again safely.
         if (*(int*)list != 0) {
             orphanAll((std._Container_base0*)list);
             TYAKFILE* end = *(TYAKFILE**)((byte*)list + 4);
             for (TYAKFILE* item = *(TYAKFILE**)list; item != end; item = (TYAKFILE*)((byte*)item + 320)) {
-                efo(item);
+                FileDestroy(item);
             }
             delete(*(void**)list);
         }
@@ -722,13 +722,13 @@ internal partial class Module1 {
 
     internal static unsafe void ConstructFile(std.nq* allocator, TYAKFILE* destination, TYAKFILE* source) {
         if (destination != null) {
-            dwv(destination, source);
+            FileCopyConstruct(destination, source);
         }
     }
 
     internal static unsafe TYAKFILE* CopyFiles(std.mu* list, TYAKFILE* first, TYAKFILE* last, TYAKFILE* destination) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return egx(first, last, destination, (std.nq*)((byte*)list + 12), 0, tag);
+        return FileUninitializedCopy(first, last, destination, (std.nq*)((byte*)list + 12), 0, tag);
     }
 
     internal static unsafe TYAKFILE** CopyFilePointers(std.ko* list, TYAKFILE** first, TYAKFILE** last, TYAKFILE** destination) {

@@ -347,13 +347,13 @@ internal partial class Module1 {
         if (inside) {
             uint index = (uint)(int)(((nint)_Val - *(int*)vector) / 12);
             if ((int)end == *(int*)((nint)vector + 8)) {
-                duo(vector, 1u);
+                WideStringListReserve(vector, 1u);
             }
             ConstructWideString((std.kq*)((nint)vector + 12), (bw*)*(int*)((nint)vector + 4), (bw*)((int)(index * 12u) + *(int*)vector));
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 12;
         } else {
             if ((int)end == *(int*)((nint)vector + 8)) {
-                duo(vector, 1u);
+                WideStringListReserve(vector, 1u);
             }
             ConstructWideStringAt((bw*)*(int*)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 12;

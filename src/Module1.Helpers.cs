@@ -54,7 +54,7 @@ internal partial class Module1
     }
 
     /// <summary>Sets the EQ control's bands (an int vector at offset 4) and redraws it.</summary>
-    internal static unsafe void dsj(uint control, int values)
+    internal static unsafe void SetEqBands(uint control, int values)
     {
         IntListAssign((std.jc*)((nint)control + 4), (std.jc*)values);
         InvalidateRect(*(int*)control, null, 0);
@@ -135,7 +135,7 @@ internal partial class Module1
     /// Counts the items of the idler object at TYAKUMOTO+48: a vector of 4-byte item pointers
     /// (first at 0, last at 4, end at 8).
     /// </summary>
-    internal static unsafe uint dtc(int idler)
+    internal static unsafe uint GetIdlerItemCount(int idler)
     {
         if (idler == 0)
             return 0U;
@@ -143,14 +143,14 @@ internal partial class Module1
     }
 
     /// <summary>Releases the idler object: its item vector, then the object.</summary>
-    internal static unsafe void edm(uint idler)
+    internal static unsafe void DeleteIdler(uint idler)
     {
         delete(*(int*)idler);
         delete(idler);
     }
 
     /// <summary>Enables (1) or disables (0) a toolbar button: TB_ENABLEBUTTON.</summary>
-    internal static unsafe int eam(uint toolbar, uint command, int enable)
+    internal static unsafe int EnableToolbarButton(uint toolbar, uint command, int enable)
     {
         return SendMessageW(toolbar, 1025U, command, enable & 65535);
     }
@@ -182,17 +182,17 @@ internal partial class Module1
         return registryHolder;
     }
 
-    internal static unsafe void djy(MYFILE* file, uint value)
+    internal static unsafe void myfile_write_be32(MYFILE* file, uint value)
     {
         byte* bytes = stackalloc byte[4];
         bytes[0] = (byte)(value >> 24);
         bytes[1] = (byte)(value >> 16);
         bytes[2] = (byte)(value >> 8);
         bytes[3] = (byte)value;
-        djz(file, (uint)bytes, 4U);
+        myfile_write(file, (uint)bytes, 4U);
     }
 
-    internal static unsafe void djz(MYFILE* file, uint data, uint count)
+    internal static unsafe void myfile_write(MYFILE* file, uint data, uint count)
     {
         uint written;
         WriteFile((void*)*(int*)file, (void*)data, count, &written, null);

@@ -32,13 +32,13 @@ internal partial class Module1
             // one before the new slot is written.
             if (last == (byte*)(*(int*)((byte*)list + 8)))
             {
-                egj(list, 1u);
+                FileListReserve(list, 1u);
             }
             source = (TYAKFILE*)((byte*)(*(int*)list) + index * 320);
         }
         else if (last == (byte*)(*(int*)((byte*)list + 8)))
         {
-            egj(list, 1u);
+            FileListReserve(list, 1u);
         }
         // Read the end pointer again, because a grow may have moved the storage.
         TYAKFILE* slot = (TYAKFILE*)(*(int*)((byte*)list + 4));
@@ -47,7 +47,7 @@ internal partial class Module1
         {
             if (slot != null)
             {
-                dwv(slot, source);
+                FileCopyConstruct(slot, source);
             }
             constructed = true;
         }
@@ -65,7 +65,7 @@ internal partial class Module1
 
     internal static unsafe void ItemsTabDestroy(TYAKTABCONTENT_ITMS* tab)
     {
-        efi((TYAKTABCONTENT*)tab);
+        TabContentDestroy((TYAKTABCONTENT*)tab);
     }
 
     internal static unsafe void ItemsTabGoogleDocsLogin(TYAKTABCONTENT_ITMS* tab, MYSTR* gdemail, MYSTR* gdpass)
@@ -81,7 +81,7 @@ internal partial class Module1
         uint idler = (uint)(*(int*)((byte*)app + 48));
         if (idler != 0u)
         {
-            edm(idler);
+            DeleteIdler(idler);
         }
     }
 
@@ -99,7 +99,7 @@ internal partial class Module1
             byte* end = (byte*)(*(int*)((byte*)list + 4));
             for (byte* item = (byte*)(*(int*)list); item != end; item += 84)
             {
-                ecg((TYAKDRIVE*)item);
+                TyakDriveDestroy((TYAKDRIVE*)item);
             }
             delete((void*)(*(int*)list));
         }
@@ -142,7 +142,7 @@ internal partial class Module1
             if ((uint)((*(int*)((byte*)editor + 140) - presets) / 36) > (uint)index)
             {
                 // Offset 20 inside a preset is its value list, as EqPresetCopy also shows.
-                dsj(control, presets + index * 36 + 20);
+                SetEqBands(control, presets + index * 36 + 20);
             }
         }
     }
@@ -320,7 +320,7 @@ internal partial class Module1
             int newCount = (int)(rightLast - rightFirst);
             if (newCount == 0)
             {
-                dom(list);
+                IntListTidy(list);
             }
             else
             {
@@ -556,7 +556,7 @@ internal partial class Module1
         {
             if (slot != null)
             {
-                dxm(slot, source);
+                FomaCopyConstruct(slot, source);
             }
             constructed = true;
         }
@@ -583,7 +583,7 @@ internal partial class Module1
         {
             if (dest != null)
             {
-                dxm(dest, source);
+                FomaCopyConstruct(dest, source);
             }
             constructed = true;
         }
@@ -767,7 +767,7 @@ internal partial class Module1
         {
             if (slot != null)
             {
-                dow(slot, source);
+                MyDriveCopyConstruct(slot, source);
             }
             constructed = true;
         }
@@ -794,7 +794,7 @@ internal partial class Module1
         {
             if (dest != null)
             {
-                dow(dest, source);
+                MyDriveCopyConstruct(dest, source);
             }
             constructed = true;
         }
