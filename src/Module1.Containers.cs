@@ -98,31 +98,31 @@ internal partial class Module1
     }
 
     /// <summary>uint vector, 4-byte elements.</summary>
-    internal static unsafe void ele(std.oh* list, uint count)
+    internal static unsafe void UIntListReserve(std.oh* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>TYAKFOMA vector, 140-byte elements.</summary>
-    internal static unsafe void epk(std.mw* list, uint count)
+    internal static unsafe void FomaListReserve(std.mw* list, uint count)
     {
         GrowVector(list, count, 140U);
     }
 
     /// <summary>MYDRIVE vector, 64-byte elements.</summary>
-    internal static unsafe void erj(std.jg* list, uint count)
+    internal static unsafe void MyDriveListReserve(std.jg* list, uint count)
     {
         GrowVector(list, count, 64U);
     }
 
     /// <summary>GifBlock* vector, 4-byte elements.</summary>
-    internal static unsafe void esr(std.pa* list, uint count)
+    internal static unsafe void GifBlockListReserve(std.pa* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>MYSTR vector, 20-byte elements.</summary>
-    internal static unsafe void etn(std.ak* list, uint count)
+    internal static unsafe void StringListReserve(std.ak* list, uint count)
     {
         GrowVector(list, count, 20U);
     }
@@ -160,7 +160,7 @@ internal partial class Module1
     /// count of 0 leaves the vector empty with no block and returns false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool elq(std.jc* list, uint count)
+    internal static unsafe bool IntListAllocate(std.jc* list, uint count)
     {
         *(int*)list = 0;
         *(int*)((nint)list + 4) = 0;
@@ -253,7 +253,7 @@ internal partial class Module1
     /// Copy-constructs 36-byte EQPRESET values: the name (MYSTR@0) is deep-copied and the int
     /// vector at +20 gets its own block holding the same values (capacity = size).
     /// </summary>
-    internal static unsafe TYAKWAVEDITOR.EQPRESET* elr(TYAKWAVEDITOR.EQPRESET* _First, TYAKWAVEDITOR.EQPRESET* _Last, TYAKWAVEDITOR.EQPRESET* _Dest, std.oj* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe TYAKWAVEDITOR.EQPRESET* EqPresetUninitializedCopy(TYAKWAVEDITOR.EQPRESET* _First, TYAKWAVEDITOR.EQPRESET* _Last, TYAKWAVEDITOR.EQPRESET* _Dest, std.oj* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKWAVEDITOR.EQPRESET*)((nint)_First + 36), _Dest = (TYAKWAVEDITOR.EQPRESET*)((nint)_Dest + 36))
         {
@@ -261,7 +261,7 @@ internal partial class Module1
             std.jc* target = (std.jc*)((nint)_Dest + 20);
             int* first = *(int**)((nint)_First + 20);
             int* last = *(int**)((nint)_First + 24);
-            if (elq(target, (uint)(last - first)))
+            if (IntListAllocate(target, (uint)(last - first)))
                 *(int*)((nint)target + 4) = (int)IntCopy(first, last, *(int**)target);
         }
         return _Dest;
@@ -271,13 +271,13 @@ internal partial class Module1
     /// Copies ints from [first, last), two int* iterators passed by value, to dest; returns the
     /// end of the copy.
     /// </summary>
-    internal static unsafe int* elw(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe int* IntUninitializedCopy(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         return IntCopy(*(int**)&_First, *(int**)&_Last, _Dest);
     }
 
     /// <summary>Copy-constructs 140-byte TYAKFOMA values with FomaCopyConstruct.</summary>
-    internal static unsafe TYAKFOMA* epo(TYAKFOMA* _First, TYAKFOMA* _Last, TYAKFOMA* _Dest, std.my* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe TYAKFOMA* FomaUninitializedCopy(TYAKFOMA* _First, TYAKFOMA* _Last, TYAKFOMA* _Dest, std.my* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKFOMA*)((nint)_First + 140), _Dest = (TYAKFOMA*)((nint)_Dest + 140))
             FomaCopyConstruct(_Dest, _First);
@@ -285,7 +285,7 @@ internal partial class Module1
     }
 
     /// <summary>Copy-constructs 64-byte MYDRIVE values with MyDriveCopyConstruct.</summary>
-    internal static unsafe MYDRIVE* ern(MYDRIVE* _First, MYDRIVE* _Last, MYDRIVE* _Dest, std.jq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe MYDRIVE* MyDriveUninitializedCopy(MYDRIVE* _First, MYDRIVE* _Last, MYDRIVE* _Dest, std.jq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYDRIVE*)((nint)_First + 64), _Dest = (MYDRIVE*)((nint)_Dest + 64))
             MyDriveCopyConstruct(_Dest, _First);
@@ -293,7 +293,7 @@ internal partial class Module1
     }
 
     /// <summary>Assigns [first, last) over live 20-byte MYSTRs at dest with mystr_assign.</summary>
-    internal static unsafe MYSTR* etr(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe MYSTR* StringCopy(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYSTR*)((nint)_First + 20), _Dest = (MYSTR*)((nint)_Dest + 20))
             mystr_assign(_Dest, _First);
@@ -301,13 +301,13 @@ internal partial class Module1
     }
 
     /// <summary>Copy-constructs 20-byte MYSTRs into raw storage (used to move a range).</summary>
-    internal static unsafe MYSTR* ety(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe MYSTR* StringUninitializedMove(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
-        return eua(_First, _Last, _Dest, _Al, 0, tag);
+        return StringUninitializedCopy(_First, _Last, _Dest, _Al, 0, tag);
     }
 
     /// <summary>Copy-constructs 20-byte MYSTRs into raw storage with mystr_construct.</summary>
-    internal static unsafe MYSTR* eua(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe MYSTR* StringUninitializedCopy(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest, std.an* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYSTR*)((nint)_First + 20), _Dest = (MYSTR*)((nint)_Dest + 20))
             mystr_construct(_Dest, _First);
@@ -565,7 +565,7 @@ internal partial class Module1
     /// <summary>
     /// EQPRESET destruction: the int vector@20 is freed (IntListTidy) and the name@0 released.
     /// </summary>
-    internal static unsafe void ekl(TYAKWAVEDITOR.EQPRESET* preset)
+    internal static unsafe void EqPresetDestroy(TYAKWAVEDITOR.EQPRESET* preset)
     {
         IntListTidy((std.jc*)((nint)preset + 20));
         mystr_destroy((MYSTR*)preset);

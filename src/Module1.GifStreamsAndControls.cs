@@ -16,7 +16,7 @@ internal partial class Module1 {
             count = count + 1;
         }
         while (count < length) {
-            int code = esg(decoder, data);
+            int code = ReadGifCode(decoder, data);
             if (code == endCode) {
                 if (count != length - 1 || *(int*)(state + 48) != 0) {
                     return false;
@@ -133,7 +133,7 @@ internal partial class Module1 {
         if (inside) {
             nint index = (nint)_Val - *(int*)vector >> 2;
             if ((int)end == *(int*)((nint)vector + 8)) {
-                esr(vector, 1u);
+                GifBlockListReserve(vector, 1u);
             }
             MYGIF.GifBlock** source = (MYGIF.GifBlock**)(index * 4 + *(int*)vector);
             MYGIF.GifBlock** slot = (MYGIF.GifBlock**)*(int*)((nint)vector + 4);
@@ -151,7 +151,7 @@ internal partial class Module1 {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         } else {
             if ((int)end == *(int*)((nint)vector + 8)) {
-                esr(vector, 1u);
+                GifBlockListReserve(vector, 1u);
             }
             void* slot = (void*)*(int*)((nint)vector + 4);
             bool constructed = false;
@@ -205,7 +205,7 @@ internal partial class Module1 {
         if (inside) {
             nint index = ((nint)_Val - *(int*)vector) / 20;
             if ((int)end == *(int*)((nint)vector + 8)) {
-                etn(vector, 1u);
+                StringListReserve(vector, 1u);
             }
             MYSTR* source = (MYSTR*)(index * 20 + *(int*)vector);
             MYSTR* slot = (MYSTR*)*(int*)((nint)vector + 4);
@@ -223,7 +223,7 @@ internal partial class Module1 {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 20;
         } else {
             if ((int)end == *(int*)((nint)vector + 8)) {
-                etn(vector, 1u);
+                StringListReserve(vector, 1u);
             }
             MYSTR* slot = (MYSTR*)*(int*)((nint)vector + 4);
             bool constructed = false;
@@ -249,11 +249,11 @@ internal partial class Module1 {
     }
     internal static unsafe MYSTR* CopyStrings(MYSTR* _First, MYSTR* _Last, MYSTR* _Dest) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return etr(_First, _Last, _Dest, tag);
+        return StringCopy(_First, _Last, _Dest, tag);
     }
     internal static unsafe MYSTR* UninitializedMoveStrings(std.ak* vector, MYSTR* _First, MYSTR* _Last, MYSTR* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return ety(_First, _Last, _Ptr, (std.an*)((nint)vector + 12), tag);
+        return StringUninitializedMove(_First, _Last, _Ptr, (std.an*)((nint)vector + 12), tag);
     }
     internal static unsafe void ConstructString(std.an* _Alval, MYSTR* _Pdest, MYSTR* _Src) {
         bool constructed = false;
@@ -270,7 +270,7 @@ internal partial class Module1 {
     }
     internal static unsafe MYSTR* UninitializedCopyStrings(std.ak* vector, MYSTR* _First, MYSTR* _Last, MYSTR* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return eua(_First, _Last, _Ptr, (std.an*)((nint)vector + 12), 0, tag);
+        return StringUninitializedCopy(_First, _Last, _Ptr, (std.an*)((nint)vector + 12), 0, tag);
     }
     internal static unsafe void DestroyStringRange(MYSTR* _First, MYSTR* _Last, std.an* _Al, std._Nonscalar_ptr_iterator_tag tag) {
         if ((nint)_First != (nint)_Last) {
@@ -316,7 +316,7 @@ internal partial class Module1 {
         if (index >= count) {
             *(int*)((nint)indicator + 28) = count - 1;
         }
-        eug(indicator);
+        RedrawIndicator(indicator);
     }
     internal static unsafe void DisposeJpeg(MYJPEG* jpeg) {
         delete(*(int*)jpeg);
@@ -465,18 +465,18 @@ internal partial class Module1 {
         uint length = (uint)(*(int*)((nint)val + 4));
         char* text = (char*)*(int*)val;
         char* valueName = (char*)*(int*)name;
-        RegSetValueExW(*(int*)evq(), valueName, 0u, 1u, (byte*)text, length * 2u + 2u);
+        RegSetValueExW(*(int*)GetRegistry(), valueName, 0u, 1u, (byte*)text, length * 2u + 2u);
     }
     internal static unsafe void DeleteRegistryValue(bw* name) {
         char* valueName = (char*)*(int*)name;
-        RegDeleteValueW(*(int*)evq(), valueName);
+        RegDeleteValueW(*(int*)GetRegistry(), valueName);
     }
     internal static unsafe void WriteRegistryBinary(bw* name, MYBUF* buf) {
         uint size = (uint)(*(int*)buf);
         if (size != 0u) {
             byte* data = (byte*)*(int*)((nint)buf + 4);
             char* valueName = (char*)*(int*)name;
-            RegSetValueExW(*(int*)evq(), valueName, 0u, 3u, data, size);
+            RegSetValueExW(*(int*)GetRegistry(), valueName, 0u, 3u, data, size);
         }
     }
     internal static unsafe void DestroyDetail(detail.cd* value) {
@@ -529,8 +529,8 @@ internal partial class Module1 {
     }
     internal static unsafe void DestroyStream(std.cg* stream) {
         std.cg* inner = (std.cg*)((nint)stream + 80);
-        ewt(inner);
-        fhk((std.bz*)inner);
+        DestroyStreamStringBuffer(inner);
+        DestroyStreamIos((std.bz*)inner);
     }
     internal static unsafe ushort PutBackChar(std.ci* buffer, ushort _Meta) {
         if (getAreaNext((std.bx*)buffer) != null && (nuint)getAreaNext((std.bx*)buffer) > (nuint)getAreaBegin((std.bx*)buffer)) {
@@ -597,7 +597,7 @@ internal partial class Module1 {
         int result = connect((uint)(*(int*)tcp), (sockaddr*)((nint)tcp + 4), 16);
         int error = WSAGetLastError();
         if (result != 0) {
-            euv((uint)error, 48u);
+            ShowErrorMessage((uint)error, 48u);
             return false;
         }
         return true;
@@ -623,7 +623,7 @@ internal partial class Module1 {
         *(int*)((nint)wave + 136) = (int)start;
         *(int*)((nint)wave + 140) = (int)end;
         *(sbyte*)((nint)wave + 144) = 0;
-        return eyo(wave);
+        return PlayWave(wave);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool StopWave(MYWAVE* wave) {
@@ -767,6 +767,6 @@ internal partial class Module1 {
     }
     internal static unsafe void ResetJpegState(jpeg_decompress_struct* cinfo) {
         *(int*)((nint)cinfo + 128) = 0;
-        eze(cinfo);
+        start_iMCU_row(cinfo);
     }
 }

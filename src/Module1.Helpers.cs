@@ -13,7 +13,7 @@ internal partial class Module1
     /// at offset 48 while it plays and its header at offset 72; a watcher closes the device once
     /// the header is done or StopWave set the stop flag at offset 144.
     /// </summary>
-    internal static unsafe bool eyo(MYWAVE* wave)
+    internal static unsafe bool PlayWave(MYWAVE* wave)
     {
         HWAVEOUT__** device = (HWAVEOUT__**)((nint)wave + 48);
         if (waveOutOpen(device, 4294967295U, (tWAVEFORMATEX*)((nint)wave + 52), 0U, 0U, 0U) != 0U)
@@ -61,7 +61,7 @@ internal partial class Module1
     }
 
     /// <summary>Clears the canvas (width at 8, height at 12, DC at 16) to black.</summary>
-    internal static unsafe void eqx(MYCANVAS* canvas)
+    internal static unsafe void CanvasClear(MYCANVAS* canvas)
     {
         int dc = *(int*)((nint)canvas + 16);
         if (dc == 0)
@@ -74,7 +74,7 @@ internal partial class Module1
     }
 
     /// <summary>Redraws the indicator's window (offset 4).</summary>
-    internal static unsafe void eug(MYINDICATOR* indicator)
+    internal static unsafe void RedrawIndicator(MYINDICATOR* indicator)
     {
         InvalidateRect(*(int*)((nint)indicator + 4), null, 1);
     }
@@ -84,7 +84,7 @@ internal partial class Module1
     /// mosaic above 1 the image is made into blocks of that size first. overwrite false keeps an
     /// existing file.
     /// </summary>
-    internal static unsafe bool era(MYCANVAS* canvas, bool overwrite, MYSTR* filename, int mosaic)
+    internal static unsafe bool CanvasSave(MYCANVAS* canvas, bool overwrite, MYSTR* filename, int mosaic)
     {
         int width = *(int*)((nint)canvas + 8);
         int height = *(int*)((nint)canvas + 12);
@@ -156,7 +156,7 @@ internal partial class Module1
     }
 
     /// <summary>Shows the system message for the error in a message box of the given style.</summary>
-    internal static unsafe void euv(uint error, uint style)
+    internal static unsafe void ShowErrorMessage(uint error, uint style)
     {
         sbyte* text = null;
         // FORMAT_MESSAGE_ALLOCATE_BUFFER | FROM_SYSTEM | IGNORE_INSERTS
@@ -166,7 +166,7 @@ internal partial class Module1
     }
 
     /// <summary>The program's settings key under HKEY_CURRENT_USER, created on first use.</summary>
-    internal static unsafe MYREGISTORY* evq()
+    internal static unsafe MYREGISTORY* GetRegistry()
     {
         if (registryHolder == null)
         {
@@ -206,7 +206,7 @@ internal partial class Module1
     /// (cinfo+284). The MCU counter (+20) and the MCU vertical offset (+24) start at 0. The
     /// offsets are those of the program's libjpeg, built with a 1-byte boolean.
     /// </summary>
-    internal static unsafe void eze(jpeg_decompress_struct* cinfo)
+    internal static unsafe void start_iMCU_row(jpeg_decompress_struct* cinfo)
     {
         nint coef = *(int*)((nint)cinfo + 392);
         nint component = *(int*)((nint)cinfo + 296);
@@ -226,7 +226,7 @@ internal partial class Module1
     /// buffer. The running code (16) advances and the width grows up to 12 bits as the table fills
     /// past 1 &lt;&lt; width (24). A zero-length sub-block ends the data: the end code is returned.
     /// </summary>
-    internal static unsafe int esg(MYGIF.GifDecoder* decoder, byte** data)
+    internal static unsafe int ReadGifCode(MYGIF.GifDecoder* decoder, byte** data)
     {
         nint state = (nint)decoder;
         int* left = (int*)(state + 64);
@@ -268,40 +268,40 @@ internal partial class Module1
     // End-element handlers for the XML reader's modes. The owner keeps the mode at offset 24
     // (1: inside an item, 2: inside one of its fields, 3: inside a nested field), the element
     // depth at 28 and the count of finished items at 32.
-    internal static unsafe void eou(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
+    internal static unsafe void TyakXmlEndElementDefault(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
     {
         *(int*)((nint)owner + 28) = *(int*)((nint)owner + 28) - 1;
     }
 
-    internal static unsafe void eov(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
+    internal static unsafe void TyakXmlEndElementInItem(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
     {
         *(int*)((nint)owner + 32) = *(int*)((nint)owner + 32) + 1;
         *(int*)((nint)owner + 24) = 0;
-        eou(owner, uri, localname, qname);
+        TyakXmlEndElementDefault(owner, uri, localname, qname);
     }
 
-    internal static unsafe void eow(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
+    internal static unsafe void TyakXmlEndElementInField(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
     {
         *(int*)((nint)owner + 24) = 1;
-        eou(owner, uri, localname, qname);
+        TyakXmlEndElementDefault(owner, uri, localname, qname);
     }
 
-    internal static unsafe void eox(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
+    internal static unsafe void TyakXmlEndElementInNestedField(TYAKXML_Full_Handlers* owner, char* uri, char* localname, char* qname)
     {
         *(int*)((nint)owner + 24) = 2;
-        eou(owner, uri, localname, qname);
+        TyakXmlEndElementDefault(owner, uri, localname, qname);
     }
 
     // A wide output string stream: the stream part at 0, its string buffer at 4 (the
     // basic_streambuf<wchar_t> fields, high-water mark at 60 and state at 64), its ios at 72.
     /// <summary>Destroys the stream's string buffer, freeing the text it owns.</summary>
-    internal static unsafe void ewt(std.cg* stream)
+    internal static unsafe void DestroyStreamStringBuffer(std.cg* stream)
     {
         TidyStringBuffer((std.ci*)((nint)stream + 4));
     }
 
     /// <summary>Destroys the stream's ios part.</summary>
-    internal static unsafe void fhk(std.bz* stream)
+    internal static unsafe void DestroyStreamIos(std.bz* stream)
     {
         destroyIos((std.bz*)((nint)stream + 72));
     }

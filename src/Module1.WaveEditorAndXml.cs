@@ -115,7 +115,7 @@ internal partial class Module1
         int x = GetTrackBarPosition(*(int*)((byte*)editor + 96)) * 89 / 45;
         int y = GetTrackBarPosition(*(int*)((byte*)editor + 92)) * 89 / 45;
         MYCANVAS* canvas = (MYCANVAS*)(*(int*)((byte*)editor + 100));
-        eqx(canvas);
+        CanvasClear(canvas);
         // The fade-in runs from the bottom-left corner at height y up to x on the top edge, in
         // white.
         CanvasDrawLine(canvas, 0, y, x, 0, 16777215u);
@@ -126,7 +126,7 @@ internal partial class Module1
         int x = GetTrackBarPosition(*(int*)((byte*)editor + 108)) * 89 / 45;
         int y = GetTrackBarPosition(*(int*)((byte*)editor + 104)) * 89 / 45;
         MYCANVAS* canvas = (MYCANVAS*)(*(int*)((byte*)editor + 112));
-        eqx(canvas);
+        CanvasClear(canvas);
         // The fade-out runs from x on the top edge down to the right edge at height y.
         CanvasDrawLine(canvas, x, 0, 89, y, 16777215u);
     }
@@ -151,7 +151,7 @@ internal partial class Module1
     {
         if (speana != null && wave != null)
         {
-            eqx(speana);
+            CanvasClear(speana);
             int maxLevel = GetWavePeak(wave);
             short* sample = (short*)(*(int*)((byte*)wave + 36));
             // Reading stops at the last whole frame of the data.
@@ -227,13 +227,13 @@ internal partial class Module1
             long index = ((byte*)value - (byte*)(*(int*)list)) / 4;
             if (last == (byte*)(*(int*)((byte*)list + 8)))
             {
-                ele(list, 1u);
+                UIntListReserve(list, 1u);
             }
             source = (uint*)((byte*)(*(int*)list) + index * 4);
         }
         else if (last == (byte*)(*(int*)((byte*)list + 8)))
         {
-            ele(list, 1u);
+            UIntListReserve(list, 1u);
         }
         uint* slot = (uint*)(*(int*)((byte*)list + 4));
         bool constructed = false;
@@ -264,7 +264,7 @@ internal partial class Module1
             for (byte* item = (byte*)(*(int*)list); item != end; item += 36)
             {
                 // Each 36-byte preset is destroyed in place before the block is freed.
-                ekl((TYAKWAVEDITOR.EQPRESET*)item);
+                EqPresetDestroy((TYAKWAVEDITOR.EQPRESET*)item);
             }
             delete((void*)(*(int*)list));
         }
@@ -299,7 +299,7 @@ internal partial class Module1
     internal static unsafe TYAKWAVEDITOR.EQPRESET* EqPresetListUninitializedCopy(std.of* list, TYAKWAVEDITOR.EQPRESET* first, TYAKWAVEDITOR.EQPRESET* last, TYAKWAVEDITOR.EQPRESET* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return elr(first, last, dest, (std.oj*)((byte*)list + 12), 0, tag);
+        return EqPresetUninitializedCopy(first, last, dest, (std.oj*)((byte*)list + 12), 0, tag);
     }
 
     internal static unsafe uint* UIntListUninitializedCopy(std.oh* list, uint* first, uint* last, uint* dest)
@@ -352,7 +352,7 @@ internal partial class Module1
                         delete((void*)myFirst);
                     }
                     uint capacity = (uint)newCount;
-                    if (elq(list, capacity))
+                    if (IntListAllocate(list, capacity))
                     {
                         *(int*)((byte*)list + 4) = (int)IntListUninitializedCopy(list, rightFirst, rightLast, (int*)(*(int*)list));
                     }
@@ -365,7 +365,7 @@ internal partial class Module1
     internal static unsafe int* IntListUninitializedCopyRange(std.jc* list, std.jb first, std.jb last, int* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return elw(first, last, dest, (std.jd*)((byte*)list + 12), tag);
+        return IntUninitializedCopy(first, last, dest, (std.jd*)((byte*)list + 12), tag);
     }
 
     internal static unsafe int* IntCopy(int* first, int* last, int* dest)
@@ -517,16 +517,16 @@ internal partial class Module1
         switch (*(int*)((byte*)handlers + 16))
         {
             case 1:
-                eov(owner, uri, localname, qname);
+                TyakXmlEndElementInItem(owner, uri, localname, qname);
                 break;
             case 2:
-                eow(owner, uri, localname, qname);
+                TyakXmlEndElementInField(owner, uri, localname, qname);
                 break;
             case 3:
-                eox(owner, uri, localname, qname);
+                TyakXmlEndElementInNestedField(owner, uri, localname, qname);
                 break;
             default:
-                eou(owner, uri, localname, qname);
+                TyakXmlEndElementDefault(owner, uri, localname, qname);
                 break;
         }
     }
@@ -542,13 +542,13 @@ internal partial class Module1
             long index = ((byte*)value - (byte*)(*(int*)list)) / 140;
             if (last == (byte*)(*(int*)((byte*)list + 8)))
             {
-                epk(list, 1u);
+                FomaListReserve(list, 1u);
             }
             source = (TYAKFOMA*)((byte*)(*(int*)list) + index * 140);
         }
         else if (last == (byte*)(*(int*)((byte*)list + 8)))
         {
-            epk(list, 1u);
+            FomaListReserve(list, 1u);
         }
         TYAKFOMA* slot = (TYAKFOMA*)(*(int*)((byte*)list + 4));
         bool constructed = false;
@@ -573,7 +573,7 @@ internal partial class Module1
     internal static unsafe TYAKFOMA* FomaListUninitializedCopy(std.mw* list, TYAKFOMA* first, TYAKFOMA* last, TYAKFOMA* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return epo(first, last, dest, (std.my*)((byte*)list + 12), 0, tag);
+        return FomaUninitializedCopy(first, last, dest, (std.my*)((byte*)list + 12), 0, tag);
     }
 
     internal static unsafe void FomaAllocatorConstruct(std.my* allocator, TYAKFOMA* dest, TYAKFOMA* source)
@@ -739,7 +739,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CanvasSave(MYCANVAS* canvas, MYSTR* filename, int mosaic)
     {
-        return era(canvas, true, filename, mosaic);
+        return CanvasSave(canvas, true, filename, mosaic);
     }
 
     internal static unsafe void MyDriveListPushBack(std.jg* list, MYDRIVE* value)
@@ -753,13 +753,13 @@ internal partial class Module1
             long index = ((byte*)value - (byte*)(*(int*)list)) >> 6;
             if (last == (byte*)(*(int*)((byte*)list + 8)))
             {
-                erj(list, 1u);
+                MyDriveListReserve(list, 1u);
             }
             source = (MYDRIVE*)((byte*)(*(int*)list) + index * 64);
         }
         else if (last == (byte*)(*(int*)((byte*)list + 8)))
         {
-            erj(list, 1u);
+            MyDriveListReserve(list, 1u);
         }
         MYDRIVE* slot = (MYDRIVE*)(*(int*)((byte*)list + 4));
         bool constructed = false;
@@ -784,7 +784,7 @@ internal partial class Module1
     internal static unsafe MYDRIVE* MyDriveListUninitializedCopy(std.jg* list, MYDRIVE* first, MYDRIVE* last, MYDRIVE* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return ern(first, last, dest, (std.jq*)((byte*)list + 12), 0, tag);
+        return MyDriveUninitializedCopy(first, last, dest, (std.jq*)((byte*)list + 12), 0, tag);
     }
 
     internal static unsafe void MyDriveAllocatorConstruct(std.jq* allocator, MYDRIVE* dest, MYDRIVE* source)
@@ -824,7 +824,7 @@ internal partial class Module1
             if (mappingHandle == null)
             {
                 // On failure the error is reported and the mapping handle stays 0.
-                euv(GetLastError(), 48u);
+                ShowErrorMessage(GetLastError(), 48u);
             }
             else
             {
@@ -833,7 +833,7 @@ internal partial class Module1
                 *(int*)((byte*)mapping + 8) = (int)view;
                 if (view == null)
                 {
-                    euv(GetLastError(), 48u);
+                    ShowErrorMessage(GetLastError(), 48u);
                     // If the view fails, the mapping handle is closed and cleared, so only fields
                     // 4 and 8 together describe a usable mapping.
                     CloseHandle(*(int*)((byte*)mapping + 4));

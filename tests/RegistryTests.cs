@@ -70,14 +70,14 @@ public unsafe class RegistryTests
     public void CloseRegistryClosesTheKeyAndTheNextWriteReopensIt()
     {
         Module1.WriteRegistryString((bw*)Text("Kept"), (bw*)Text("yes"));
-        MYREGISTORY* holder = Module1.evq();
+        MYREGISTORY* holder = Module1.GetRegistry();
         Module1.CloseRegistry(holder);
         Assert.Equal(0, *(int*)holder);
         Module1.CloseRegistry(holder);                        // no key: nothing to close
         Assert.Equal(0, *(int*)holder);
 
         Module1.WriteRegistryString((bw*)Text("Later"), (bw*)Text("1"));
-        Assert.NotEqual(0, *(int*)Module1.evq());
+        Assert.NotEqual(0, *(int*)Module1.GetRegistry());
         Assert.Equal(0, Query("Kept", out _, out _));
         Assert.Equal(0, Query("Later", out _, out _));
     }
