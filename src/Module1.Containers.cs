@@ -43,86 +43,86 @@ internal partial class Module1
     }
 
     /// <summary>TYAKATOM* vector, 4-byte elements.</summary>
-    internal static unsafe void atom_list_reserve(std.ic* list, uint count)
+    internal static unsafe void atom_list_reserve(std.vector_TYAKATOM_ptr* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>FMJI_V vector, 60-byte elements.</summary>
-    internal static unsafe void fmji_list_reserve(std.im* list, uint count)
+    internal static unsafe void fmji_list_reserve(std.vector_FMJI_V* list, uint count)
     {
         GrowVector(list, count, 60U);
     }
 
     /// <summary>FMLI_V vector, 60-byte elements.</summary>
-    internal static unsafe void fmli_list_reserve(std.iq* list, uint count)
+    internal static unsafe void fmli_list_reserve(std.vector_FMLI_V* list, uint count)
     {
         GrowVector(list, count, 60U);
     }
 
     /// <summary>FMSP_V vector, 36-byte elements.</summary>
-    internal static unsafe void fmsp_list_reserve(std.iv* list, uint count)
+    internal static unsafe void fmsp_list_reserve(std.vector_FMSP_V* list, uint count)
     {
         GrowVector(list, count, 36U);
     }
 
-    /// <summary>bw (wide string) vector, 12-byte elements.</summary>
-    internal static unsafe void WideStringListReserve(std.dd* list, uint count)
+    /// <summary>WideString vector, 12-byte elements.</summary>
+    internal static unsafe void WideStringListReserve(std.vector_WideString* list, uint count)
     {
         GrowVector(list, count, 12U);
     }
 
     /// <summary>std::string vector, 28-byte elements. Short text lives inline in the element,
     /// which holds no pointer to itself, so a bitwise move is valid.</summary>
-    internal static unsafe void NarrowStringListReserve(std.dp* list, uint count)
+    internal static unsafe void NarrowStringListReserve(std.vector_string* list, uint count)
     {
         GrowVector(list, count, 28U);
     }
 
     /// <summary>TYAKFILE vector, 320-byte elements.</summary>
-    internal static unsafe void FileListReserve(std.mu* list, uint count)
+    internal static unsafe void FileListReserve(std.vector_TYAKFILE* list, uint count)
     {
         GrowVector(list, count, 320U);
     }
 
     /// <summary>TYAKFILE* vector, 4-byte elements.</summary>
-    internal static unsafe void FilePointerListReserve(std.ko* list, uint count)
+    internal static unsafe void FilePointerListReserve(std.vector_TYAKFILE_ptr* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>TYAKTABCONTENT* vector, 4-byte elements.</summary>
-    internal static unsafe void TabContentListReserve(std.kp* list, uint count)
+    internal static unsafe void TabContentListReserve(std.vector_TYAKTABCONTENT_ptr* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>uint vector, 4-byte elements.</summary>
-    internal static unsafe void UIntListReserve(std.oh* list, uint count)
+    internal static unsafe void UIntListReserve(std.vector_uint* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>TYAKFOMA vector, 140-byte elements.</summary>
-    internal static unsafe void FomaListReserve(std.mw* list, uint count)
+    internal static unsafe void FomaListReserve(std.vector_TYAKFOMA* list, uint count)
     {
         GrowVector(list, count, 140U);
     }
 
     /// <summary>MYDRIVE vector, 64-byte elements.</summary>
-    internal static unsafe void MyDriveListReserve(std.jg* list, uint count)
+    internal static unsafe void MyDriveListReserve(std.vector_MYDRIVE* list, uint count)
     {
         GrowVector(list, count, 64U);
     }
 
     /// <summary>GifBlock* vector, 4-byte elements.</summary>
-    internal static unsafe void GifBlockListReserve(std.pa* list, uint count)
+    internal static unsafe void GifBlockListReserve(std.vector_GifBlock_ptr* list, uint count)
     {
         GrowVector(list, count, 4U);
     }
 
     /// <summary>MYSTR vector, 20-byte elements.</summary>
-    internal static unsafe void StringListReserve(std.ak* list, uint count)
+    internal static unsafe void StringListReserve(std.vector_MYSTR* list, uint count)
     {
         GrowVector(list, count, 20U);
     }
@@ -133,7 +133,7 @@ internal partial class Module1
     /// where is kept as an index across the growth. Example: inserting at index 1 of [a, b, c]
     /// gives [a, v, b, c] and result points at v.
     /// </summary>
-    internal static unsafe void atom_list_insert(std.ic* list, std.ie* result, std.ig where, TYAKATOM** value)
+    internal static unsafe void atom_list_insert(std.vector_TYAKATOM_ptr* list, std.ie* result, std.ig where, TYAKATOM** value)
     {
         int atom = *(int*)value;
         uint offset = (uint)(*(int*)&where - *(int*)list);
@@ -149,9 +149,9 @@ internal partial class Module1
     }
 
     /// <summary>Frees the block of an int vector and zeroes first, last and end (UIntListTidy).</summary>
-    internal static unsafe void IntListTidy(std.jc* list)
+    internal static unsafe void IntListTidy(std.vector_int* list)
     {
-        UIntListTidy((std.oh*)list);
+        UIntListTidy((std.vector_uint*)list);
     }
 
     /// <summary>
@@ -160,7 +160,7 @@ internal partial class Module1
     /// count of 0 leaves the vector empty with no block and returns false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IntListAllocate(std.jc* list, uint count)
+    internal static unsafe bool IntListAllocate(std.vector_int* list, uint count)
     {
         *(int*)list = 0;
         *(int*)((nint)list + 4) = 0;
@@ -208,9 +208,9 @@ internal partial class Module1
     /// Copy-constructs 28-byte std::string values: each slot starts as the empty inline string
     /// (capacity 15, size 0) and then takes the whole source through AssignNarrowString.
     /// </summary>
-    internal static unsafe std.al* NarrowStringUninitializedCopy(std.al* _First, std.al* _Last, std.al* _Dest, std.dr* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe std.basic_string_char* NarrowStringUninitializedCopy(std.basic_string_char* _First, std.basic_string_char* _Last, std.basic_string_char* _Dest, std.allocator_string* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
-        for (; _First != _Last; _First = (std.al*)((nint)_First + 28), _Dest = (std.al*)((nint)_Dest + 28))
+        for (; _First != _Last; _First = (std.basic_string_char*)((nint)_First + 28), _Dest = (std.basic_string_char*)((nint)_Dest + 28))
         {
             *(int*)((nint)_Dest + 20) = 15;
             *(int*)((nint)_Dest + 16) = 0;
@@ -221,7 +221,7 @@ internal partial class Module1
     }
 
     /// <summary>Copy-constructs 84-byte TYAKDRIVE values (see TyakDriveDestroy for the layout).</summary>
-    internal static unsafe TYAKDRIVE* TyakDriveUninitializedCopy(TYAKDRIVE* _First, TYAKDRIVE* _Last, TYAKDRIVE* _Dest, std.mz* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe TYAKDRIVE* TyakDriveUninitializedCopy(TYAKDRIVE* _First, TYAKDRIVE* _Last, TYAKDRIVE* _Dest, std.allocator_TYAKDRIVE* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKDRIVE*)((nint)_First + 84), _Dest = (TYAKDRIVE*)((nint)_Dest + 84))
         {
@@ -235,7 +235,7 @@ internal partial class Module1
     /// Copies 28-byte TCITEMW records (mask, state, state mask, text pointer, text size, image,
     /// lParam). They own nothing, so the copy is bitwise; the text pointer is shared as in C.
     /// </summary>
-    internal static unsafe tagTCITEMW* TabItemUninitializedCopy(tagTCITEMW* _First, tagTCITEMW* _Last, tagTCITEMW* _Dest, std.nm* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe tagTCITEMW* TabItemUninitializedCopy(tagTCITEMW* _First, tagTCITEMW* _Last, tagTCITEMW* _Dest, std.allocator_tagTCITEMW* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         uint size = (uint)((nint)_Last - (nint)_First);
         return (tagTCITEMW*)((nint)memmove((void*)_Dest, (void*)_First, size) + (nint)size);
@@ -253,12 +253,12 @@ internal partial class Module1
     /// Copy-constructs 36-byte EQPRESET values: the name (MYSTR@0) is deep-copied and the int
     /// vector at +20 gets its own block holding the same values (capacity = size).
     /// </summary>
-    internal static unsafe TYAKWAVEDITOR.EQPRESET* EqPresetUninitializedCopy(TYAKWAVEDITOR.EQPRESET* _First, TYAKWAVEDITOR.EQPRESET* _Last, TYAKWAVEDITOR.EQPRESET* _Dest, std.oj* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe TYAKWAVEDITOR.EQPRESET* EqPresetUninitializedCopy(TYAKWAVEDITOR.EQPRESET* _First, TYAKWAVEDITOR.EQPRESET* _Last, TYAKWAVEDITOR.EQPRESET* _Dest, std.allocator_EQPRESET* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (TYAKWAVEDITOR.EQPRESET*)((nint)_First + 36), _Dest = (TYAKWAVEDITOR.EQPRESET*)((nint)_Dest + 36))
         {
             mystr_construct((MYSTR*)_Dest, (MYSTR*)_First);
-            std.jc* target = (std.jc*)((nint)_Dest + 20);
+            std.vector_int* target = (std.vector_int*)((nint)_Dest + 20);
             int* first = *(int**)((nint)_First + 20);
             int* last = *(int**)((nint)_First + 24);
             if (IntListAllocate(target, (uint)(last - first)))
@@ -271,7 +271,7 @@ internal partial class Module1
     /// Copies ints from [first, last), two int* iterators passed by value, to dest; returns the
     /// end of the copy.
     /// </summary>
-    internal static unsafe int* IntUninitializedCopy(std.jb _First, std.jb _Last, int* _Dest, std.jd* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe int* IntUninitializedCopy(std.vector_int_const_iterator _First, std.vector_int_const_iterator _Last, int* _Dest, std.allocator_int* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         return IntCopy(*(int**)&_First, *(int**)&_Last, _Dest);
     }
@@ -285,7 +285,7 @@ internal partial class Module1
     }
 
     /// <summary>Copy-constructs 64-byte MYDRIVE values with MyDriveCopyConstruct.</summary>
-    internal static unsafe MYDRIVE* MyDriveUninitializedCopy(MYDRIVE* _First, MYDRIVE* _Last, MYDRIVE* _Dest, std.jq* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe MYDRIVE* MyDriveUninitializedCopy(MYDRIVE* _First, MYDRIVE* _Last, MYDRIVE* _Dest, std.allocator_MYDRIVE* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (MYDRIVE*)((nint)_First + 64), _Dest = (MYDRIVE*)((nint)_Dest + 64))
             MyDriveCopyConstruct(_Dest, _First);
@@ -315,13 +315,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// bw is {text@0, length@4, capacity@8}; the capacity excludes the terminator slot. Assigns
-    /// len characters from ptr and terminates. When they fit, they are moved in place (memmove,
-    /// so ptr may point into the current text); otherwise a block of exactly len + 1 characters
-    /// is filled before the old one is freed. Example: "abc" into an empty bw gives length 3,
-    /// capacity 3 and an 8-byte block.
+    /// WideString is {text@0, length@4, capacity@8}; the capacity excludes the terminator slot.
+    /// Assigns len characters from ptr and terminates. When they fit, they are moved in place
+    /// (memmove, so ptr may point into the current text); otherwise a block of exactly len + 1
+    /// characters is filled before the old one is freed. Example: "abc" into an empty WideString
+    /// gives length 3, capacity 3 and an 8-byte block.
     /// </summary>
-    internal static unsafe bw* AssignWideString(bw* self, char* ptr, uint len)
+    internal static unsafe WideString* AssignWideString(WideString* self, char* ptr, uint len)
     {
         uint data = (uint)*(int*)self;
         if (data != 0U && len <= (uint)*(int*)((nint)self + 8))
@@ -350,8 +350,10 @@ internal partial class Module1
         return self;
     }
 
-    /// <summary>Assigns another bw's text; assigning a bw to itself changes nothing.</summary>
-    internal static unsafe bw* AssignWideString(bw* self, bw* str)
+    /// <summary>
+    /// Assigns another WideString's text; assigning a WideString to itself changes nothing.
+    /// </summary>
+    internal static unsafe WideString* AssignWideString(WideString* self, WideString* str)
     {
         if (self == str)
             return self;
@@ -359,7 +361,7 @@ internal partial class Module1
     }
 
     /// <summary>Assigns the characters in [first, last).</summary>
-    internal static unsafe bw* AssignWideString(bw* self, char* first, char* last)
+    internal static unsafe WideString* AssignWideString(WideString* self, char* first, char* last)
     {
         return AssignWideString(self, first, (uint)(last - first));
     }
@@ -421,7 +423,7 @@ internal partial class Module1
     /// string's own substring moves it to the front in place. Example: "hello world", pos 6,
     /// count max gives "world" (size 5, still inline).
     /// </summary>
-    internal static unsafe std.al* AssignNarrowString(std.al* self, std.al* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.basic_string_char* AssignNarrowString(std.basic_string_char* self, std.basic_string_char* _Right, uint _Roff, uint _Count)
     {
         uint size = (uint)*(int*)((nint)_Right + 16);
         if (_Roff > size)
@@ -567,7 +569,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void EqPresetDestroy(TYAKWAVEDITOR.EQPRESET* preset)
     {
-        IntListTidy((std.jc*)((nint)preset + 20));
+        IntListTidy((std.vector_int*)((nint)preset + 20));
         mystr_destroy((MYSTR*)preset);
     }
 

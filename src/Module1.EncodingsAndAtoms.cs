@@ -459,7 +459,7 @@ internal partial class Module1
     /// Frees the storage and then zeroes first, last and end so the list reads as empty and a later
     /// tidy frees nothing.
     /// </summary>
-    internal static unsafe void atom_list_tidy(std.ic* list)
+    internal static unsafe void atom_list_tidy(std.vector_TYAKATOM_ptr* list)
 {
     if (*(int*)list != 0) {
         orphanAll((std._Container_base0*)list);
@@ -470,7 +470,7 @@ internal partial class Module1
     *(int*)((nint)list + 8) = 0;
 }
 
-    internal static unsafe std.ie* atom_list_end(std.ic* list, std.ie* result)
+    internal static unsafe std.ie* atom_list_end(std.vector_TYAKATOM_ptr* list, std.ie* result)
 {
     *(int*)result = *(int*)((nint)list + 4);
     return result;
@@ -479,7 +479,7 @@ internal partial class Module1
     /// <summary>
     /// The list is (first, last, end) at offsets 0, 4 and 8, with 4-byte elements.
     /// </summary>
-    internal static unsafe void atom_list_push_back(std.ic* list, TYAKATOM** _Val)
+    internal static unsafe void atom_list_push_back(std.vector_TYAKATOM_ptr* list, TYAKATOM** _Val)
 {
     void* slot;
     TYAKATOM** target;
@@ -542,12 +542,12 @@ internal partial class Module1
     return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
 }
 
-    internal static unsafe void atom_list_deallocate(std.ih* allocator, TYAKATOM** _Ptr, uint count)
+    internal static unsafe void atom_list_deallocate(std.allocator_TYAKATOM_ptr* allocator, TYAKATOM** _Ptr, uint count)
 {
     delete((void*)_Ptr);
 }
 
-    internal static unsafe TYAKATOM** atom_list_move(std.ic* list, TYAKATOM** _First, TYAKATOM** _Last, TYAKATOM** _Ptr)
+    internal static unsafe TYAKATOM** atom_list_move(std.vector_TYAKATOM_ptr* list, TYAKATOM** _First, TYAKATOM** _Last, TYAKATOM** _Ptr)
 {
     uint byteCount = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
     return (TYAKATOM**)((nint)memmove((void*)_Ptr, (void*)_First, byteCount) + (int)byteCount);
@@ -699,7 +699,7 @@ internal partial class Module1
     /// Elements are 60 bytes. The self-reference handling follows atom_list_push_back: the index is
     /// kept across growth.
     /// </summary>
-    internal static unsafe void fmji_list_push_back(std.im* list, TYAKATOM_FMJI.FMJI_V* _Val)
+    internal static unsafe void fmji_list_push_back(std.vector_FMJI_V* list, TYAKATOM_FMJI.FMJI_V* _Val)
 {
     void* slot;
     TYAKATOM_FMJI.FMJI_V* target;
@@ -785,7 +785,7 @@ internal partial class Module1
     }
 }
 
-    internal static unsafe TYAKATOM_FMJI.FMJI_V* fmji_list_move(std.im* list, TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Ptr)
+    internal static unsafe TYAKATOM_FMJI.FMJI_V* fmji_list_move(std.vector_FMJI_V* list, TYAKATOM_FMJI.FMJI_V* _First, TYAKATOM_FMJI.FMJI_V* _Last, TYAKATOM_FMJI.FMJI_V* _Ptr)
 {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
     return fmji_uninitialized_copy(_First, _Last, _Ptr, (std.ip*)((nint)list + 12), 0, tag);
@@ -815,7 +815,7 @@ internal partial class Module1
     /// <summary>
     /// Elements are 60 bytes. The index is kept across growth because _Val may point into the list.
     /// </summary>
-    internal static unsafe void fmli_list_push_back(std.iq* list, TYAKATOM_FMLI.FMLI_V* _Val)
+    internal static unsafe void fmli_list_push_back(std.vector_FMLI_V* list, TYAKATOM_FMLI.FMLI_V* _Val)
 {
     void* slot;
     TYAKATOM_FMLI.FMLI_V* target;
@@ -892,7 +892,7 @@ internal partial class Module1
     }
 }
 
-    internal static unsafe TYAKATOM_FMLI.FMLI_V* fmli_list_move(std.iq* list, TYAKATOM_FMLI.FMLI_V* _First, TYAKATOM_FMLI.FMLI_V* _Last, TYAKATOM_FMLI.FMLI_V* _Ptr)
+    internal static unsafe TYAKATOM_FMLI.FMLI_V* fmli_list_move(std.vector_FMLI_V* list, TYAKATOM_FMLI.FMLI_V* _First, TYAKATOM_FMLI.FMLI_V* _Last, TYAKATOM_FMLI.FMLI_V* _Ptr)
 {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
     return fmli_uninitialized_copy(_First, _Last, _Ptr, (std.iu*)((nint)list + 12), 0, tag);
@@ -973,7 +973,7 @@ internal partial class Module1
     /// Elements are 36 bytes, matching fmsp_value_construct. The index is kept across growth
     /// because _Val may point into the list.
     /// </summary>
-    internal static unsafe void fmsp_list_push_back(std.iv* list, TYAKATOM_FMSP.FMSP_V* _Val)
+    internal static unsafe void fmsp_list_push_back(std.vector_FMSP_V* list, TYAKATOM_FMSP.FMSP_V* _Val)
 {
     void* slot;
     TYAKATOM_FMSP.FMSP_V* target;
@@ -1055,7 +1055,7 @@ internal partial class Module1
     }
 }
 
-    internal static unsafe TYAKATOM_FMSP.FMSP_V* fmsp_list_move(std.iv* list, TYAKATOM_FMSP.FMSP_V* _First, TYAKATOM_FMSP.FMSP_V* _Last, TYAKATOM_FMSP.FMSP_V* _Ptr)
+    internal static unsafe TYAKATOM_FMSP.FMSP_V* fmsp_list_move(std.vector_FMSP_V* list, TYAKATOM_FMSP.FMSP_V* _First, TYAKATOM_FMSP.FMSP_V* _Last, TYAKATOM_FMSP.FMSP_V* _Ptr)
 {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
     return fmsp_uninitialized_copy(_First, _Last, _Ptr, (std.ix*)((nint)list + 12), 0, tag);

@@ -9,7 +9,7 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal static unsafe std.ie* InsertAtom(std.ic* list, std.ie* result, std.ig where, TYAKATOM** value) {
+    internal static unsafe std.ie* InsertAtom(std.vector_TYAKATOM_ptr* list, std.ie* result, std.ig where, TYAKATOM** value) {
         atom_list_insert(list, result, where, value);
         return result;
     }
@@ -323,11 +323,11 @@ internal partial class Module1 {
     internal static unsafe void UpdateStatus(TYAKUMOTO* main) {
     }
 
-    internal static unsafe void DestroyFomaList(std.mw* list) {
+    internal static unsafe void DestroyFomaList(std.vector_TYAKFOMA* list) {
         TidyFomaList(list);
     }
 
-    internal static unsafe void TidyFomaList(std.mw* list) {
+    internal static unsafe void TidyFomaList(std.vector_TYAKFOMA* list) {
         // Each 140-byte element is destroyed by FomaDestroy before the block is freed. The three
         // pointers are zeroed afterwards, so a second call on the same list does nothing.
         if (*(int*)list != 0) {
@@ -347,13 +347,13 @@ internal partial class Module1 {
         delete((void*)pointer);
     }
 
-    internal static unsafe void DeallocateDrive(std.mz* allocator, TYAKDRIVE* pointer, uint count) {
+    internal static unsafe void DeallocateDrive(std.allocator_TYAKDRIVE* allocator, TYAKDRIVE* pointer, uint count) {
         delete((void*)pointer);
     }
 
-    internal static unsafe TYAKDRIVE* CopyDrives(std.kr* list, TYAKDRIVE* first, TYAKDRIVE* last, TYAKDRIVE* destination) {
+    internal static unsafe TYAKDRIVE* CopyDrives(std.vector_TYAKDRIVE* list, TYAKDRIVE* first, TYAKDRIVE* last, TYAKDRIVE* destination) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return TyakDriveUninitializedCopy(first, last, destination, (std.mz*)((byte*)list + 12), 0, tag);
+        return TyakDriveUninitializedCopy(first, last, destination, (std.allocator_TYAKDRIVE*)((byte*)list + 12), 0, tag);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -440,7 +440,7 @@ internal partial class Module1 {
         return target;
     }
 
-    internal static unsafe void TidyTabContentList(std.kp* list) {
+    internal static unsafe void TidyTabContentList(std.vector_TYAKTABCONTENT_ptr* list) {
         // Only the block is freed here, since the elements are plain pointers with nothing to
         // destroy. The pointers are then reset so the list reads as empty.
         if (*(int*)list != 0) {
@@ -452,7 +452,7 @@ internal partial class Module1 {
         *(int*)((byte*)list + 8) = 0;
     }
 
-    internal static unsafe void PushTabContent(std.kp* list, TYAKTABCONTENT** value) {
+    internal static unsafe void PushTabContent(std.vector_TYAKTABCONTENT_ptr* list, TYAKTABCONTENT** value) {
         TYAKTABCONTENT** end = *(TYAKTABCONTENT***)((byte*)list + 4);
         TYAKTABCONTENT** begin = *(TYAKTABCONTENT***)list;
         // Same self-aliasing rule as PushFile: the index is taken before TabContentListReserve moves the
@@ -478,7 +478,7 @@ internal partial class Module1 {
         *(TYAKTABCONTENT***)((byte*)list + 4) += 1;
     }
 
-    internal static unsafe void TidyTabItemList(std.nk* list) {
+    internal static unsafe void TidyTabItemList(std.vector_tagTCITEMW* list) {
         // The block is freed without per-element cleanup, and the pointers are cleared so repeat
         // calls do nothing.
         if (*(int*)list != 0) {
@@ -490,11 +490,11 @@ internal partial class Module1 {
         *(int*)((byte*)list + 8) = 0;
     }
 
-    internal static unsafe void DeallocateTabContent(std.nl* allocator, TYAKTABCONTENT** pointer, uint count) {
+    internal static unsafe void DeallocateTabContent(std.allocator_TYAKTABCONTENT_ptr* allocator, TYAKTABCONTENT** pointer, uint count) {
         delete((void*)pointer);
     }
 
-    internal static unsafe void DeallocateTabItem(std.nm* allocator, tagTCITEMW* pointer, uint count) {
+    internal static unsafe void DeallocateTabItem(std.allocator_tagTCITEMW* allocator, tagTCITEMW* pointer, uint count) {
         delete((void*)pointer);
     }
 
@@ -518,16 +518,16 @@ internal partial class Module1 {
         return y < 0 ? 1f / result : result;
     }
 
-    internal static unsafe TYAKTABCONTENT** CopyTabContents(std.kp* list, TYAKTABCONTENT** first, TYAKTABCONTENT** last, TYAKTABCONTENT** destination) {
+    internal static unsafe TYAKTABCONTENT** CopyTabContents(std.vector_TYAKTABCONTENT_ptr* list, TYAKTABCONTENT** first, TYAKTABCONTENT** last, TYAKTABCONTENT** destination) {
         // memmove lets the source and destination overlap. The return value points one past the
         // last element written, so moving 3 pointers returns destination+3.
         uint bytes = (uint)((last - first) * sizeof(TYAKTABCONTENT*));
         return (TYAKTABCONTENT**)((byte*)memmove((void*)destination, (void*)first, bytes) + bytes);
     }
 
-    internal static unsafe tagTCITEMW* CopyTabItems(std.nk* list, tagTCITEMW* first, tagTCITEMW* last, tagTCITEMW* destination) {
+    internal static unsafe tagTCITEMW* CopyTabItems(std.vector_tagTCITEMW* list, tagTCITEMW* first, tagTCITEMW* last, tagTCITEMW* destination) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return TabItemUninitializedCopy(first, last, destination, (std.nm*)((byte*)list + 12), 0, tag);
+        return TabItemUninitializedCopy(first, last, destination, (std.allocator_tagTCITEMW*)((byte*)list + 12), 0, tag);
     }
 
     internal static unsafe int GetImage(TYAKFILE* file) {
@@ -607,14 +607,14 @@ internal partial class Module1 {
         return (MYSTR*)((byte*)content + 132);
     }
 
-    internal static unsafe std.mu* InitializeFileList(std.mu* list) {
+    internal static unsafe std.vector_TYAKFILE* InitializeFileList(std.vector_TYAKFILE* list) {
         *(int*)list = 0;
         *(int*)((byte*)list + 4) = 0;
         *(int*)((byte*)list + 8) = 0;
         return list;
     }
 
-    internal static unsafe void PushFile(std.mu* list, TYAKFILE* value) {
+    internal static unsafe void PushFile(std.vector_TYAKFILE* list, TYAKFILE* value) {
         TYAKFILE* end = *(TYAKFILE**)((byte*)list + 4);
         TYAKFILE* begin = *(TYAKFILE**)list;
         // The value may point into this list's own storage. Its index is kept before FileListReserve may
@@ -643,18 +643,18 @@ internal partial class Module1 {
         *(byte**)((byte*)list + 4) += 320;
     }
 
-    internal static unsafe void DestroyFileList(std.mu* list) {
+    internal static unsafe void DestroyFileList(std.vector_TYAKFILE* list) {
         TidyFileList(list);
     }
 
-    internal static unsafe std.ko* InitializeFilePointerList(std.ko* list) {
+    internal static unsafe std.vector_TYAKFILE_ptr* InitializeFilePointerList(std.vector_TYAKFILE_ptr* list) {
         *(int*)list = 0;
         *(int*)((byte*)list + 4) = 0;
         *(int*)((byte*)list + 8) = 0;
         return list;
     }
 
-    internal static unsafe void TidyFilePointerList(std.ko* list) {
+    internal static unsafe void TidyFilePointerList(std.vector_TYAKFILE_ptr* list) {
         // The elements are raw pointers, so freeing the block leaves the files they point to
         // alive.
         if (*(int*)list != 0) {
@@ -666,11 +666,11 @@ internal partial class Module1 {
         *(int*)((byte*)list + 8) = 0;
     }
 
-    internal static unsafe TYAKFILE** FilePointerAt(std.ko* list, uint position) {
+    internal static unsafe TYAKFILE** FilePointerAt(std.vector_TYAKFILE_ptr* list, uint position) {
         return *(TYAKFILE***)list + position;
     }
 
-    internal static unsafe void PushFilePointer(std.ko* list, TYAKFILE** value) {
+    internal static unsafe void PushFilePointer(std.vector_TYAKFILE_ptr* list, TYAKFILE** value) {
         TYAKFILE** end = *(TYAKFILE***)((byte*)list + 4);
         TYAKFILE** begin = *(TYAKFILE***)list;
         // The index is taken before FilePointerListReserve can move the storage, in case value is in this
@@ -696,7 +696,7 @@ internal partial class Module1 {
         *(TYAKFILE***)((byte*)list + 4) += 1;
     }
 
-    internal static unsafe void TidyFileList(std.mu* list) {
+    internal static unsafe void TidyFileList(std.vector_TYAKFILE* list) {
         // Each 320-byte element is destroyed by FileDestroy before the block is freed; the pointers
         // are zeroed so the list can be tidied again safely.
         if (*(int*)list != 0) {
@@ -716,7 +716,7 @@ internal partial class Module1 {
         delete((void*)pointer);
     }
 
-    internal static unsafe void DeallocateFilePointer(std.nr* allocator, TYAKFILE** pointer, uint count) {
+    internal static unsafe void DeallocateFilePointer(std.allocator_TYAKFILE_ptr* allocator, TYAKFILE** pointer, uint count) {
         delete((void*)pointer);
     }
 
@@ -726,18 +726,18 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe TYAKFILE* CopyFiles(std.mu* list, TYAKFILE* first, TYAKFILE* last, TYAKFILE* destination) {
+    internal static unsafe TYAKFILE* CopyFiles(std.vector_TYAKFILE* list, TYAKFILE* first, TYAKFILE* last, TYAKFILE* destination) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return FileUninitializedCopy(first, last, destination, (std.nq*)((byte*)list + 12), 0, tag);
     }
 
-    internal static unsafe TYAKFILE** CopyFilePointers(std.ko* list, TYAKFILE** first, TYAKFILE** last, TYAKFILE** destination) {
+    internal static unsafe TYAKFILE** CopyFilePointers(std.vector_TYAKFILE_ptr* list, TYAKFILE** first, TYAKFILE** last, TYAKFILE** destination) {
         // Overlap is allowed, and the result is the end of the copied run.
         uint bytes = (uint)((last - first) * sizeof(TYAKFILE*));
         return (TYAKFILE**)((byte*)memmove((void*)destination, (void*)first, bytes) + bytes);
     }
 
-    internal static unsafe PATH* ConstructPath(PATH* path, bw* str) {
+    internal static unsafe PATH* ConstructPath(PATH* path, WideString* str) {
         *(int*)path = 0;
         int* length = (int*)((byte*)path + 4);
         *length = 0;
@@ -752,7 +752,7 @@ internal partial class Module1 {
             *length = 0;
             *capacity = 0;
         } else {
-            AssignWideString((bw*)path, str);
+            AssignWideString((WideString*)path, str);
         }
         return path;
     }

@@ -109,7 +109,7 @@ internal partial class Module1 {
         delete((void*)*(int*)((nint)colorMap + 4));
         *(int*)((nint)colorMap + 4) = 0;
     }
-    internal static unsafe void TidyByteVector(std.oy* vector) {
+    internal static unsafe void TidyByteVector(std.vector_byte_ptr* vector) {
         if (*(int*)vector != 0) {
             orphanAll((std._Container_base0*)vector);
             delete((void*)*(int*)vector);
@@ -118,7 +118,7 @@ internal partial class Module1 {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe void TidyGifBlockVector(std.pa* vector) {
+    internal static unsafe void TidyGifBlockVector(std.vector_GifBlock_ptr* vector) {
         if (*(int*)vector != 0) {
             orphanAll((std._Container_base0*)vector);
             delete((void*)*(int*)vector);
@@ -127,7 +127,7 @@ internal partial class Module1 {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static unsafe void PushGifBlock(std.pa* vector, MYGIF.GifBlock** _Val) {
+    internal static unsafe void PushGifBlock(std.vector_GifBlock_ptr* vector, MYGIF.GifBlock** _Val) {
         uint end = (uint)(*(int*)((nint)vector + 4));
         bool inside = (nuint)_Val < end && (uint)(*(int*)vector) <= (nuint)_Val;
         if (inside) {
@@ -168,17 +168,17 @@ internal partial class Module1 {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
-    internal static unsafe void DeallocateBytePointers(std.pc* allocator, byte** _Ptr, uint count) {
+    internal static unsafe void DeallocateBytePointers(std.allocator_byte_ptr* allocator, byte** _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe void DeallocateGifBlocks(std.pd* allocator, MYGIF.GifBlock** _Ptr, uint count) {
+    internal static unsafe void DeallocateGifBlocks(std.allocator_GifBlock_ptr* allocator, MYGIF.GifBlock** _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe byte** MoveBytePointers(std.oy* vector, byte** _First, byte** _Last, byte** _Ptr) {
+    internal static unsafe byte** MoveBytePointers(std.vector_byte_ptr* vector, byte** _First, byte** _Last, byte** _Ptr) {
         uint size = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (byte**)((nint)memmove((void*)_Ptr, (void*)_First, size) + (int)size);
     }
-    internal static unsafe MYGIF.GifBlock** MoveGifBlocks(std.pa* vector, MYGIF.GifBlock** _First, MYGIF.GifBlock** _Last, MYGIF.GifBlock** _Ptr) {
+    internal static unsafe MYGIF.GifBlock** MoveGifBlocks(std.vector_GifBlock_ptr* vector, MYGIF.GifBlock** _First, MYGIF.GifBlock** _Last, MYGIF.GifBlock** _Ptr) {
         uint size = (uint)(int)(((nint)_Last - (nint)_First >> 2) * 4);
         return (MYGIF.GifBlock**)((nint)memmove((void*)_Ptr, (void*)_First, size) + (int)size);
     }
@@ -199,7 +199,7 @@ internal partial class Module1 {
         } while (ch != 10);
         return p;
     }
-    internal static unsafe void PushString(std.ak* vector, MYSTR* _Val) {
+    internal static unsafe void PushString(std.vector_MYSTR* vector, MYSTR* _Val) {
         uint end = (uint)(*(int*)((nint)vector + 4));
         bool inside = (nuint)_Val < end && (uint)(*(int*)vector) <= (nuint)_Val;
         if (inside) {
@@ -240,7 +240,7 @@ internal partial class Module1 {
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 20;
         }
     }
-    internal static unsafe void DestroyStrings(std.ak* vector, MYSTR* _First, MYSTR* _Last) {
+    internal static unsafe void DestroyStrings(std.vector_MYSTR* vector, MYSTR* _First, MYSTR* _Last) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         DestroyStringRange(_First, _Last, (std.an*)((nint)vector + 12), tag);
     }
@@ -251,7 +251,7 @@ internal partial class Module1 {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return StringCopy(_First, _Last, _Dest, tag);
     }
-    internal static unsafe MYSTR* UninitializedMoveStrings(std.ak* vector, MYSTR* _First, MYSTR* _Last, MYSTR* _Ptr) {
+    internal static unsafe MYSTR* UninitializedMoveStrings(std.vector_MYSTR* vector, MYSTR* _First, MYSTR* _Last, MYSTR* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return StringUninitializedMove(_First, _Last, _Ptr, (std.an*)((nint)vector + 12), tag);
     }
@@ -268,7 +268,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe MYSTR* UninitializedCopyStrings(std.ak* vector, MYSTR* _First, MYSTR* _Last, MYSTR* _Ptr) {
+    internal static unsafe MYSTR* UninitializedCopyStrings(std.vector_MYSTR* vector, MYSTR* _First, MYSTR* _Last, MYSTR* _Ptr) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return StringUninitializedCopy(_First, _Last, _Ptr, (std.an*)((nint)vector + 12), 0, tag);
     }
@@ -341,7 +341,7 @@ internal partial class Module1 {
             SendMessageW(*(int*)((nint)listView + 4), 4117u, 0u, count - 1);
         }
     }
-    internal static unsafe void PushWideString(std.dd* vector, bw* _Val) {
+    internal static unsafe void PushWideString(std.vector_WideString* vector, WideString* _Val) {
         uint end = (uint)(*(int*)((nint)vector + 4));
         bool inside = (nuint)_Val < end && (uint)(*(int*)vector) <= (nuint)_Val;
         if (inside) {
@@ -349,24 +349,24 @@ internal partial class Module1 {
             if ((int)end == *(int*)((nint)vector + 8)) {
                 WideStringListReserve(vector, 1u);
             }
-            ConstructWideString((std.kq*)((nint)vector + 12), (bw*)*(int*)((nint)vector + 4), (bw*)((int)(index * 12u) + *(int*)vector));
+            ConstructWideString((std.allocator_WideString*)((nint)vector + 12), (WideString*)*(int*)((nint)vector + 4), (WideString*)((int)(index * 12u) + *(int*)vector));
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 12;
         } else {
             if ((int)end == *(int*)((nint)vector + 8)) {
                 WideStringListReserve(vector, 1u);
             }
-            ConstructWideStringAt((bw*)*(int*)((nint)vector + 4), _Val);
+            ConstructWideStringAt((WideString*)*(int*)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 12;
         }
     }
-    internal static unsafe void ConstructWideString(std.kq* allocator, bw* _Ptr, bw* _Val) {
+    internal static unsafe void ConstructWideString(std.allocator_WideString* allocator, WideString* _Ptr, WideString* _Val) {
         bool constructed = false;
         try {
             if (_Ptr != null) {
                 *(int*)_Ptr = 0;
-                bw* length = (bw*)((nint)_Ptr + 4);
+                WideString* length = (WideString*)((nint)_Ptr + 4);
                 *(int*)length = 0;
-                bw* capacity = (bw*)((nint)_Ptr + 8);
+                WideString* capacity = (WideString*)((nint)_Ptr + 8);
                 *(int*)capacity = 0;
                 if (*(int*)((nint)_Val + 4) == 0) {
                     void* text = @new(2u);
@@ -385,7 +385,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void ConstructWideStringAt(bw* _Ptr, bw* _Val) {
+    internal static unsafe void ConstructWideStringAt(WideString* _Ptr, WideString* _Val) {
         bool constructed = false;
         try {
             if (_Ptr != null) {
@@ -461,17 +461,17 @@ internal partial class Module1 {
             *(int*)registry = 0;
         }
     }
-    internal static unsafe void WriteRegistryString(bw* name, bw* val) {
+    internal static unsafe void WriteRegistryString(WideString* name, WideString* val) {
         uint length = (uint)(*(int*)((nint)val + 4));
         char* text = (char*)*(int*)val;
         char* valueName = (char*)*(int*)name;
         RegSetValueExW(*(int*)GetRegistry(), valueName, 0u, 1u, (byte*)text, length * 2u + 2u);
     }
-    internal static unsafe void DeleteRegistryValue(bw* name) {
+    internal static unsafe void DeleteRegistryValue(WideString* name) {
         char* valueName = (char*)*(int*)name;
         RegDeleteValueW(*(int*)GetRegistry(), valueName);
     }
-    internal static unsafe void WriteRegistryBinary(bw* name, MYBUF* buf) {
+    internal static unsafe void WriteRegistryBinary(WideString* name, MYBUF* buf) {
         uint size = (uint)(*(int*)buf);
         if (size != 0u) {
             byte* data = (byte*)*(int*)((nint)buf + 4);
@@ -482,7 +482,7 @@ internal partial class Module1 {
     internal static unsafe void DestroyDetail(detail.cd* value) {
         delete(*(int*)value);
     }
-    internal static unsafe std.am* MoveAssignWideString(std.am* target, std.am* _Right) {
+    internal static unsafe std.wstring* MoveAssignWideString(std.wstring* target, std.wstring* _Right) {
         if ((nint)target != (nint)_Right) {
             if (8u <= (uint)(*(int*)((nint)target + 20))) {
                 delete((void*)*(int*)target);
@@ -504,7 +504,7 @@ internal partial class Module1 {
         return target;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsInside(std.am* str, char* _Ptr) {
+    internal static unsafe bool IsInside(std.wstring* str, char* _Ptr) {
         if (_Ptr != null) {
             uint capacity = (uint)(*(int*)((nint)str + 20));
             char* start;
@@ -527,23 +527,23 @@ internal partial class Module1 {
         }
         return false;
     }
-    internal static unsafe void DestroyStream(std.cg* stream) {
-        std.cg* inner = (std.cg*)((nint)stream + 80);
+    internal static unsafe void DestroyStream(std.wostringstream* stream) {
+        std.wostringstream* inner = (std.wostringstream*)((nint)stream + 80);
         DestroyStreamStringBuffer(inner);
-        DestroyStreamIos((std.bz*)inner);
+        DestroyStreamIos((std.wios*)inner);
     }
-    internal static unsafe ushort PutBackChar(std.ci* buffer, ushort _Meta) {
-        if (getAreaNext((std.bx*)buffer) != null && (nuint)getAreaNext((std.bx*)buffer) > (nuint)getAreaBegin((std.bx*)buffer)) {
+    internal static unsafe ushort PutBackChar(std.wstringbuf* buffer, ushort _Meta) {
+        if (getAreaNext((std.wstreambuf*)buffer) != null && (nuint)getAreaNext((std.wstreambuf*)buffer) > (nuint)getAreaBegin((std.wstreambuf*)buffer)) {
             bool isEof = _Meta == 65535;
             if (!isEof) {
-                char* previous = (char*)((nint)getAreaNext((std.bx*)buffer) - 2);
+                char* previous = (char*)((nint)getAreaNext((std.wstreambuf*)buffer) - 2);
                 if (_Meta != *(ushort*)previous && (*(int*)((nint)buffer + 64) & 2) != 0) {
                     return 65535;
                 }
             }
-            bumpGetArea((std.bx*)buffer, -1);
+            bumpGetArea((std.wstreambuf*)buffer, -1);
             if (!isEof) {
-                *(ushort*)getAreaNext((std.bx*)buffer) = _Meta;
+                *(ushort*)getAreaNext((std.wstreambuf*)buffer) = _Meta;
             }
             if (_Meta != 65535) {
                 return _Meta;
@@ -552,36 +552,36 @@ internal partial class Module1 {
         }
         return 65535;
     }
-    internal static unsafe ushort ReadCurrentChar(std.ci* buffer) {
-        if (getAreaNext((std.bx*)buffer) == null) {
+    internal static unsafe ushort ReadCurrentChar(std.wstringbuf* buffer) {
+        if (getAreaNext((std.wstreambuf*)buffer) == null) {
             return 65535;
         }
-        if ((nuint)getAreaNext((std.bx*)buffer) < (nuint)getAreaEnd((std.bx*)buffer)) {
-            return *(ushort*)getAreaNext((std.bx*)buffer);
+        if ((nuint)getAreaNext((std.wstreambuf*)buffer) < (nuint)getAreaEnd((std.wstreambuf*)buffer)) {
+            return *(ushort*)getAreaNext((std.wstreambuf*)buffer);
         }
-        if ((*(int*)((nint)buffer + 64) & 4) == 0 && putAreaNext((std.bx*)buffer) != null) {
-            if ((nuint)putAreaNext((std.bx*)buffer) > (nuint)getAreaNext((std.bx*)buffer) || (uint)(*(int*)((nint)buffer + 60)) > (nuint)getAreaNext((std.bx*)buffer)) {
-                if ((uint)(*(int*)((nint)buffer + 60)) < (nuint)putAreaNext((std.bx*)buffer)) {
-                    *(int*)((nint)buffer + 60) = (int)putAreaNext((std.bx*)buffer);
+        if ((*(int*)((nint)buffer + 64) & 4) == 0 && putAreaNext((std.wstreambuf*)buffer) != null) {
+            if ((nuint)putAreaNext((std.wstreambuf*)buffer) > (nuint)getAreaNext((std.wstreambuf*)buffer) || (uint)(*(int*)((nint)buffer + 60)) > (nuint)getAreaNext((std.wstreambuf*)buffer)) {
+                if ((uint)(*(int*)((nint)buffer + 60)) < (nuint)putAreaNext((std.wstreambuf*)buffer)) {
+                    *(int*)((nint)buffer + 60) = (int)putAreaNext((std.wstreambuf*)buffer);
                 }
-                setGetArea((std.bx*)buffer, getAreaBegin((std.bx*)buffer), getAreaNext((std.bx*)buffer), (char*)*(int*)((nint)buffer + 60));
-                return *(ushort*)getAreaNext((std.bx*)buffer);
+                setGetArea((std.wstreambuf*)buffer, getAreaBegin((std.wstreambuf*)buffer), getAreaNext((std.wstreambuf*)buffer), (char*)*(int*)((nint)buffer + 60));
+                return *(ushort*)getAreaNext((std.wstreambuf*)buffer);
             }
         }
         return 65535;
     }
-    internal static unsafe void TidyStringBuffer(std.ci* buffer) {
+    internal static unsafe void TidyStringBuffer(std.wstringbuf* buffer) {
         if ((*(int*)((nint)buffer + 64) & 1) != 0) {
-            if (putAreaNext((std.bx*)buffer) != null) {
-                putAreaEnd((std.bx*)buffer);
+            if (putAreaNext((std.wstreambuf*)buffer) != null) {
+                putAreaEnd((std.wstreambuf*)buffer);
             } else {
-                getAreaEnd((std.bx*)buffer);
+                getAreaEnd((std.wstreambuf*)buffer);
             }
-            getAreaBegin((std.bx*)buffer);
-            delete((void*)getAreaBegin((std.bx*)buffer));
+            getAreaBegin((std.wstreambuf*)buffer);
+            delete((void*)getAreaBegin((std.wstreambuf*)buffer));
         }
-        setGetArea((std.bx*)buffer, null, null, null);
-        setPutArea((std.bx*)buffer, null, null);
+        setGetArea((std.wstreambuf*)buffer, null, null, null);
+        setPutArea((std.wstreambuf*)buffer, null, null);
         *(int*)((nint)buffer + 60) = 0;
         *(int*)((nint)buffer + 64) = *(int*)((nint)buffer + 64) & -2;
     }

@@ -56,7 +56,7 @@ internal partial class Module1
     /// <summary>Sets the EQ control's bands (an int vector at offset 4) and redraws it.</summary>
     internal static unsafe void SetEqBands(uint control, int values)
     {
-        IntListAssign((std.jc*)((nint)control + 4), (std.jc*)values);
+        IntListAssign((std.vector_int*)((nint)control + 4), (std.vector_int*)values);
         InvalidateRect(*(int*)control, null, 0);
     }
 
@@ -295,15 +295,15 @@ internal partial class Module1
     // A wide output string stream: the stream part at 0, its string buffer at 4 (the
     // basic_streambuf<wchar_t> fields, high-water mark at 60 and state at 64), its ios at 72.
     /// <summary>Destroys the stream's string buffer, freeing the text it owns.</summary>
-    internal static unsafe void DestroyStreamStringBuffer(std.cg* stream)
+    internal static unsafe void DestroyStreamStringBuffer(std.wostringstream* stream)
     {
-        TidyStringBuffer((std.ci*)((nint)stream + 4));
+        TidyStringBuffer((std.wstringbuf*)((nint)stream + 4));
     }
 
     /// <summary>Destroys the stream's ios part.</summary>
-    internal static unsafe void DestroyStreamIos(std.bz* stream)
+    internal static unsafe void DestroyStreamIos(std.wios* stream)
     {
-        destroyIos((std.bz*)((nint)stream + 72));
+        destroyIos((std.wios*)((nint)stream + 72));
     }
 
     internal static unsafe int RegSetValueExW(int key, char* name, uint reserved, uint type, byte* data, uint size)

@@ -73,7 +73,7 @@ internal partial class Module1
       while ((int) *(ushort*)ptr1 != 0);
     }
     // The end pointer lies len characters (len * 2 bytes) past ptr and excludes the terminator.
-    Module1.AssignWideString((bw*) self, ptr, (char*) ((int) (len * 2U) + (nint) ptr));
+    Module1.AssignWideString((WideString*) self, ptr, (char*) ((int) (len * 2U) + (nint) ptr));
     return self;
   }
 
@@ -81,7 +81,7 @@ internal partial class Module1
   /// Heap storage is used only at capacity 8 or more. The reset restores the inline state: capacity
   /// 7, size 0, empty text.
   /// </summary>
-  internal static unsafe void TidyWideString(std.am* self)
+  internal static unsafe void TidyWideString(std.wstring* self)
   {
     if (8U <= (uint)*(int*)((nint)self + 20))
       delete((void*)*(int*)self);
@@ -90,7 +90,7 @@ internal partial class Module1
     *(short*)self = (short)0;
   }
 
-  internal static unsafe bw* ConstructWideString(bw* self, char* ptr)
+  internal static unsafe WideString* ConstructWideString(WideString* self, char* ptr)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
@@ -121,7 +121,7 @@ internal partial class Module1
   }
 
   [System.Runtime.CompilerServices.SpecialName]
-  internal static unsafe bw* ConstructWideString(bw* self, bw* str)
+  internal static unsafe WideString* ConstructWideString(WideString* self, WideString* str)
   {
     *(int*)self = 0;
     *(int*)((nint)self + 4) = 0;
@@ -139,12 +139,12 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void DestroyWideString(bw* self)
+  internal static unsafe void DestroyWideString(WideString* self)
   {
     delete((void*)*(int*)self);
   }
 
-  internal static unsafe char* GetWideStringText(bw* self)
+  internal static unsafe char* GetWideStringText(WideString* self)
   {
     return (char*)*(int*)self;
   }
@@ -154,7 +154,7 @@ internal partial class Module1
   /// stored capacity excludes the terminator slot. Example: len 10 with extra 6 gives capacity 16
   /// and 34 bytes.
   /// </summary>
-  internal static unsafe void GrowWideString(bw* self, uint len, uint extra)
+  internal static unsafe void GrowWideString(WideString* self, uint len, uint extra)
   {
     if (len <= (uint)*(int*)((nint)self + 8))
       return;
@@ -224,7 +224,7 @@ internal partial class Module1
     return (sbyte*)*(int*)((nint)self + 12);
   }
 
-  internal static unsafe void DestroyCharBuffer(msclr.interop.details.de* self)
+  internal static unsafe void DestroyCharBuffer(msclr.interop.details.char_buffer* self)
   {
     delete((void*)*(int*)self);
   }
@@ -351,7 +351,7 @@ internal partial class Module1
   /// Heap storage is used only at capacity 16 or more. The reset restores the inline state:
   /// capacity 15, size 0, empty text.
   /// </summary>
-  internal static unsafe void TidyNarrowString(std.al* self)
+  internal static unsafe void TidyNarrowString(std.basic_string_char* self)
   {
     if (16U <= (uint)*(int*)((nint)self + 20))
       delete((void*)*(int*)self);
@@ -360,7 +360,7 @@ internal partial class Module1
     *(sbyte*)self = (sbyte)0;
   }
 
-  internal static unsafe void DestroyNarrowStringList(std.dp* self)
+  internal static unsafe void DestroyNarrowStringList(std.vector_string* self)
   {
     Module1.TidyNarrowStringList(self);
   }
@@ -370,7 +370,7 @@ internal partial class Module1
   /// move the storage, and the source is rebuilt from the possibly new base. Example: _Val at begin
   /// + 56 gives index 2 with the 28-byte stride.
   /// </summary>
-  internal static unsafe void PushNarrowString(std.dp* self, std.al* _Val)
+  internal static unsafe void PushNarrowString(std.vector_string* self, std.basic_string_char* _Val)
   {
     uint last = (uint)*(int*)((nint)self + 4);
     bool inside = (nuint)_Val < last && (uint)*(int*)self <= (nuint)_Val;
@@ -379,8 +379,8 @@ internal partial class Module1
       nint index = ((nint)_Val - *(int*)self) / 28;
       if ((int) last == *(int*)((nint)self + 8))
         Module1.NarrowStringListReserve(self, 1U);
-      std.al* source = (std.al*)(index * 28 + *(int*)self);
-      std.al* target = (std.al*)*(int*)((nint)self + 4);
+      std.basic_string_char* source = (std.basic_string_char*)(index * 28 + *(int*)self);
+      std.basic_string_char* target = (std.basic_string_char*)*(int*)((nint)self + 4);
       bool constructed = false;
       try
       {
@@ -407,7 +407,7 @@ internal partial class Module1
       if ((int) last == *(int*)((nint)self + 8))
         Module1.NarrowStringListReserve(self, 1U);
       void* _Address = (void*)*(int*)((nint)self + 4);
-      std.al* place = (std.al*)_Address;
+      std.basic_string_char* place = (std.basic_string_char*)_Address;
       bool constructed = false;
       try
       {
@@ -416,7 +416,7 @@ internal partial class Module1
           *(int*)((nint)_Address + 20) = 15;
           *(int*)((nint)_Address + 16) = 0;
           *(sbyte*)_Address = (sbyte)0;
-          Module1.AssignNarrowString((std.al*)_Address, _Val, 0U, uint.MaxValue);
+          Module1.AssignNarrowString((std.basic_string_char*)_Address, _Val, 0U, uint.MaxValue);
         }
         constructed = true;
       }
@@ -433,13 +433,13 @@ internal partial class Module1
   /// Destroys every 28-byte element, then frees the block and zeroes all three pointers. A vector
   /// with no block is only zeroed.
   /// </summary>
-  internal static unsafe void TidyNarrowStringList(std.dp* self)
+  internal static unsafe void TidyNarrowStringList(std.vector_string* self)
   {
     if (*(int*)self != 0)
     {
       Module1.orphanAll((std._Container_base0*) self);
-      std.al* end = (std.al*)*(int*)((nint)self + 4);
-      std.al* item = (std.al*)*(int*)self;
+      std.basic_string_char* end = (std.basic_string_char*)*(int*)((nint)self + 4);
+      std.basic_string_char* item = (std.basic_string_char*)*(int*)self;
       if (item != end)
       {
         do
@@ -449,7 +449,7 @@ internal partial class Module1
           *(int*)((nint)item + 20) = 15;
           *(int*)((nint)item + 16) = 0;
           *(sbyte*)item = (sbyte)0;
-          item = (std.al*)((nint)item + 28);
+          item = (std.basic_string_char*)((nint)item + 28);
         }
         while (item != end);
       }
@@ -465,7 +465,7 @@ internal partial class Module1
   /// inline while capacity is below 16.
   /// </summary>
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool IsInside(std.al* self, sbyte* _Ptr)
+  internal static unsafe bool IsInside(std.basic_string_char* self, sbyte* _Ptr)
   {
     if ((nint) _Ptr != 0)
     {
@@ -491,9 +491,9 @@ internal partial class Module1
   /// <summary>
   /// Destroys the elements in [_First, _Last) without freeing storage or moving the end pointer.
   /// </summary>
-  internal static unsafe void DestroyNarrowStrings(std.dp* self, std.al* _First, std.al* _Last)
+  internal static unsafe void DestroyNarrowStrings(std.vector_string* self, std.basic_string_char* _First, std.basic_string_char* _Last)
   {
-    std.al* item = _First;
+    std.basic_string_char* item = _First;
     if (_First != _Last)
     {
       do
@@ -503,28 +503,28 @@ internal partial class Module1
         *(int*)((nint)item + 20) = 15;
         *(int*)((nint)item + 16) = 0;
         *(sbyte*)item = (sbyte)0;
-        item = (std.al*) ((nint) item + 28);
+        item = (std.basic_string_char*) ((nint) item + 28);
       }
       while (item != _Last);
     }
   }
 
-  internal static unsafe void DeallocateNarrowStrings(std.dr* self, std.al* _Ptr, uint count)
+  internal static unsafe void DeallocateNarrowStrings(std.allocator_string* self, std.basic_string_char* _Ptr, uint count)
   {
     Module1.delete((void*) _Ptr);
   }
 
-  internal static unsafe std.al* UninitializedCopyNarrowStrings(
-    std.dp* self,
-    std.al* _First,
-    std.al* _Last,
-    std.al* _Ptr)
+  internal static unsafe std.basic_string_char* UninitializedCopyNarrowStrings(
+    std.vector_string* self,
+    std.basic_string_char* _First,
+    std.basic_string_char* _Last,
+    std.basic_string_char* _Ptr)
   {
     std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-    return Module1.NarrowStringUninitializedCopy(_First, _Last, _Ptr, (std.dr*) ((nint) self + 12), 0, tag);
+    return Module1.NarrowStringUninitializedCopy(_First, _Last, _Ptr, (std.allocator_string*) ((nint) self + 12), 0, tag);
   }
 
-  internal static unsafe void DestroyNarrowString(std.dr* _Alval, std.al* _Pdest)
+  internal static unsafe void DestroyNarrowString(std.allocator_string* _Alval, std.basic_string_char* _Pdest)
   {
     if (16U <= (uint)*(int*)((nint)_Pdest + 20))
       Module1.delete((void*)*(int*)_Pdest);
@@ -533,9 +533,9 @@ internal partial class Module1
     *(sbyte*)_Pdest = (sbyte)0;
   }
 
-  internal static unsafe void MoveConstructNarrowString(std.dr* _Alval, std.al* _Pdest, std.al* _Src)
+  internal static unsafe void MoveConstructNarrowString(std.allocator_string* _Alval, std.basic_string_char* _Pdest, std.basic_string_char* _Src)
   {
-    std.al* place = _Pdest;
+    std.basic_string_char* place = _Pdest;
     bool constructed = false;
     try
     {
@@ -560,7 +560,7 @@ internal partial class Module1
   /// terminator, size + 1 bytes. Longer ones hand over the heap pointer, and _Right's pointer is
   /// zeroed so the block is freed only once. Self-assignment changes nothing.
   /// </summary>
-  internal static unsafe std.al* MoveAssignNarrowString(std.al* self, std.al* _Right)
+  internal static unsafe std.basic_string_char* MoveAssignNarrowString(std.basic_string_char* self, std.basic_string_char* _Right)
   {
     if (self != _Right)
     {

@@ -16,7 +16,7 @@ internal partial class Module1
         return SendMessageW(hwnd, 4117u, (uint)firstItem, lastItem);
     }
 
-    internal static unsafe void FileListPushBack(std.mu* list, TYAKFILE* value)
+    internal static unsafe void FileListPushBack(std.vector_TYAKFILE* list, TYAKFILE* value)
     {
         byte* last = (byte*)(*(int*)((byte*)list + 4));
         // The value may point into this list's own storage. Growing the list frees that storage,
@@ -85,12 +85,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void TyakDriveListDestroy(std.kr* list)
+    internal static unsafe void TyakDriveListDestroy(std.vector_TYAKDRIVE* list)
     {
         TyakDriveListTidy(list);
     }
 
-    internal static unsafe void TyakDriveListTidy(std.kr* list)
+    internal static unsafe void TyakDriveListTidy(std.vector_TYAKDRIVE* list)
     {
         if (*(int*)list != 0)
         {
@@ -199,12 +199,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void EqPresetListDestroy(std.of* list)
+    internal static unsafe void EqPresetListDestroy(std.vector_EQPRESET* list)
     {
         EqPresetListTidy(list);
     }
 
-    internal static unsafe void UIntListTidy(std.oh* list)
+    internal static unsafe void UIntListTidy(std.vector_uint* list)
     {
         if (*(int*)list != 0)
         {
@@ -216,7 +216,7 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
     }
 
-    internal static unsafe void UIntListPushBack(std.oh* list, uint* value)
+    internal static unsafe void UIntListPushBack(std.vector_uint* list, uint* value)
     {
         byte* last = (byte*)(*(int*)((byte*)list + 4));
         bool inside = (byte*)value < last && (byte*)(*(int*)list) <= (byte*)value;
@@ -255,7 +255,7 @@ internal partial class Module1
         *(int*)((byte*)list + 4) += 4;
     }
 
-    internal static unsafe void EqPresetListTidy(std.of* list)
+    internal static unsafe void EqPresetListTidy(std.vector_EQPRESET* list)
     {
         if (*(int*)list != 0)
         {
@@ -273,12 +273,12 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
     }
 
-    internal static unsafe void EqPresetAllocatorDeallocate(std.oj* allocator, TYAKWAVEDITOR.EQPRESET* pointer, uint count)
+    internal static unsafe void EqPresetAllocatorDeallocate(std.allocator_EQPRESET* allocator, TYAKWAVEDITOR.EQPRESET* pointer, uint count)
     {
         delete((void*)pointer);
     }
 
-    internal static unsafe void UIntAllocatorDeallocate(std.ok* allocator, uint* pointer, uint count)
+    internal static unsafe void UIntAllocatorDeallocate(std.allocator_uint* allocator, uint* pointer, uint count)
     {
         delete((void*)pointer);
     }
@@ -291,24 +291,24 @@ internal partial class Module1
             // The destination presets are already constructed, so this assigns the string and list
             // rather than constructing them.
             mystr_assign((MYSTR*)target, (MYSTR*)source);
-            IntListAssign((std.jc*)(target + 20), (std.jc*)(source + 20));
+            IntListAssign((std.vector_int*)(target + 20), (std.vector_int*)(source + 20));
         }
         return (TYAKWAVEDITOR.EQPRESET*)target;
     }
 
-    internal static unsafe TYAKWAVEDITOR.EQPRESET* EqPresetListUninitializedCopy(std.of* list, TYAKWAVEDITOR.EQPRESET* first, TYAKWAVEDITOR.EQPRESET* last, TYAKWAVEDITOR.EQPRESET* dest)
+    internal static unsafe TYAKWAVEDITOR.EQPRESET* EqPresetListUninitializedCopy(std.vector_EQPRESET* list, TYAKWAVEDITOR.EQPRESET* first, TYAKWAVEDITOR.EQPRESET* last, TYAKWAVEDITOR.EQPRESET* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return EqPresetUninitializedCopy(first, last, dest, (std.oj*)((byte*)list + 12), 0, tag);
+        return EqPresetUninitializedCopy(first, last, dest, (std.allocator_EQPRESET*)((byte*)list + 12), 0, tag);
     }
 
-    internal static unsafe uint* UIntListUninitializedCopy(std.oh* list, uint* first, uint* last, uint* dest)
+    internal static unsafe uint* UIntListUninitializedCopy(std.vector_uint* list, uint* first, uint* last, uint* dest)
     {
         uint size = (uint)((last - first) * 4);
         return (uint*)((byte*)memmove((void*)dest, (void*)first, size) + size);
     }
 
-    internal static unsafe std.jc* IntListAssign(std.jc* list, std.jc* right)
+    internal static unsafe std.vector_int* IntListAssign(std.vector_int* list, std.vector_int* right)
     {
         // Self-assignment is skipped; otherwise the copies below would read memory that is being
         // overwritten.
@@ -362,10 +362,10 @@ internal partial class Module1
         return list;
     }
 
-    internal static unsafe int* IntListUninitializedCopyRange(std.jc* list, std.jb first, std.jb last, int* dest)
+    internal static unsafe int* IntListUninitializedCopyRange(std.vector_int* list, std.vector_int_const_iterator first, std.vector_int_const_iterator last, int* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return IntUninitializedCopy(first, last, dest, (std.jd*)((byte*)list + 12), tag);
+        return IntUninitializedCopy(first, last, dest, (std.allocator_int*)((byte*)list + 12), tag);
     }
 
     internal static unsafe int* IntCopy(int* first, int* last, int* dest)
@@ -375,7 +375,7 @@ internal partial class Module1
         return (int*)((byte*)dest + size);
     }
 
-    internal static unsafe int* IntListUninitializedCopy(std.jc* list, int* first, int* last, int* dest)
+    internal static unsafe int* IntListUninitializedCopy(std.vector_int* list, int* first, int* last, int* dest)
     {
         uint size = (uint)((last - first) * 4);
         return (int*)((byte*)memmove((void*)dest, (void*)first, size) + size);
@@ -531,7 +531,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void FomaListPushBack(std.mw* list, TYAKFOMA* value)
+    internal static unsafe void FomaListPushBack(std.vector_TYAKFOMA* list, TYAKFOMA* value)
     {
         byte* last = (byte*)(*(int*)((byte*)list + 4));
         bool inside = (byte*)value < last && (byte*)(*(int*)list) <= (byte*)value;
@@ -570,7 +570,7 @@ internal partial class Module1
         *(int*)((byte*)list + 4) += 140;
     }
 
-    internal static unsafe TYAKFOMA* FomaListUninitializedCopy(std.mw* list, TYAKFOMA* first, TYAKFOMA* last, TYAKFOMA* dest)
+    internal static unsafe TYAKFOMA* FomaListUninitializedCopy(std.vector_TYAKFOMA* list, TYAKFOMA* first, TYAKFOMA* last, TYAKFOMA* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return FomaUninitializedCopy(first, last, dest, (std.my*)((byte*)list + 12), 0, tag);
@@ -742,7 +742,7 @@ internal partial class Module1
         return CanvasSave(canvas, true, filename, mosaic);
     }
 
-    internal static unsafe void MyDriveListPushBack(std.jg* list, MYDRIVE* value)
+    internal static unsafe void MyDriveListPushBack(std.vector_MYDRIVE* list, MYDRIVE* value)
     {
         byte* last = (byte*)(*(int*)((byte*)list + 4));
         bool inside = (byte*)value < last && (byte*)(*(int*)list) <= (byte*)value;
@@ -781,13 +781,13 @@ internal partial class Module1
         *(int*)((byte*)list + 4) += 64;
     }
 
-    internal static unsafe MYDRIVE* MyDriveListUninitializedCopy(std.jg* list, MYDRIVE* first, MYDRIVE* last, MYDRIVE* dest)
+    internal static unsafe MYDRIVE* MyDriveListUninitializedCopy(std.vector_MYDRIVE* list, MYDRIVE* first, MYDRIVE* last, MYDRIVE* dest)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return MyDriveUninitializedCopy(first, last, dest, (std.jq*)((byte*)list + 12), 0, tag);
+        return MyDriveUninitializedCopy(first, last, dest, (std.allocator_MYDRIVE*)((byte*)list + 12), 0, tag);
     }
 
-    internal static unsafe void MyDriveAllocatorConstruct(std.jq* allocator, MYDRIVE* dest, MYDRIVE* source)
+    internal static unsafe void MyDriveAllocatorConstruct(std.allocator_MYDRIVE* allocator, MYDRIVE* dest, MYDRIVE* source)
     {
         bool constructed = false;
         try

@@ -23,7 +23,7 @@ internal partial class Module1
     /// call can tell "in progress" apart from "done".
     /// </summary>
     [FixedAddressValueType]
-    internal static g.Progress.State initializedVtables;
+    internal static CrtImplementationDetails.Progress.State initializedVtables;
 
     /// <summary>
     /// True when the code runs in the process's default application domain. Per-process work should
@@ -33,10 +33,10 @@ internal partial class Module1
     internal static bool isDefaultDomain;
 
     /// <summary>
-    /// Start-up progress for native static data. The values follow g.Progress.State.
+    /// Start-up progress for native static data, a CrtImplementationDetails.Progress.State.
     /// </summary>
     [FixedAddressValueType]
-    internal static g.Progress.State initializedNative;
+    internal static CrtImplementationDetails.Progress.State initializedNative;
 
     /// <summary>
     /// Set once the domain's shutdown has begun. This stops exit callbacks from running twice if
@@ -50,14 +50,14 @@ internal partial class Module1
     /// several domains load the assembly.
     /// </summary>
     [FixedAddressValueType]
-    internal static g.Progress.State initializedPerProcess;
+    internal static CrtImplementationDetails.Progress.State initializedPerProcess;
 
     /// <summary>
     /// Start-up progress for per-domain initializers. It is separate from the per-process state
     /// because each domain runs its own set.
     /// </summary>
     [FixedAddressValueType]
-    internal static g.Progress.State initializedPerAppDomain;
+    internal static CrtImplementationDetails.Progress.State initializedPerAppDomain;
 
     /// <summary>
     /// Capacity of the per-domain exit-callback table, counted in entries rather than bytes. The
@@ -3235,7 +3235,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U2)]
-    internal static extern unsafe char widenChar(std.bv* p0, sbyte p1);
+    internal static extern unsafe char widenChar(std.ctype_wchar_t* p0, sbyte p1);
 
     /// <summary>
     /// Gets a locale facet, creating it when needed.
@@ -3292,7 +3292,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?_Lock@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@UAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void lockBuffer(std.bx* p0);
+    internal static extern unsafe void lockBuffer(std.wstreambuf* p0);
 
     /// <summary>
     /// Destroys an ios object in place.
@@ -3300,7 +3300,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "??1?$basic_ios@_WU?$char_traits@_W@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void destroyIos(std.bz* p0);
+    internal static extern unsafe void destroyIos(std.wios* p0);
 
     /// <summary>
     /// Sets the stream's state bits.
@@ -3308,7 +3308,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?setstate@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QAEXH_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void setStreamState(std.bz* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern unsafe void setStreamState(std.wios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     /// <summary>
     /// Gets the stream's buffer.
@@ -3316,7 +3316,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?rdbuf@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QBEPAV?$basic_streambuf@_WU?$char_traits@_W@std@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe std.bx* streamBuffer(std.bz* p0);
+    internal static extern unsafe std.wstreambuf* streamBuffer(std.wios* p0);
 
     /// <summary>
     /// Completes output after an insertion.
@@ -3324,7 +3324,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?_Osfx@?$basic_ostream@_WU?$char_traits@_W@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void finishOutput(std.ca* p0);
+    internal static extern unsafe void finishOutput(std.wostream* p0);
 
     /// <summary>
     /// Flushes the output stream.
@@ -3332,7 +3332,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?flush@?$basic_ostream@_WU?$char_traits@_W@std@@@std@@QAEAAV12@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe std.ca* flushStream(std.ca* p0);
+    internal static extern unsafe std.wostream* flushStream(std.wostream* p0);
 
     /// <summary>
     /// Writes one character to the buffer.
@@ -3340,7 +3340,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?sputc@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@QAEG_W@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe ushort putChar(std.bx* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal static extern unsafe ushort putChar(std.wstreambuf* p0, [MarshalAs(UnmanagedType.U2)] char p1);
 
     /// <summary>
     /// Start of the buffer's get area.
@@ -3348,7 +3348,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?eback@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* getAreaBegin(std.bx* p0);
+    internal static extern unsafe char* getAreaBegin(std.wstreambuf* p0);
 
     /// <summary>
     /// Current read position in the get area.
@@ -3356,7 +3356,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?gptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* getAreaNext(std.bx* p0);
+    internal static extern unsafe char* getAreaNext(std.wstreambuf* p0);
 
     /// <summary>
     /// Moves the get position by the given count.
@@ -3364,7 +3364,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?gbump@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void bumpGetArea(std.bx* p0, int p1);
+    internal static extern unsafe void bumpGetArea(std.wstreambuf* p0, int p1);
 
     /// <summary>
     /// Moves the put position by the given count.
@@ -3372,7 +3372,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?pbump@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void bumpPutArea(std.bx* p0, int p1);
+    internal static extern unsafe void bumpPutArea(std.wstreambuf* p0, int p1);
 
     /// <summary>
     /// End of the get area.
@@ -3380,7 +3380,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?egptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* getAreaEnd(std.bx* p0);
+    internal static extern unsafe char* getAreaEnd(std.wstreambuf* p0);
 
     /// <summary>
     /// Gets the output stream part of an ios object.
@@ -3388,7 +3388,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?tie@?$basic_ios@_WU?$char_traits@_W@std@@@std@@QBEPAV?$basic_ostream@_WU?$char_traits@_W@std@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe std.ca* outputStream(std.bz* p0);
+    internal static extern unsafe std.wostream* outputStream(std.wios* p0);
 
     /// <summary>
     /// Destroys an output stream in place.
@@ -3396,7 +3396,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "??1?$basic_ostream@_WU?$char_traits@_W@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void destroyOutputStream(std.ca* p0);
+    internal static extern unsafe void destroyOutputStream(std.wostream* p0);
 
     /// <summary>
     /// Start of the buffer's put area.
@@ -3404,7 +3404,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?pbase@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* putAreaBegin(std.bx* p0);
+    internal static extern unsafe char* putAreaBegin(std.wstreambuf* p0);
 
     /// <summary>
     /// Current write position in the put area.
@@ -3412,7 +3412,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?pptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* putAreaNext(std.bx* p0);
+    internal static extern unsafe char* putAreaNext(std.wstreambuf* p0);
 
     /// <summary>
     /// End of the put area.
@@ -3420,7 +3420,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?epptr@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IBEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* putAreaEnd(std.bx* p0);
+    internal static extern unsafe char* putAreaEnd(std.wstreambuf* p0);
 
     /// <summary>
     /// Sets the get area's begin, current position and end.
@@ -3428,7 +3428,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?setg@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXPA_W00@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void setGetArea(std.bx* p0, char* p1, char* p2, char* p3);
+    internal static extern unsafe void setGetArea(std.wstreambuf* p0, char* p1, char* p2, char* p3);
 
     /// <summary>
     /// Steps the get position back by one.
@@ -3436,7 +3436,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?_Gndec@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEPA_WXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe char* decrementGetArea(std.bx* p0);
+    internal static extern unsafe char* decrementGetArea(std.wstreambuf* p0);
 
     /// <summary>
     /// Sets the put area's begin and end.
@@ -3444,7 +3444,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?setp@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXPA_W0@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void setPutArea(std.bx* p0, char* p1, char* p2);
+    internal static extern unsafe void setPutArea(std.wstreambuf* p0, char* p1, char* p2);
 
     /// <summary>
     /// Sets the put area's begin, current position and end.
@@ -3452,7 +3452,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?setp@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAEXPA_W00@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void setPutArea(std.bx* p0, char* p1, char* p2, char* p3);
+    internal static extern unsafe void setPutArea(std.wstreambuf* p0, char* p1, char* p2, char* p3);
 
     /// <summary>
     /// Constructs an ios object in place.
@@ -3460,7 +3460,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "??0?$basic_ios@_WU?$char_traits@_W@std@@@std@@IAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe std.bz* constructIos(std.bz* p0);
+    internal static extern unsafe std.wios* constructIos(std.wios* p0);
 
     /// <summary>
     /// Constructs an output stream on the given buffer.
@@ -3468,7 +3468,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "??0?$basic_ostream@_WU?$char_traits@_W@std@@@std@@QAE@PAV?$basic_streambuf@_WU?$char_traits@_W@std@@@1@_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe std.ca* constructOutputStream(std.ca* p0, std.bx* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+    internal static extern unsafe std.wostream* constructOutputStream(std.wostream* p0, std.wstreambuf* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
     /// <summary>
     /// Constructs a stream buffer in place.
@@ -3476,7 +3476,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "??0?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@IAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe std.bx* constructStreamBuffer(std.bx* p0);
+    internal static extern unsafe std.wstreambuf* constructStreamBuffer(std.wstreambuf* p0);
 
     /// <summary>
     /// Writes the given number of characters to the buffer.
@@ -3484,7 +3484,7 @@ internal partial class Module1
     [DllImport("MSVCP100.dll", EntryPoint = "?sputn@?$basic_streambuf@_WU?$char_traits@_W@std@@@std@@QAE_JPB_W_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe long putChars(std.bx* p0, char* p1, long p2);
+    internal static extern unsafe long putChars(std.wstreambuf* p0, char* p1, long p2);
 
     /// <summary>
     /// Gets the stream's fill character.
@@ -3493,7 +3493,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U2)]
-    internal static extern unsafe char fillChar(std.bz* p0);
+    internal static extern unsafe char fillChar(std.wios* p0);
 
     /// <summary>
     /// Deletes a named value from an open key.

@@ -144,7 +144,7 @@ internal struct _ULARGE_INTEGER { }
 internal struct _WIN32_FIND_DATAW { }
 internal struct _iobuf { }
 internal struct _s__ThrowInfo { }
-internal struct bw { }
+internal struct WideString { }
 internal struct hostent { }
 internal struct jpeg_common_struct { }
 internal struct jpeg_decompress_struct { }
@@ -191,64 +191,64 @@ internal static class std
     internal struct _Bool_struct { }
     internal struct _Container_base0 { }
     internal struct _Nonscalar_ptr_iterator_tag { }
-    internal struct ak { }
-    internal struct al { }
-    internal struct am { }
+    internal struct vector_MYSTR { }
+    internal struct basic_string_char { }
+    internal struct wstring { }
     internal struct an { }
     internal struct bad_cast { }
-    internal struct bv { }
-    internal struct bx { }
-    internal struct bz { }
-    internal struct ca { }
-    internal struct cg { }
-    internal struct ci { }
-    internal struct dd { }
-    internal struct dp { }
-    internal struct dr { }
+    internal struct ctype_wchar_t { }
+    internal struct wstreambuf { }
+    internal struct wios { }
+    internal struct wostream { }
+    internal struct wostringstream { }
+    internal struct wstringbuf { }
+    internal struct vector_WideString { }
+    internal struct vector_string { }
+    internal struct allocator_string { }
     internal struct exception { }
-    internal struct ic { }
+    internal struct vector_TYAKATOM_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] // a vector iterator: one 32-bit pointer
     internal struct ie { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] // a vector iterator: one 32-bit pointer
     internal struct ig { }
-    internal struct ih { }
-    internal struct im { }
+    internal struct allocator_TYAKATOM_ptr { }
+    internal struct vector_FMJI_V { }
     internal struct io { }
     internal struct ios_base { }
     internal struct ip { }
-    internal struct iq { }
+    internal struct vector_FMLI_V { }
     internal struct ir { }
     internal struct iu { }
-    internal struct iv { }
+    internal struct vector_FMSP_V { }
     internal struct iw { }
     internal struct ix { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] // a vector iterator: one 32-bit pointer
-    internal struct jb { }
-    internal struct jc { }
-    internal struct jd { }
-    internal struct jg { }
-    internal struct jq { }
-    internal struct ko { }
-    internal struct kp { }
-    internal struct kq { }
-    internal struct kr { }
-    internal struct mu { }
-    internal struct mw { }
+    internal struct vector_int_const_iterator { }
+    internal struct vector_int { }
+    internal struct allocator_int { }
+    internal struct vector_MYDRIVE { }
+    internal struct allocator_MYDRIVE { }
+    internal struct vector_TYAKFILE_ptr { }
+    internal struct vector_TYAKTABCONTENT_ptr { }
+    internal struct allocator_WideString { }
+    internal struct vector_TYAKDRIVE { }
+    internal struct vector_TYAKFILE { }
+    internal struct vector_TYAKFOMA { }
     internal struct my { }
-    internal struct mz { }
-    internal struct nk { }
-    internal struct nl { }
-    internal struct nm { }
+    internal struct allocator_TYAKDRIVE { }
+    internal struct vector_tagTCITEMW { }
+    internal struct allocator_TYAKTABCONTENT_ptr { }
+    internal struct allocator_tagTCITEMW { }
     internal struct nq { }
-    internal struct nr { }
-    internal struct of { }
-    internal struct oh { }
-    internal struct oj { }
-    internal struct ok { }
-    internal struct oy { }
-    internal struct pa { }
-    internal struct pc { }
-    internal struct pd { }
+    internal struct allocator_TYAKFILE_ptr { }
+    internal struct vector_EQPRESET { }
+    internal struct vector_uint { }
+    internal struct allocator_EQPRESET { }
+    internal struct allocator_uint { }
+    internal struct vector_byte_ptr { }
+    internal struct vector_GifBlock_ptr { }
+    internal struct allocator_byte_ptr { }
+    internal struct allocator_GifBlock_ptr { }
     internal struct locale
     {
         internal struct _Locimp { }
@@ -279,7 +279,7 @@ internal struct MYGIF
     internal struct RGBMAP { }
 }
 
-internal static class g
+internal static class CrtImplementationDetails
 {
     internal static class Progress
     {
@@ -298,7 +298,7 @@ internal static class msclr
     {
         internal static class details
         {
-            internal struct de { }
+            internal struct char_buffer { }
         }
     }
 }

@@ -53,25 +53,25 @@ public unsafe class AtomTests
     {
         int* list = stackalloc int[4];
         for (int atom = 1; atom <= 4; atom++)
-            Module1.atom_list_push_back((std.ic*)list, (TYAKATOM**)&atom);
+            Module1.atom_list_push_back((std.vector_TYAKATOM_ptr*)list, (TYAKATOM**)&atom);
         Assert.Equal(list[2], list[1]); // 1, 2 and 4 slots, now full
-        Module1.atom_list_push_back((std.ic*)list, (TYAKATOM**)list[0]); // its own first, across the growth
+        Module1.atom_list_push_back((std.vector_TYAKATOM_ptr*)list, (TYAKATOM**)list[0]); // its own first, across the growth
         Assert.Equal(32, list[2] - list[0]);
         std.ig where;
         *(int*)&where = list[0] + 4;
         int inserted, atom5 = 5;
-        Module1.InsertAtom((std.ic*)list, (std.ie*)&inserted, where, (TYAKATOM**)&atom5);
+        Module1.InsertAtom((std.vector_TYAKATOM_ptr*)list, (std.ie*)&inserted, where, (TYAKATOM**)&atom5);
         Assert.Equal(new[] { 1, 5, 2, 3, 4, 1 }, Items(list));
         Assert.Equal(list[0] + 4, inserted);
         int end;
-        Module1.atom_list_end((std.ic*)list, (std.ie*)&end);
+        Module1.atom_list_end((std.vector_TYAKATOM_ptr*)list, (std.ie*)&end);
         Assert.Equal(list[1], end);
         TYAKATOM** first = (TYAKATOM**)list[0];
-        Assert.True(first + 5 == Module1.atom_list_move((std.ic*)list, first + 2, first + 5, first + 2));
-        Assert.True(first + 4 == Module1.atom_list_move((std.ic*)list, first + 2, first + 5, first + 1));
+        Assert.True(first + 5 == Module1.atom_list_move((std.vector_TYAKATOM_ptr*)list, first + 2, first + 5, first + 2));
+        Assert.True(first + 4 == Module1.atom_list_move((std.vector_TYAKATOM_ptr*)list, first + 2, first + 5, first + 1));
         Assert.Equal(new[] { 1, 2, 3, 4, 4, 1 }, Items(list));
-        Module1.atom_list_tidy((std.ic*)list);
-        Module1.atom_list_tidy((std.ic*)list);
+        Module1.atom_list_tidy((std.vector_TYAKATOM_ptr*)list);
+        Module1.atom_list_tidy((std.vector_TYAKATOM_ptr*)list);
         Assert.Equal(new[] { 0, 0, 0 }, new[] { list[0], list[1], list[2] });
     }
 
@@ -102,13 +102,13 @@ public unsafe class AtomTests
             Module1.mystr_construct((MYSTR*)(v + 10), t);
         }
         int* ji = stackalloc int[4], li = stackalloc int[4], sp = stackalloc int[4], f = stackalloc int[9];
-        Module1.fmji_list_push_back((std.im*)ji, (TYAKATOM_FMJI.FMJI_V*)v);
-        Module1.fmji_list_push_back((std.im*)ji, (TYAKATOM_FMJI.FMJI_V*)ji[0]); // from inside, growing
-        Module1.fmli_list_push_back((std.iq*)li, (TYAKATOM_FMLI.FMLI_V*)v);
+        Module1.fmji_list_push_back((std.vector_FMJI_V*)ji, (TYAKATOM_FMJI.FMJI_V*)v);
+        Module1.fmji_list_push_back((std.vector_FMJI_V*)ji, (TYAKATOM_FMJI.FMJI_V*)ji[0]); // from inside, growing
+        Module1.fmli_list_push_back((std.vector_FMLI_V*)li, (TYAKATOM_FMLI.FMLI_V*)v);
         Module1.fmsp_value_construct((TYAKATOM_FMSP.FMSP_V*)f);
         Module1.mystr_construct((MYSTR*)(f + 4), (MYSTR*)(v + 5));
-        Module1.fmsp_list_push_back((std.iv*)sp, (TYAKATOM_FMSP.FMSP_V*)f);
-        Module1.fmsp_list_push_back((std.iv*)sp, (TYAKATOM_FMSP.FMSP_V*)sp[0]);
+        Module1.fmsp_list_push_back((std.vector_FMSP_V*)sp, (TYAKATOM_FMSP.FMSP_V*)f);
+        Module1.fmsp_list_push_back((std.vector_FMSP_V*)sp, (TYAKATOM_FMSP.FMSP_V*)sp[0]);
         int* j0 = (int*)ji[0], j1 = j0 + 15, l0 = (int*)li[0], s0 = (int*)sp[0], s1 = s0 + 9;
         Assert.Equal(new[] { 2, 1, 2 }, new[] { (ji[1] - ji[0]) / 60, (li[1] - li[0]) / 60, (sp[1] - sp[0]) / 36 });
         Assert.Equal(7, j1[1]);

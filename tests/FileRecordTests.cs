@@ -44,12 +44,12 @@ public unsafe class FileRecordTests
     {
         switch (kind)
         {
-            case "PushFile": Module1.PushFile((std.mu*)list, (TYAKFILE*)value); break;
-            case "FileListPushBack": Module1.FileListPushBack((std.mu*)list, (TYAKFILE*)value); break;
-            case "MyDriveListPushBack": Module1.MyDriveListPushBack((std.jg*)list, (MYDRIVE*)value); break;
-            case "FomaListPushBack": Module1.FomaListPushBack((std.mw*)list, (TYAKFOMA*)value); break;
-            case "PushFilePointer": Module1.PushFilePointer((std.ko*)list, (TYAKFILE**)value); break;
-            case "PushTabContent": Module1.PushTabContent((std.kp*)list, (TYAKTABCONTENT**)value); break;
+            case "PushFile": Module1.PushFile((std.vector_TYAKFILE*)list, (TYAKFILE*)value); break;
+            case "FileListPushBack": Module1.FileListPushBack((std.vector_TYAKFILE*)list, (TYAKFILE*)value); break;
+            case "MyDriveListPushBack": Module1.MyDriveListPushBack((std.vector_MYDRIVE*)list, (MYDRIVE*)value); break;
+            case "FomaListPushBack": Module1.FomaListPushBack((std.vector_TYAKFOMA*)list, (TYAKFOMA*)value); break;
+            case "PushFilePointer": Module1.PushFilePointer((std.vector_TYAKFILE_ptr*)list, (TYAKFILE**)value); break;
+            case "PushTabContent": Module1.PushTabContent((std.vector_TYAKTABCONTENT_ptr*)list, (TYAKTABCONTENT**)value); break;
         }
     }
 
@@ -57,10 +57,10 @@ public unsafe class FileRecordTests
     {
         switch (kind)
         {
-            case "PushFile": case "FileListPushBack": Module1.TidyFileList((std.mu*)list); break;
-            case "FomaListPushBack": Module1.TidyFomaList((std.mw*)list); break;
-            case "PushFilePointer": Module1.TidyFilePointerList((std.ko*)list); break;
-            case "PushTabContent": Module1.TidyTabContentList((std.kp*)list); break;
+            case "PushFile": case "FileListPushBack": Module1.TidyFileList((std.vector_TYAKFILE*)list); break;
+            case "FomaListPushBack": Module1.TidyFomaList((std.vector_TYAKFOMA*)list); break;
+            case "PushFilePointer": Module1.TidyFilePointerList((std.vector_TYAKFILE_ptr*)list); break;
+            case "PushTabContent": Module1.TidyTabContentList((std.vector_TYAKTABCONTENT_ptr*)list); break;
         }
     }
 
@@ -134,7 +134,7 @@ public unsafe class FileRecordTests
         }
         if (size != 4) Assert.NotEqual(*(int*)first, *(int*)(first + 4 * size)); // own copy
         if (kind == "PushFilePointer")
-            Assert.Equal(102, *(int*)Module1.FilePointerAt((std.ko*)list, 5));
+            Assert.Equal(102, *(int*)Module1.FilePointerAt((std.vector_TYAKFILE_ptr*)list, 5));
         if (kind == "MyDriveListPushBack") return; // no tidy of its own
         Tidy(kind, list);
         Assert.True(*(int*)list == 0 && *(int*)(list + 4) == 0 && *(int*)(list + 8) == 0);
@@ -159,10 +159,10 @@ public unsafe class FileRecordTests
         }
         byte* end = kind switch
         {
-            "CopyFiles" => (byte*)Module1.CopyFiles((std.mu*)list, (TYAKFILE*)source, (TYAKFILE*)(source + 2 * size), (TYAKFILE*)dest),
-            "MyDriveListUninitializedCopy" => (byte*)Module1.MyDriveListUninitializedCopy((std.jg*)list, (MYDRIVE*)source, (MYDRIVE*)(source + 2 * size), (MYDRIVE*)dest),
-            "FomaListUninitializedCopy" => (byte*)Module1.FomaListUninitializedCopy((std.mw*)list, (TYAKFOMA*)source, (TYAKFOMA*)(source + 2 * size), (TYAKFOMA*)dest),
-            _ => (byte*)Module1.CopyDrives((std.kr*)list, (TYAKDRIVE*)source, (TYAKDRIVE*)(source + 2 * size), (TYAKDRIVE*)dest),
+            "CopyFiles" => (byte*)Module1.CopyFiles((std.vector_TYAKFILE*)list, (TYAKFILE*)source, (TYAKFILE*)(source + 2 * size), (TYAKFILE*)dest),
+            "MyDriveListUninitializedCopy" => (byte*)Module1.MyDriveListUninitializedCopy((std.vector_MYDRIVE*)list, (MYDRIVE*)source, (MYDRIVE*)(source + 2 * size), (MYDRIVE*)dest),
+            "FomaListUninitializedCopy" => (byte*)Module1.FomaListUninitializedCopy((std.vector_TYAKFOMA*)list, (TYAKFOMA*)source, (TYAKFOMA*)(source + 2 * size), (TYAKFOMA*)dest),
+            _ => (byte*)Module1.CopyDrives((std.vector_TYAKDRIVE*)list, (TYAKDRIVE*)source, (TYAKDRIVE*)(source + 2 * size), (TYAKDRIVE*)dest),
         };
         Assert.Equal((int)(dest + 2 * size), (int)end);
         for (int i = 0; i < 2; i++)
@@ -175,7 +175,7 @@ public unsafe class FileRecordTests
         {
             *(int*)list = (int)dest;
             *(int*)(list + 4) = *(int*)(list + 8) = (int)end;
-            Module1.TyakDriveListTidy((std.kr*)list);
+            Module1.TyakDriveListTidy((std.vector_TYAKDRIVE*)list);
             Assert.Equal(0, *(int*)(list + 4));
         }
     }
@@ -191,9 +191,9 @@ public unsafe class FileRecordTests
         for (int i = 0; i < 3; i++) *(int*)(block + i * size) = 10 + i;
         byte* end = kind switch
         {
-            "CopyFilePointers" => (byte*)Module1.CopyFilePointers((std.ko*)list, (TYAKFILE**)block, (TYAKFILE**)(block + 12), (TYAKFILE**)(block + 4)),
-            "CopyTabContents" => (byte*)Module1.CopyTabContents((std.kp*)list, (TYAKTABCONTENT**)block, (TYAKTABCONTENT**)(block + 12), (TYAKTABCONTENT**)(block + 4)),
-            _ => (byte*)Module1.CopyTabItems((std.nk*)list, (tagTCITEMW*)block, (tagTCITEMW*)(block + 3 * size), (tagTCITEMW*)(block + size)),
+            "CopyFilePointers" => (byte*)Module1.CopyFilePointers((std.vector_TYAKFILE_ptr*)list, (TYAKFILE**)block, (TYAKFILE**)(block + 12), (TYAKFILE**)(block + 4)),
+            "CopyTabContents" => (byte*)Module1.CopyTabContents((std.vector_TYAKTABCONTENT_ptr*)list, (TYAKTABCONTENT**)block, (TYAKTABCONTENT**)(block + 12), (TYAKTABCONTENT**)(block + 4)),
+            _ => (byte*)Module1.CopyTabItems((std.vector_tagTCITEMW*)list, (tagTCITEMW*)block, (tagTCITEMW*)(block + 3 * size), (tagTCITEMW*)(block + size)),
         };
         Assert.Equal((int)(block + 4 * size), (int)end);
         for (int i = 0; i < 4; i++) Assert.Equal(10 + (i == 0 ? 0 : i - 1), *(int*)(block + i * size));
@@ -201,7 +201,7 @@ public unsafe class FileRecordTests
         {
             *(int*)list = (int)block;
             *(int*)(list + 4) = *(int*)(list + 8) = (int)end;
-            Module1.TidyTabItemList((std.nk*)list);
+            Module1.TidyTabItemList((std.vector_tagTCITEMW*)list);
             Assert.Equal(0, *(int*)(list + 8));
         }
     }

@@ -119,12 +119,12 @@ public unsafe class GifTests
     {
         int* list = stackalloc int[4];
         for (int block = 1; block <= 3; block++)
-            Module1.PushGifBlock((std.pa*)list, (MYGIF.GifBlock**)&block);
-        Module1.PushGifBlock((std.pa*)list, (MYGIF.GifBlock**)(list[0] + 4)); // its own, across growth
-        Module1.PushGifBlock((std.pa*)list, (MYGIF.GifBlock**)(list[0] + 8));
+            Module1.PushGifBlock((std.vector_GifBlock_ptr*)list, (MYGIF.GifBlock**)&block);
+        Module1.PushGifBlock((std.vector_GifBlock_ptr*)list, (MYGIF.GifBlock**)(list[0] + 4)); // its own, across growth
+        Module1.PushGifBlock((std.vector_GifBlock_ptr*)list, (MYGIF.GifBlock**)(list[0] + 8));
         Assert.Equal(new[] { 1, 2, 3, 2, 3 }, Enumerable.Range(0, 5).Select(i => ((int*)list[0])[i]));
         Assert.Equal(32, list[2] - list[0]);
-        Module1.TidyGifBlockVector((std.pa*)list);
+        Module1.TidyGifBlockVector((std.vector_GifBlock_ptr*)list);
         Assert.Equal(new[] { 0, 0, 0 }, new[] { list[0], list[1], list[2] });
     }
 

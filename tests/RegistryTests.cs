@@ -4,7 +4,7 @@ using Xunit;
 // Registry settings: values of HKEY_CURRENT_USER\Software\Module1, opened on first use.
 public unsafe class RegistryTests
 {
-    // A bw: wide text at 0, length at 4.
+    // A WideString: wide text at 0, length at 4.
     static int* Text(string s)
     {
         int* text = (int*)Marshal.AllocHGlobal(12);
@@ -35,7 +35,7 @@ public unsafe class RegistryTests
     [Fact]
     public void WriteRegistryStringStoresTheTextWithItsTerminator()
     {
-        Module1.WriteRegistryString((bw*)Text("Volume"), (bw*)Text("80%"));
+        Module1.WriteRegistryString((WideString*)Text("Volume"), (WideString*)Text("80%"));
         Assert.Equal(0, Query("Volume", out uint type, out byte[] data));
         Assert.Equal(1u, type);   // REG_SZ
         Assert.Equal(new byte[] { 56, 0, 48, 0, 37, 0, 0, 0 }, data);
@@ -48,35 +48,35 @@ public unsafe class RegistryTests
         byte* bytes = stackalloc byte[] { 1, 2, 250 };
         buf[0] = 3;
         buf[1] = (int)bytes;
-        Module1.WriteRegistryBinary((bw*)Text("Window"), (MYBUF*)buf);
+        Module1.WriteRegistryBinary((WideString*)Text("Window"), (MYBUF*)buf);
         Assert.Equal(0, Query("Window", out uint type, out byte[] data));
         Assert.Equal(3u, type);   // REG_BINARY
         Assert.Equal(new byte[] { 1, 2, 250 }, data);
 
         buf[0] = 0;
-        Module1.WriteRegistryBinary((bw*)Text("Empty"), (MYBUF*)buf);
+        Module1.WriteRegistryBinary((WideString*)Text("Empty"), (MYBUF*)buf);
         Assert.Equal(2, Query("Empty", out _, out _));   // ERROR_FILE_NOT_FOUND
     }
 
     [Fact]
     public void DeleteRegistryValueRemovesTheValue()
     {
-        Module1.WriteRegistryString((bw*)Text("Recent"), (bw*)Text("a.wav"));
-        Module1.DeleteRegistryValue((bw*)Text("Recent"));
+        Module1.WriteRegistryString((WideString*)Text("Recent"), (WideString*)Text("a.wav"));
+        Module1.DeleteRegistryValue((WideString*)Text("Recent"));
         Assert.Equal(2, Query("Recent", out _, out _));
     }
 
     [Fact]
     public void CloseRegistryClosesTheKeyAndTheNextWriteReopensIt()
     {
-        Module1.WriteRegistryString((bw*)Text("Kept"), (bw*)Text("yes"));
+        Module1.WriteRegistryString((WideString*)Text("Kept"), (WideString*)Text("yes"));
         MYREGISTORY* holder = Module1.GetRegistry();
         Module1.CloseRegistry(holder);
         Assert.Equal(0, *(int*)holder);
         Module1.CloseRegistry(holder);                        // no key: nothing to close
         Assert.Equal(0, *(int*)holder);
 
-        Module1.WriteRegistryString((bw*)Text("Later"), (bw*)Text("1"));
+        Module1.WriteRegistryString((WideString*)Text("Later"), (WideString*)Text("1"));
         Assert.NotEqual(0, *(int*)Module1.GetRegistry());
         Assert.Equal(0, Query("Kept", out _, out _));
         Assert.Equal(0, Query("Later", out _, out _));

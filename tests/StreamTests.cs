@@ -7,11 +7,11 @@ public unsafe class StreamTests
     static char* text;
 
     // Get area [0, gend) read up to gnext, put area [0, 6) written up to pnext; -1: no area.
-    static std.bx* Buffer(int state, int gnext, int gend, int pnext, int high = 0, byte* at = null)
+    static std.wstreambuf* Buffer(int state, int gnext, int gend, int pnext, int high = 0, byte* at = null)
     {
         text = (char*)Module1.@new(14);
         for (int i = 0; i < 7; i++) text[i] = "abcdef\0"[i];
-        var sb = (std.bx*)(at != null ? at : Module1.@new(68));
+        var sb = (std.wstreambuf*)(at != null ? at : Module1.@new(68));
         Module1.constructStreamBuffer(sb);
         if (gnext >= 0) Module1.setGetArea(sb, text, text + gnext, text + gend);
         if (pnext >= 0) Module1.setPutArea(sb, text + pnext, text + 6);   // written up to pnext
@@ -29,7 +29,7 @@ public unsafe class StreamTests
     public void PutBackChar(int state, int gnext, int meta, int result, int next, string after)
     {
         var sb = Buffer(state, gnext, 4, -1);
-        Assert.Equal(result, Module1.PutBackChar((std.ci*)sb, (ushort)meta));
+        Assert.Equal(result, Module1.PutBackChar((std.wstringbuf*)sb, (ushort)meta));
         Assert.Equal(next, (int)(Module1.getAreaNext(sb) - text));
         Assert.Equal(after, new string(text));
     }
@@ -44,11 +44,11 @@ public unsafe class StreamTests
     public void ReadCurrentChar(int state, int gnext, int gend, int pnext, int high, int result, int end)
     {
         var sb = Buffer(state, gnext, gend, pnext, high);
-        Assert.Equal(result, Module1.ReadCurrentChar((std.ci*)sb));
+        Assert.Equal(result, Module1.ReadCurrentChar((std.wstringbuf*)sb));
         if (end >= 0) Assert.Equal(end, (int)(Module1.getAreaEnd(sb) - text));
     }
 
-    static void AssertTidy(std.bx* sb, int state)
+    static void AssertTidy(std.wstreambuf* sb, int state)
     {
         Assert.True(Module1.getAreaBegin(sb) == null && Module1.getAreaNext(sb) == null && Module1.getAreaEnd(sb) == null);
         Assert.True(Module1.putAreaNext(sb) == null && Module1.putAreaEnd(sb) == null);
@@ -61,7 +61,7 @@ public unsafe class StreamTests
     public void TidyStringBufferEmptiesIt(int state, int after)
     {
         var sb = Buffer(state, 1, 4, 3, 5);
-        Module1.TidyStringBuffer((std.ci*)sb);
+        Module1.TidyStringBuffer((std.wstringbuf*)sb);
         AssertTidy(sb, after);
     }
 
@@ -72,7 +72,7 @@ public unsafe class StreamTests
         for (int i = 0; i < 216; i++) outer[i] = 0;
         var sb = Buffer(1, 1, 4, 3, 0, outer + 84);
         *(int*)(outer + 152 + 36) = (int)Module1.@new(8);   // the ios's locale
-        Module1.DestroyStream((std.cg*)outer);
+        Module1.DestroyStream((std.wostringstream*)outer);
         AssertTidy(sb, 0);
     }
 

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 
-// Wide text strings (MYSTR: wide text@0, UTF-8@4, length@8, buffer@12, size@16; bw: text@0,
+// Wide text strings (MYSTR: wide text@0, UTF-8@4, length@8, buffer@12, size@16; WideString: text@0,
 // length@4, capacity@8), their lists ({first, last, end}) and std::string vectors (28-byte items).
 public unsafe class StringTests
 {
@@ -40,9 +40,9 @@ public unsafe class StringTests
 
         // A list of copies, each with its own buffer.
         byte* list = Zeroed(16);
-        Module1.PushString((std.ak*)list, s);
-        Module1.PushString((std.ak*)list, Wide("two"));
-        Module1.PushString((std.ak*)list, Wide("three"));
+        Module1.PushString((std.vector_MYSTR*)list, s);
+        Module1.PushString((std.vector_MYSTR*)list, Wide("two"));
+        Module1.PushString((std.vector_MYSTR*)list, Wide("three"));
         MYSTR* first = *(MYSTR**)list;
         Assert.Equal(3, (*(int*)(list + 4) - *(int*)list) / 20);
         Assert.Equal(new[] { "Grüße €.mp3", "two", "three" },
@@ -53,7 +53,7 @@ public unsafe class StringTests
         Module1.mystr_assign((MYSTR*)((byte*)first + 20), first);
         Assert.Equal("Grüße €.mp3", Text((MYSTR*)((byte*)first + 20)));
         Assert.NotEqual(*(int*)first, *(int*)((byte*)first + 20));
-        Module1.DestroyStrings((std.ak*)list, first, (MYSTR*)*(int*)(list + 4));
+        Module1.DestroyStrings((std.vector_MYSTR*)list, first, (MYSTR*)*(int*)(list + 4));
         Assert.Equal(0, *(int*)first);
     }
 
@@ -77,12 +77,12 @@ public unsafe class StringTests
     public void PushingAnItemOfTheListItselfSurvivesTheGrowth()
     {
         byte* list = Zeroed(16);
-        Module1.PushString((std.ak*)list, Wide("a"));
-        Module1.PushString((std.ak*)list, Wide("b"));
+        Module1.PushString((std.vector_MYSTR*)list, Wide("a"));
+        Module1.PushString((std.vector_MYSTR*)list, Wide("b"));
         int capacity = (*(int*)(list + 8) - *(int*)list) / 20;
         Assert.Equal(2, capacity);
         // The list is full, so it moves while the pushed item lies inside it.
-        Module1.PushString((std.ak*)list, (MYSTR*)(*(int*)list + 20));
+        Module1.PushString((std.vector_MYSTR*)list, (MYSTR*)(*(int*)list + 20));
         MYSTR* first = *(MYSTR**)list;
         Assert.Equal("b", Text((MYSTR*)((byte*)first + 40)));
         Assert.NotEqual(*(int*)((byte*)first + 20), *(int*)((byte*)first + 40));
@@ -101,8 +101,8 @@ public unsafe class StringTests
         Assert.Equal(0U, Module1.ToUInt32(Wide("x9")));
         Assert.Equal(0U, Module1.ToUInt32((MYSTR*)Zeroed(20)));
 
-        // bw: an empty source still gets a terminated buffer; growth keeps the text.
-        bw* w = (bw*)Zeroed(12);
+        // WideString: an empty source still gets a terminated buffer; growth keeps the text.
+        WideString* w = (WideString*)Zeroed(12);
         fixed (char* t = "")
             Module1.ConstructWideString(w, t);
         Assert.Equal("", new string(Module1.GetWideStringText(w)));
@@ -117,14 +117,14 @@ public unsafe class StringTests
         Assert.NotEqual(*(int*)w, *(int*)path);
     }
 
-    static std.al* Narrow(string text)
+    static std.basic_string_char* Narrow(string text)
     {
-        std.al* s = (std.al*)Zeroed(28);
+        std.basic_string_char* s = (std.basic_string_char*)Zeroed(28);
         *(int*)((byte*)s + 20) = 15;
         byte[] bytes = Encoding.ASCII.GetBytes(text);
         fixed (byte* b = bytes)
         {
-            std.al* source = (std.al*)Zeroed(28);
+            std.basic_string_char* source = (std.basic_string_char*)Zeroed(28);
             *(int*)((byte*)source + 20) = 15;
             if (bytes.Length > 15)
             {
@@ -139,7 +139,7 @@ public unsafe class StringTests
         return s;
     }
 
-    static string Narrow(std.al* s)
+    static string Narrow(std.basic_string_char* s)
     {
         int size = *(int*)((byte*)s + 16);
         sbyte* data = *(int*)((byte*)s + 20) >= 16 ? *(sbyte**)s : (sbyte*)s;
@@ -150,23 +150,23 @@ public unsafe class StringTests
     public void NarrowStringVectorCopiesShortAndLongStrings()
     {
         byte* vector = Zeroed(16);
-        Module1.PushNarrowString((std.dp*)vector, Narrow("short"));
-        Module1.PushNarrowString((std.dp*)vector, Narrow("a string longer than fifteen"));
+        Module1.PushNarrowString((std.vector_string*)vector, Narrow("short"));
+        Module1.PushNarrowString((std.vector_string*)vector, Narrow("a string longer than fifteen"));
         // The pushed item lies inside the vector, which is full and must move.
-        Module1.PushNarrowString((std.dp*)vector, (std.al*)(*(int*)vector + 28));
-        std.al* first = *(std.al**)vector;
+        Module1.PushNarrowString((std.vector_string*)vector, (std.basic_string_char*)(*(int*)vector + 28));
+        std.basic_string_char* first = *(std.basic_string_char**)vector;
         Assert.Equal("short", Narrow(first));
-        Assert.Equal("a string longer than fifteen", Narrow((std.al*)((byte*)first + 56)));
+        Assert.Equal("a string longer than fifteen", Narrow((std.basic_string_char*)((byte*)first + 56)));
         Assert.NotEqual(*(int*)((byte*)first + 28), *(int*)((byte*)first + 56));
         Assert.True(Module1.IsInside(first, (sbyte*)first + 4));
         Assert.False(Module1.IsInside(first, (sbyte*)first + 5));
 
-        std.al* part = Narrow("");
-        Module1.AssignNarrowString(part, (std.al*)((byte*)first + 28), 2U, 6U);
+        std.basic_string_char* part = Narrow("");
+        Module1.AssignNarrowString(part, (std.basic_string_char*)((byte*)first + 28), 2U, 6U);
         Assert.Equal("string", Narrow(part));
         Assert.Throws<ArgumentOutOfRangeException>(() => Module1.AssignNarrowString(part, first, 6U, 1U));
 
-        Module1.TidyNarrowStringList((std.dp*)vector);
+        Module1.TidyNarrowStringList((std.vector_string*)vector);
         Assert.Equal(0, *(int*)vector);
     }
 }

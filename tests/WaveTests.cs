@@ -182,7 +182,7 @@ public unsafe class WaveTests
         int[] values = new int[newCount];
         for (int i = 0; i < newCount; i++) values[i] = 100 + i;
         int* right = Ints(values);
-        Module1.IntListAssign((std.jc*)list, (std.jc*)right);
+        Module1.IntListAssign((std.vector_int*)list, (std.vector_int*)right);
         Assert.Equal(values, Read(list));
         Assert.NotEqual(right[0], list[0]);
         if (newCount == 0) Assert.Equal(new[] { 0, 0 }, new[] { list[0], list[2] });
@@ -194,9 +194,9 @@ public unsafe class WaveTests
     public void UIntListPushBackGrowsAndCopiesAValueFromInsideTheList()
     {
         int* list = Ints(7, 8);
-        Module1.UIntListPushBack((std.oh*)list, (uint*)list[0]); // full: grows, old block freed
+        Module1.UIntListPushBack((std.vector_uint*)list, (uint*)list[0]); // full: grows, old block freed
         uint v = 9;
-        Module1.UIntListPushBack((std.oh*)list, &v);
+        Module1.UIntListPushBack((std.vector_uint*)list, &v);
         Assert.Equal(new[] { 7, 8, 7, 9 }, Read(list));
     }
 
@@ -230,9 +230,9 @@ public unsafe class WaveTests
         Preset((int*)list[0] + 9, "rock", 4, 5);
         var flat = (TYAKWAVEDITOR.EQPRESET*)list[0];
         TYAKWAVEDITOR.EQPRESET* rock = flat + 36, end = flat + 72; // opaque: 1 byte
-        Module1.EqPresetListUninitializedCopy((std.of*)list, flat, end, (TYAKWAVEDITOR.EQPRESET*)copy);
+        Module1.EqPresetListUninitializedCopy((std.vector_EQPRESET*)list, flat, end, (TYAKWAVEDITOR.EQPRESET*)copy);
         Module1.EqPresetCopy(rock, end, (TYAKWAVEDITOR.EQPRESET*)copy); // rock over flat
-        Module1.EqPresetListTidy((std.of*)list);
+        Module1.EqPresetListTidy((std.vector_EQPRESET*)list);
         Assert.Equal(new[] { 0, 0, 0 }, new[] { list[0], list[1], list[2] });
         for (int i = 0; i < 2; i++)
         {
