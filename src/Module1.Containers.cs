@@ -238,7 +238,7 @@ internal partial class Module1
     internal static unsafe tagTCITEMW* TabItemUninitializedCopy(tagTCITEMW* _First, tagTCITEMW* _Last, tagTCITEMW* _Dest, std.allocator_tagTCITEMW* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         uint size = (uint)((nint)_Last - (nint)_First);
-        return (tagTCITEMW*)((nint)memmove((void*)_Dest, (void*)_First, size) + (nint)size);
+        return (tagTCITEMW*)((nint)memmove(_Dest, _First, size) + (nint)size);
     }
 
     /// <summary>Copy-constructs 320-byte TYAKFILE values with FileCopyConstruct.</summary>
@@ -394,7 +394,7 @@ internal partial class Module1
         {
             // One spare byte keeps the copy terminated whether or not size counts the terminator.
             byte* copy = (byte*)@new(size + 1U);
-            memmove((void*)copy, (void*)buffer, size);
+            memmove(copy, (void*)buffer, size);
             copy[size] = 0;
             *(int*)((nint)self + 12) = (int)copy;
             *(int*)((nint)self + 16) = (int)size;
@@ -443,14 +443,14 @@ internal partial class Module1
                 grown = count;
             void* block = @new(grown + 1U);
             if (16U <= capacity)
-                delete((void*)*(int*)self);
+                delete(*(int*)self);
             *(int*)self = (int)block;
             *(int*)((nint)self + 20) = (int)grown;
             capacity = grown;
         }
         sbyte* data = 16U <= capacity ? (sbyte*)*(int*)self : (sbyte*)self;
         if (count != 0U)
-            memmove((void*)data, (void*)source, count);
+            memmove(data, source, count);
         data[count] = (sbyte)0;
         *(int*)((nint)self + 16) = (int)count;
         return self;
@@ -463,7 +463,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TYAKATOM_FMJI.FMJI_V* fmji_value_copy(TYAKATOM_FMJI.FMJI_V* target, TYAKATOM_FMJI.FMJI_V* source)
     {
-        memmove((void*)target, (void*)source, 20U);
+        memmove(target, source, 20U);
         mystr_construct((MYSTR*)((nint)target + 20), (MYSTR*)((nint)source + 20));
         mystr_construct((MYSTR*)((nint)target + 40), (MYSTR*)((nint)source + 40));
         return target;
@@ -510,7 +510,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TYAKFILE* FileCopyConstruct(TYAKFILE* target, TYAKFILE* source)
     {
-        memmove((void*)target, (void*)source, 320U);
+        memmove(target, source, 320U);
         mystr_construct((MYSTR*)target, (MYSTR*)source);
         mystr_construct((MYSTR*)((nint)target + 48), (MYSTR*)((nint)source + 48));
         mystr_construct((MYSTR*)((nint)target + 68), (MYSTR*)((nint)source + 68));

@@ -530,7 +530,7 @@ internal partial class Module1 {
     internal static unsafe void DestroyStream(std.wostringstream* stream) {
         std.wostringstream* inner = (std.wostringstream*)((nint)stream + 80);
         DestroyStreamStringBuffer(inner);
-        DestroyStreamIos((std.wios*)inner);
+        DestroyStreamIos(inner);
     }
     internal static unsafe ushort PutBackChar(std.wstringbuf* buffer, ushort _Meta) {
         if (getAreaNext((std.wstreambuf*)buffer) != null && (nuint)getAreaNext((std.wstreambuf*)buffer) > (nuint)getAreaBegin((std.wstreambuf*)buffer)) {

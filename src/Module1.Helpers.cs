@@ -301,7 +301,7 @@ internal partial class Module1
     }
 
     /// <summary>Destroys the stream's ios part.</summary>
-    internal static unsafe void DestroyStreamIos(std.wios* stream)
+    internal static unsafe void DestroyStreamIos(std.wostringstream* stream)
     {
         destroyIos((std.wios*)((nint)stream + 72));
     }
